@@ -1,0 +1,7 @@
+/// <summary>
+/// Cancels the current choice in the guide list; no data.
+/// </summary>
+public class CancleGuideListChooseEvent
+{
+
+}

@@ -1,0 +1,77 @@
+using FensaBex.Common;
+using UnityEngine;
+using DG.Tweening;
+
+namespace FensaBex.TaldeTec.View
+{
+    /// <summary>
+    /// Map problem menu that opens the path or location screens and slides in and out itself.
+    /// </summary>
+    public class MapProblemGui : BaseGui
+    {
+        // Methods
+        public MapProblemGui()
+            : base()
+        {}
+
+
+        public override void Init()
+        {
+            base.Init();
+
+            var refs = GetComponent<GameObjectRef>();
+            EventTriggerListener.Get(refs["Back"]).OnClick += Back_OnClick;
+            EventTriggerListener.Get(refs["Path"]).OnClick += Path_OnClick;
+            EventTriggerListener.Get(refs["Lbs"]).OnClick += Lbs_OnClick;
+        }
+
+        void Back_OnClick(GameObject obj)
+        {
+            GuiManager.Instance.Close(this);
+        }
+
+        void Path_OnClick(GameObject obj)
+        {
+            print("路线");
+            // Opens on top without closing this screen, so back from the path screen returns here.
+            GuiManager.Instance.Open<MapPathGui>();
+        }
+
+        void Lbs_OnClick(GameObject obj)
+        {
+            print("定位");
+            // The location button opens MapFunctionGui, not MapIosFunctionGui.
+            GuiManager.Instance.Open<MapFunctionGui>();
+        }
+
+
+        public override void Open()
+        {
+            // Hidden and snapped to x -1000 at once; base.Open runs on completion, then a 0.35 s
+            // slide to 0.
+            _rectTransform.gameObject.SetActive(false);
+            _rectTransform.DOAnchorPosX(-1000.0f, 0.0f)
+                .OnComplete(() =>
+                {
+                    base.Open();
+                });
+
+            float move_dur = 0.35f;
+            _rectTransform.DOAnchorPosX(0.0f, move_dur);
+        }
+
+
+
+        public override void Close()
+        {
+            float move_dur = 0.35f;
+            // base.Close waits for the slide to finish so the exit stays visible.
+            _rectTransform.DOAnchorPosX(-1000.0f, move_dur)
+                .OnComplete(() =>
+                {
+                    base.Close();
+                });
+        }
+
+    }
+}

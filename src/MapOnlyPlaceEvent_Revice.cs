@@ -1,0 +1,6 @@
+/// <summary>
+/// define the map only event Revices
+/// </summary>
+public class MapOnlyPlaceEvent_Revice
+{
+}

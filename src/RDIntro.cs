@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TaldeTec;
+using FensaBex.TaldeTec.View;
+
+public class RDIntro : LayoutBaseItem {
+
+    private Text _intro;
+
+    // Use this for initialization
+    protected override void Start () {
+        _intro = transform.Find ("Intro").GetComponent<Text> ();
+    }
+
+    public void ResetData() {
+        _intro.text = string.Empty;
+    }
+
+    // Update is called once per frame
+    void Update () {
+
+    }
+
+    /// <summary>
+    /// Only Introduction is used; the service argument is ignored.
+    /// </summary>
+    public void InitData (RouteService routeservice, RouteDto routeDto) {
+        _intro.text = routeDto.Introduction;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Defines the <see cref="RefreshCommentEvent_Send" />
+/// </summary>
+public class RefreshCommentEvent_Send
+{
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Event class used for communication between different aggregates
+/// Consider this a DTO for Events
+/// </summary>
+public class RefreshKnapsackEvent
+{
+    
+    
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Resets the drag-nest content of the panel named PanelName.
+/// </summary>
+public class ResetDragNestContentEvent
+{
+    public string PanelName;
+}

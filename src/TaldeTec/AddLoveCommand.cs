@@ -1,0 +1,27 @@
+using uFrame.Kernel;
+
+using User;
+using User.Enums;
+using User.Managers.Account;
+using User.Managers.CaveRecording;
+using User.Service.Model.CaveRecording;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Models;
+using uFrame.MVVM.ViewModels;
+using UniRx;
+using UnityEngine.Events;
+
+
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// Command type that adds no members or payload to ViewModelCommand.
+    /// </summary>
+    public class AddLoveCommand : uFrame.MVVM.ViewModels.ViewModelCommand
+    {
+    }
+
+}

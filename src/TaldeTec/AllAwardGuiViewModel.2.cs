@@ -1,0 +1,16 @@
+using UniRx;
+using uFrame.Kernel;
+using uFrame.Attributes;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+
+namespace TaldeTec {
+	/// <summary>
+	/// Concrete view model; all members come from AllAwardGuiViewModelBase.
+	/// </summary>
+	public class AllAwardGuiViewModel : AllAwardGuiViewModelBase {
+		public AllAwardGuiViewModel(IEventAggregator aggregator) : 
+				base(aggregator) {
+		}
+	}
+}

@@ -1,0 +1,69 @@
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Views;
+using UniRx;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using uFrame.MVVM;
+using uFrame.Serialization;
+using uFrame.IOC;
+using uFrame.Kernel;
+using TaldeTec;
+using uFrame.Attributes;
+using uFrame.Graphs.Elements;
+
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// List view for travel notes. Each item model gets a clone of AllTravelNoteObj, and the clone
+    /// is destroyed again on removal.
+    /// </summary>
+    public class AllTravelNoteView : AllTravelNoteViewBase
+    {
+        public AllTravelNoteView()
+        {
+        }
+
+
+        /// <summary>
+        /// Publishes the creation event only when the clone carries one. The clone is activated
+        /// explicitly, so it shows even if the template is inactive.
+        /// </summary>
+        public override ViewBase TravelNoteLabelItemsCreateView(ViewModel viewModel)
+        {
+            var view  = InstantiateView(AllTravelNoteObj.gameObject,viewModel);
+            if (view.CreateEventData != null)
+            {
+                Publish(view.CreateEventData.Value);
+            }
+            view.gameObject.SetActive(true);
+            return view;
+        }
+
+        public override void TravelNoteLabelItemsAdded(ViewBase view)
+        { 
+        }
+
+        public override void TravelNoteLabelItemsRemoved(ViewBase view)
+        {
+            base.TravelNoteLabelItemsRemoved(view);
+            // Runs after base removal; Unity destroys the object at the end of the frame.
+            UnityEngine.GameObject.Destroy(view.gameObject);
+            
+        }
+
+        
+
+        protected override void InitializeViewModel(ViewModel model)
+        {
+            base.InitializeViewModel(model);
+        }
+
+        public override void Bind()
+        {
+            base.Bind();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UniRx;
+using TaldeTec;
+using Ralvoto.Hub.Protocol.Security;
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// 背包Box子项GUI控制器
+    /// </summary>
+    public class BoxItemObjController : BoxItemObjControllerBase
+    {
+        /// <summary>
+        /// Adds nothing to the base initialization; the knapsack controller fills in the fields.
+        /// </summary>
+        public override void InitializeBoxItemObj(BoxItemObjViewModel viewModel)
+        {
+            base.InitializeBoxItemObj(viewModel);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using UniRx;
+using uFrame.Kernel;
+using uFrame.Serialization;
+using UnityEngine;
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// Event that carries a new icon texture. It has no serializer base.
+    /// </summary>
+    public class ChangeUserIconEvent
+    {
+        public Texture2D textureIcon { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using FensaBex.Common.CustomAttribute;
+using uFrame.Attributes;
+using uFrame.MVVM.Events;
+
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// ViewModel-subscribed event; IsOK and its JSON handling come from the base.
+    /// </summary>
+    [Message(
+        MessageType.Event,
+        Description = "检查网络",
+        Direction = MessageDirection.ViewModel | MessageDirection.Subscribes
+   )]
+    public class CheckNetworkEvent : CheckNetworkEventBase
+    {
+          
+    }
+}

@@ -1,0 +1,45 @@
+using uFrame.Json;
+using uFrame.MVVM;
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// Event carrying the id of the place whose details were tapped. It serializes as a JSON object
+    /// with the single key PlaceId.
+    /// </summary>
+    public class ClickPlaceDetailEventBase : IJSonSerializable
+    {
+        private int _PlaceId;
+        public int PlaceId
+        {
+            get
+            {
+                return _PlaceId;
+            }
+            set
+            {
+                
+                 _PlaceId = value;
+            }
+        }
+
+             public virtual string Serialize()
+         {
+
+             JSONClass jsonClass = new JSONClass();
+                jsonClass.Add("PlaceId", new JSONData(PlaceId));
+            return jsonClass.ToString();
+        }
+    
+         public virtual void Deserialize(string json)
+         {
+                JSONNode jsonNode = JSON.Parse(json);
+                // A missing key leaves PlaceId unchanged, so a fresh instance keeps its default of
+                // 0.
+                if (jsonNode["PlaceId"] != null)
+                {
+                    PlaceId = jsonNode["PlaceId"].AsInt;
+                }
+         }
+    }
+}

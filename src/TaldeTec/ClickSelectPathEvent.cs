@@ -1,0 +1,13 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// Concrete event; RouteId and RouteName come from ClickSelectPathEventBase.
+    /// </summary>
+    public class ClickSelectPathEvent : ClickSelectPathEventBase
+    {
+        
+         public ClickSelectPathEvent()
+         {
+         }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TaldeTec
+{
+    public class FigureItemController : FigureItemControllerBase
+    {
+        public FigureItemController(){}
+        public override void InitializeFigureItem(FigureItemViewModel viewModel)
+        {
+            base.InitializeFigureItem(viewModel);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using uFrame.MVVM;
+using uFrame.Kernel;
+using uFrame.Attributes;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.Bindings;
+using uFrame.MVVM.ViewModels;
+using Invert.StateMachine;
+using uFrame.Json;
+using Invert.uFrame.Status;
+using Invert.IOC;
+using uFrame.Kernel.Serialization;
+using Invert.Data;
+namespace TaldeTec{ 
+    /// <summary>
+    /// Concrete bundle entry type; the collection and serializer in the bundle view model use this
+    /// type, not the base, when they create entries.
+    /// </summary>
+    public class FigureSetMealItemViewModel : FigureSetMealItemViewModelBase {
+        
+        public FigureSetMealItemViewModel(IEventAggregator aggregator) : 
+                base(aggregator) {
+        }
+    }
+}

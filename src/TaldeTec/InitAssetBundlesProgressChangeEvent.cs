@@ -1,0 +1,11 @@
+namespace TaldeTec
+{
+    
+    
+    /// <summary>
+    /// Subclass for project additions; the serialization logic lives in the base class.
+    /// </summary>
+    public class InitAssetBundlesProgressChangeEvent : InitAssetBundlesProgressChangeEventBase
+    {
+    }
+}

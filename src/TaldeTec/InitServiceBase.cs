@@ -1,0 +1,23 @@
+namespace TaldeTec
+{
+    using FensaBex.Common;
+    using FensaBex.Common.IOC;
+    using FensaBex.TaldeTec.Config;
+    using uFrame.IOC;
+    using uFrame.Kernel;
+
+    /// <summary>
+    /// Base for the init service; Setup only runs base setup.
+    /// </summary>
+    public class InitServiceBase : SystemServiceMonoBehavior
+    {
+        public InitServiceBase()
+        {
+        }
+
+        public override void Setup()
+        {
+            base.Setup();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using uFrame.Kernel;
+
+namespace TaldeTec
+{
+    public class MapControlLoader : MapControlLoaderBase
+    {
+        public override void Load()
+        {
+            // Base runs first so the controllers and managers are registered before the three
+            // services are added.
+            base.Load();
+
+            Container.RegisterService(new MapInfoService());
+            Container.RegisterService(new PlaceService());
+    Container.RegisterService(new PublicPlaceService());        }
+    }
+}

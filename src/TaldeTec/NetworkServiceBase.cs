@@ -1,0 +1,15 @@
+using uFrame.Kernel;
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// Base for the network service; only forwards Setup.
+    /// </summary>
+    public class NetworkServiceBase : SystemServiceMonoBehavior {
+    
+        public override void Setup()
+        {
+            base.Setup();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using uFrame.Serialization;
+using uFrame.Json;
+using uFrame.MVVM;
+
+namespace TaldeTec
+{
+	public class RefreshUserIconEventBase : IJSonSerializable
+	{
+	    public RefreshUserIconEventBase()
+	    {
+	    }
+	    /// <summary>
+	    /// Always writes an empty JSON object.
+	    /// </summary>
+	    public virtual string Serialize()
+	    {
+	        var jsonClass = new uFrame.Json.JSONClass();
+	        return jsonClass.ToString();
+	    }
+
+	    /// <summary>
+	    /// Reads nothing from the input string.
+	    /// </summary>
+	    public virtual void Deserialize(string json)
+	    {
+	    }
+	}
+}

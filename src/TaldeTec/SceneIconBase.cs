@@ -1,0 +1,18 @@
+using User.Enums;
+using User.Managers.CaveRecording;
+using User.Service.Model.CaveRecording;
+using uFrame.Attributes;
+using uFrame.Kernel;
+using uFrame.MVVM.Views;
+using UnityEngine;
+using UniRx;
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// Empty view component base that declares no members of its own.
+    /// </summary>
+    public class SceneIconBase : ViewComponent
+    {          
+    }
+}

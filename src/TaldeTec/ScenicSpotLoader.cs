@@ -1,0 +1,24 @@
+using User;
+using User.Enums;
+using User.Managers.CaveRecording;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using UnityEngine;
+
+namespace TaldeTec
+{
+    public class ScenicSpotLoader: ScenicSpotLoaderBase
+    {
+       
+        public override void Load()
+        {
+            // Base registrations run first, then the extra service is added to the container.
+            base.Load();
+            //此处加载的是额外服务
+           
+            this.Container.RegisterService(new ScenicSpotService());
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UniRx;
+using uFrame.Kernel;
+using uFrame.Serialization;
+
+namespace TaldeTec
+{
+	/// <summary>
+	/// Plain class with no base class and no members.
+	/// </summary>
+	public class SetMuteCommand
+	{
+	}
+}

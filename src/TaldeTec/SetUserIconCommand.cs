@@ -1,0 +1,14 @@
+using UniRx;
+using uFrame.Kernel;
+using uFrame.MVVM.ViewModels;
+using uFrame.Serialization;
+
+namespace TaldeTec
+{
+	/// <summary>
+	/// Command with no data; the view model is given as Sender.
+	/// </summary>
+	public class SetUserIconCommand : ViewModelCommand
+	{
+	}
+}

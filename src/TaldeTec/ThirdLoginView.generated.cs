@@ -1,0 +1,33 @@
+namespace TaldeTec {
+    using uFrame.MVVM;
+    using uFrame.MVVM.Bindings;
+    using uFrame.MVVM.Views;
+    using uFrame.MVVM.Attributes;
+    using UniRx;
+    using UnityEngine;
+    using uFrame.Attributes;
+    using uFrame.MVVM.ViewModels;
+    using UnityEngine.UI;
+    using UnityEngine.Serialization;
+    using uFrame.Kernel;
+    using uFrame.Kernel.Serialization;
+    using uFrame.MVVM.Services;
+    
+    
+    /// <summary>
+    /// Editable subclass; it only defers to the base.
+    /// </summary>
+    public class ThirdLoginView : ThirdLoginViewBase {
+        
+        /// <summary>
+        /// Custom bindings added here should follow base.Bind.
+        /// </summary>
+        public override void Bind() {
+            base.Bind();
+        }
+        
+        protected override void InitializeViewModel(ViewModel model) {
+            base.InitializeViewModel(model);
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using Assets.Code.Grade.Services;
+namespace TaldeTec
+{
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+using UnityEngine.Serialization;
+
+using uFrame.MVVM.Attributes;
+using uFrame.IOC;
+using uFrame.Kernel;
+using uFrame.MVVM;
+using uFrame.MVVM.Commands;
+using uFrame.MVVM.Services;
+using uFrame.MVVM.ViewModels;
+using uFrame.MVVM.Views;
+using uFrame.MVVM.Services;
+using uFrame.ECS;
+using uFrame.Serialization;
+using uFrame.Platforms.Unity3D;
+using UniRx;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+#if UNITY_5_4_OR_NEWER
+using UnityEngine.Events;
+#endif
+using uFrame.MVVM.Bindings;
+using uFrame.Unity.MVVM;
+
+	public class UserGradeInfoView : UserGradeInfoViewBase {
+		
+		protected override void InitializeViewModel(uFrame.MVVM.ViewModels.ViewModel model) {
+			base.InitializeViewModel(model);
+		}
+		
+		public override void Bind() {
+			base.Bind();
+		}
+	}
+}

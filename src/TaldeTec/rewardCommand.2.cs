@@ -1,0 +1,14 @@
+using uFrame.MVVM;
+using uFrame.MVVM.ViewModels;
+
+namespace TaldeTec
+{
+	
+	/// <summary>
+	/// Empty type, separate from RewardCommand.
+	/// </summary>
+	public class rewardCommand
+	{
+		
+	}
+}
