@@ -4,11 +4,16 @@
 Starts from an empty list, builds src/App.csproj, moves every file the compiler reports an error in onto the
 list, and repeats until the build is green. Run it from the project's root: python3 build/not-yet.py
 """
-import os, re, subprocess, sys
+import argparse, os, re, subprocess, sys
 
 root = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 src = os.path.join(root, "src")
-listed = os.path.join(root, "build", "not-yet.txt")
+args = argparse.ArgumentParser(description="--list and --artifacts let a trial run leave the repo's list and outputs alone")
+args.add_argument("--list", default=os.path.join(root, "build", "not-yet.txt"))
+args.add_argument("--artifacts", default=None)
+opts = args.parse_args()
+listed = os.path.abspath(opts.list)
+extra = [f"-p:NotYetList={listed}"] + (["--artifacts-path", opts.artifacts] if opts.artifacts else [])
 error = re.compile(r"^(.*?\.cs)\(\d+,\d+\): error (\w+)", re.M)
 
 
@@ -18,13 +23,17 @@ def write(files):
 
 
 def main():
-    subprocess.run(["dotnet", "build", os.path.join(src, "App.csproj"), "-v", "q", "-nologo"],
-                   cwd=root, stdout=subprocess.DEVNULL)  # restores and builds the stand-ins once
+    first = subprocess.run(["dotnet", "build", os.path.join(src, "App.csproj"), "-v", "q", "-nologo"] + extra,
+                           cwd=root, stdout=subprocess.PIPE, stderr=subprocess.STDOUT, text=True)  # restores, builds the stand-ins
+    outside = [l for l in first.stdout.splitlines() if ": error " in l and not l.startswith(src + os.sep)
+               and not re.match(r"^(?!/)", l)]
+    if outside:
+        sys.exit("the stand-ins don't build:\n" + "\n".join(sorted(set(outside))[:50]))
     out = set()
     write(out)
     while True:
         run = subprocess.run(["dotnet", "build", os.path.join(src, "App.csproj"), "--no-restore", "--no-dependencies",
-                              "-v", "q", "-nologo", "-clp:NoSummary;ErrorsOnly"],
+                              "-v", "q", "-nologo", "-clp:NoSummary;ErrorsOnly"] + extra,
                              cwd=root, stdout=subprocess.PIPE, stderr=subprocess.STDOUT, text=True)
         bad = set()
         for path, _ in error.findall(run.stdout):
