@@ -8,7 +8,7 @@ using uFrame.MVVM.ViewModels;
 
 namespace TaldeTec
 {
-    public class MainPageRouteProcessController : MainPageRouteProcessControllerBase
+    public partial class MainPageRouteProcessController : MainPageRouteProcessControllerBase
     {
         private MainPageRouteProcessViewModel _viewModel;
         private int _routeId;

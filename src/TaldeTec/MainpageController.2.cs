@@ -10,7 +10,7 @@ using TaldeTec.SimpleClasses;
 
 namespace TaldeTec
 {
-    public class MainpageController : MainpageControllerBase
+    public partial class MainpageController : MainpageControllerBase
     {
         [Inject]
         public RouteService RouteService { get; set; }

@@ -86,7 +86,7 @@ namespace TaldeTec
             }));
             return await tcs.Task;
         }
-        public async Task<AbpRestResult<T>> Post<T>(string url, string postData)
+        public async Task<AbpRestResult<T>> Post<T>(string url, string postData = null)
         {
             TaskCompletionSource<AbpRestResult<T>> tcs = new TaskCompletionSource<AbpRestResult<T>>();
 

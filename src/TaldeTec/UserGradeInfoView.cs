@@ -30,6 +30,10 @@ using uFrame.Unity.MVVM;
 
 	public class UserGradeInfoView : UserGradeInfoViewBase {
 		
+	    public UserGradeInfoView()
+		{
+		}
+		
 		protected override void InitializeViewModel(uFrame.MVVM.ViewModels.ViewModel model) {
 			base.InitializeViewModel(model);
 		}
@@ -37,5 +41,11 @@ using uFrame.Unity.MVVM;
 		public override void Bind() {
 			base.Bind();
 		}
+
+        public override void GradeChanged(int arg1)
+        {
+            // Pushes every grade change into GradeInfoState, so it holds the latest bound grade.
+            GradeInfoState.SetGrade(arg1);
+        }
 	}
 }
