@@ -51,6 +51,10 @@ namespace TaldeTec
             Container.RegisterService(new GuiService());
             Container.RegisterService(new CommonService());
             Container.RegisterService(new HubService());
+            Container.RegisterService(new RouteService());
+            Container.RegisterService(new MapAreaService());
+            Container.RegisterService(new ServeService());
+            Container.RegisterService(new RouteCommentService());
         }
     }
 }

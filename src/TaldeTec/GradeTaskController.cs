@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using uFrame.IOC;
+using UniRx;
 using UnityEngine;
 
 // ReSharper disable once CheckNamespace

@@ -4,6 +4,7 @@ namespace TaldeTec
     using Assets.Code.Mine.Services;
     using UnityEngine.EventSystems;
     using uFrame.Kernel;
+    using UniRx;
     using TaldeTec;
     using System.Linq;
     using UnityEngine;

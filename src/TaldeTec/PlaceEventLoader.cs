@@ -17,6 +17,10 @@ namespace TaldeTec
         {
             base.Load();
             Container.RegisterService(new ExploreEventService());
+            Container.RegisterViewModelManager<ModelDisplayViewModel>(new uFrame.MVVM.ViewModels.ViewModelManager<ModelDisplayViewModel>());
+            Container.RegisterController<ModelDisplayController>(Container.CreateInstance(typeof(ModelDisplayController)) as ModelDisplayController);
+            Container.RegisterViewModelManager<ModelDisplayAniViewModel>(new uFrame.MVVM.ViewModels.ViewModelManager<ModelDisplayAniViewModel>());
+            Container.RegisterController<ModelDisplayAniController>(Container.CreateInstance(typeof(ModelDisplayAniController)) as ModelDisplayAniController);
         }
 		
 

@@ -19,6 +19,10 @@ namespace TaldeTec
             //此处加载的是额外服务
            
             this.Container.RegisterService(new ScenicSpotService());
+            Container.RegisterViewModelManager<ServeGuiViewModel>(new uFrame.MVVM.ViewModels.ViewModelManager<ServeGuiViewModel>());
+            Container.RegisterController<ServeGuiController>(Container.CreateInstance(typeof(ServeGuiController)) as ServeGuiController);
+            Container.RegisterViewModelManager<ServeItemViewModel>(new uFrame.MVVM.ViewModels.ViewModelManager<ServeItemViewModel>());
+            Container.RegisterController<ServeItemController>(Container.CreateInstance(typeof(ServeItemController)) as ServeItemController);
         }
     }
 }

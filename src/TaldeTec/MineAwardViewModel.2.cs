@@ -1,0 +1,16 @@
+using UniRx;
+using uFrame.Kernel;
+using uFrame.Attributes;
+using uFrame.MVVM;
+using uFrame.MVVM.Services;
+
+namespace TaldeTec {
+	/// <summary>
+	/// Concrete view model; all members come from MineAwardViewModelBase.
+	/// </summary>
+	public class MineAwardViewModel : MineAwardViewModelBase {
+		public MineAwardViewModel(IEventAggregator aggregator) : 
+				base(aggregator) {
+		}
+	}
+}

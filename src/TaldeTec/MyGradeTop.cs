@@ -1,0 +1,11 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// The tabs of the grade screen.
+    /// </summary>
+    public enum MyGradeTop
+    {
+        Award,
+        Record
+    }
+}

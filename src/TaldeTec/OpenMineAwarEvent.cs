@@ -1,0 +1,9 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// Asks the mine screen to open its award frame.
+    /// </summary>
+    public class OpenMineAwarEvent
+    {
+    }
+}

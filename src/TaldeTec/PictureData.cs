@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// A loaded picture of the atlas and the name of its place.
+    /// </summary>
+    public class PictureData
+    {
+        public Texture2D Texture { get; set; }
+        public string PlaceName { get; set; }
+    }
+}

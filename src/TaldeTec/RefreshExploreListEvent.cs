@@ -1,0 +1,9 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// The explore list of the current route must be reloaded.
+    /// </summary>
+    public class RefreshExploreListEvent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// The awards shown on the mine screen must be reloaded.
+    /// </summary>
+    public class RefreshMineAwardEvent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// The route list must be reloaded.
+    /// </summary>
+    public class RefreshRouteListEvent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// Asks the serve controller to reload the serves.
+    /// </summary>
+    public class RefreshServesGuiEvent
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldeTec
+{
+    /// <summary>
+    /// Resets the main route id to the default one.
+    /// </summary>
+    public class SetRouteIdDefaultEvent
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using uFrame.MVVM.ViewModels;
+using UnityEngine;
+
+namespace TaldeTec
+{
+    /// <summary>
+    /// The user's sign-in; the base binds its properties.
+    /// </summary>
+    public class UserSignView : UserSignViewBase
+    {
+        public UserSignView()
+        {
+        }
+
+        protected override void InitializeViewModel(ViewModel model)
+        {
+            base.InitializeViewModel(model);
+        }
+
+        public override void Bind()
+        {
+            base.Bind();
+        }
+    }
+}

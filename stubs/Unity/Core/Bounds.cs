@@ -1,0 +1,23 @@
+// Stand-in for UnityEngine.Bounds (Unity engine): an axis-aligned box given by centre and size.
+using System;
+
+namespace UnityEngine
+{
+    [Serializable]
+    public struct Bounds
+    {
+        Vector3 m_Center;
+        Vector3 m_Extents;
+
+        public Bounds(Vector3 center, Vector3 size)
+        {
+            m_Center = center;
+            m_Extents = size * 0.5f;
+        }
+
+        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
+        public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
+
+        public override string ToString() { return "Center: " + m_Center + ", Size: " + size; }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for UnityEngine.EventSystems.AbstractEventData/BaseEventData (Unity UI): event payload with the used flag and selection.
+namespace UnityEngine.EventSystems
+{
+    public abstract class AbstractEventData
+    {
+        protected bool m_Used;
+
+        public virtual void Reset() { m_Used = false; }
+        public virtual void Use() { m_Used = true; }
+        public virtual bool used { get { return m_Used; } }
+    }
+
+    public class BaseEventData : AbstractEventData
+    {
+        readonly EventSystem m_EventSystem;
+
+        public BaseEventData(EventSystem eventSystem)
+        {
+            m_EventSystem = eventSystem;
+        }
+
+        public GameObject selectedObject
+        {
+            get { return m_EventSystem != null ? m_EventSystem.currentSelectedGameObject : null; }
+            set { if (m_EventSystem != null) m_EventSystem.SetSelectedGameObject(value, this); }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.UI.MaskableGraphic (Unity UI): a Graphic that a Mask or RectMask2D may clip.
+namespace UnityEngine.UI
+{
+    public abstract class MaskableGraphic : Graphic
+    {
+        [SerializeField] bool m_Maskable = true;
+
+        public bool maskable { get { return m_Maskable; } set { m_Maskable = value; } }
+    }
+}
