@@ -1,5 +1,4 @@
 using AltaRa.DTO;
-using User.Managers.CaveRecording;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using UnityEngine;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using FensaBex.Common.Delegates;
+using static FensaBex.Common.Delegates;
 
 /// <summary>
 /// Moves an object from ptStart to ptTarget at constant z speed while x and y accelerate uniformly,

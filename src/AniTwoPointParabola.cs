@@ -1,5 +1,5 @@
 using UnityEngine;
-using FensaBex.Common.Delegates;
+using static FensaBex.Common.Delegates;
 
 /// <summary>
 /// Moves an object from ptStart to ptTarget in a vertical arc. x and z move at constant speed and y

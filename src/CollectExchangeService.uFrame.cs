@@ -7,7 +7,6 @@ using UnityEngine;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.IOC;
 
 /// <summary>

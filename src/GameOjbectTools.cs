@@ -10,7 +10,7 @@ public static class GameOjbectTools
     /// places it at a local position.
     /// </summary>
     public static async Task<GameObject> RourseGameObjectLocal(string name,
-        Transform parent, Vector3 pos, bool isActive)
+        Transform parent, Vector3 pos, bool isActive = true)
     {
         GameObject obj = ExistReourseGameObject(name);
         if (obj == null)

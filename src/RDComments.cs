@@ -1,27 +1,19 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using DG.Tweening;
-using evdevan;
 using UniRx;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using FensaBex.Common;
-using SimpleText.Editor;
 using FensaBex.TaldeTec.View;
-using TaldeTec.ModGui;
 using TaldeTec.SimpleClasses;
-using TaldeTec.ModMap;
-using uFrame.Actions;
-using uFrame.Examples;
 using uFrame.Kernel;
-using Action = uFrame.Actions.Action;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
 using TaldeTec;
-using FensaBex.Utils;
 using DateTime = System.DateTime;
 
 /// <summary>

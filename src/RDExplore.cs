@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using FensaBex.Common;
 using FensaBex.TaldeTec.View;
-using FensaBex.Utils;
 using TaldeTec;
-using TaldeTec.ModGui;
 using uFrame.IOC;
 using uFrame.Kernel;
 using UnityEngine;

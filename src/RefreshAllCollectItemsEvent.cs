@@ -3,7 +3,6 @@ using UnityEngine;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using User.Enums;
-using User.Managers.CaveRecording;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Attributes;
 using uFrame.MVVM.ViewModels;
 using System.Collections.Generic;
 using TaldeTec;

@@ -1,5 +1,4 @@
 using FensaBex.Common;
-using FensaBex.Common.Dispatcher;
 using FensaBex.TaldeTec.View;
 using TaldeTec;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Assets.Code.Accomplishment.ViewModels;
 using TaldeTec;
 using UniRx;
 using uFrame.IOC;
@@ -6,7 +5,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.ViewModels;
 using UnityEngine;
 using UnityEngine.UI;
 

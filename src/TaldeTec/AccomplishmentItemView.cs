@@ -6,13 +6,10 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.ECS;
-using uFrame.ECS.Injection;
 using TaldeTec;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Attributes;
-using uFrame.ECS.Entities;
 
 namespace TaldeTec
 {

@@ -1,17 +1,9 @@
 using uFrame.IOC;
 using UnityEngine;
-using uFrame.Injection;
 using uFrame.Kernel;
-using uFrame.ViewModels;
-using uFrame.Attributes;
-using uFrame.Logging;
 using UniRx;
 using Assets.Code.Accomplishment.Dto;
 using Assets.Code.Accomplishment.Services;
-using Assets.Code.Accomplishment.ViewModels;
-using Assets.Code.Accomplishment.Factorys;
-using Assets.Code.Scripts.Core.Controller;
-using TaldeTec.ThirdPartySDK;
 using TaldeTec;
 
 namespace TaldeTec {

@@ -1,5 +1,4 @@
 using Assets.Code.Accomplishment.Dto;
-using Assets.Code.Accomplishment.ViewModels;
 using TaldeTec;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;

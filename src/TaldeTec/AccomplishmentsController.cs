@@ -46,7 +46,7 @@ namespace TaldeTec
             var achievements = await AccomplishmentService.GetAccomplishments();
             // Clears only after the service call returns, so the old items stay visible while
             // loading.
-            viewModel.AccomplishmentItems.Clear();
+            viewModel.AccomplishmentItem.Clear();
             
             // Reads indices 0 to 2 without a length check, so the service must return at least
             // three entries.
@@ -68,7 +68,7 @@ namespace TaldeTec
                         ? achievements[i].GetTime.Value.ToShortDateString()
                         : "";
                     item.Order = achievements[i].Order;
-                    viewModel.AccomplishmentItems.Add(item);
+                    viewModel.AccomplishmentItem.Add(item);
                 }
             }
         }

@@ -1,16 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Serialize.Linq.Serializers;
 using uFrame.IOC;
 using uFrame.Kernel;
 using UniRx;
-using uMVVMCodeGen.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
-using uFrame.Serialization.NewtonsoftJson;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -1,16 +1,9 @@
 using System.Collections.Generic;
 using UniRx;
 using uFrame.Kernel;
-using uFrame.Attributes;
-using uFrame.ECS;
-using uFrame.ECS.Metadata;
-using uFrame.ECS.Injection;
-using uFrame.ECS.Entities;
-using uFrame.ECS.Serialization;
 using uFrame.MVVM.Services;
 using TaldeTec;
 using UnityEngine;
-using uFrame.ECS.Filters;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 

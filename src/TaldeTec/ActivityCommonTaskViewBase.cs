@@ -7,7 +7,6 @@ namespace TaldeTec {
     using uFrame.MVVM.Services;
     using uFrame.MVVM.ViewModels;
     using uFrame.MVVM.Views;
-    using Strings = uFrame.Core.Strings;
     
     
     /// <summary>

@@ -5,7 +5,6 @@ using uFrame.MVVM.Services;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using UniRx;
-using uFrame.MVVM.Models;
 using System.Collections.Generic;
 namespace TaldeTec {
     /// <summary>

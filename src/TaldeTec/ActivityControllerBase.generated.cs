@@ -1,7 +1,6 @@
 namespace TaldeTec {
     using System;
     using System.Collections.Generic;
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.Kernel;
     using uFrame.Kernel.Serialization;

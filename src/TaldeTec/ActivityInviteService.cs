@@ -1,6 +1,5 @@
 using uFrame.IOC;
 using uFrame.Kernel;
-using Selrarex;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using UniRx;

@@ -8,7 +8,6 @@ namespace TaldeTec {
     using uFrame.MVVM.Services;
     using uFrame.MVVM.ViewModels;
     using uFrame.MVVM.Views;
-    using Strings = uFrame.Core.Strings;
     
     
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Assets.Scripts.Common.Common;
 using cn.sharesdk.unity3d;
 using FensaBex.Common;
 using UnityEngine;

@@ -1,14 +1,8 @@
 using uFrame.Kernel;
 
-using User;
-using User.Enums;
-using User.Managers.Account;
-using User.Managers.CaveRecording;
-using User.Service.Model.CaveRecording;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.ViewModels;
 using UniRx;
 using UnityEngine.Events;

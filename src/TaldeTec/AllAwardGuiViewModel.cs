@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UniRx;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.Kernel.Serialization;

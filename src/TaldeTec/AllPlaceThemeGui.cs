@@ -1,7 +1,4 @@
 using FensaBex.Common;
-using FensaBex.Common.Utils;
-using FensaBex.Model;
-using FensaBex.TaldeTec.Constant;
 using FensaBex.TaldeTec.View;
 using UniRx;
 using UnityEngine;

@@ -8,10 +8,7 @@ namespace TaldeTec
     using uFrame.MVVM;
     using uFrame.MVVM.ViewModels;
     using uFrame.MVVM.Services;
-    using uFrame.Serialization;
     using uFrame.Kernel;
-    using uFrame.Attributes;
-    using uFrame.Serialization.Surrogates;
     /// <summary>
     /// Base controller for the AllPlaceThemeGui view model, which wires its Refresh command and
     /// keeps the view-model manager in sync.

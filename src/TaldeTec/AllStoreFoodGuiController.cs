@@ -5,7 +5,6 @@ using System.Linq;
 using UniRx;
 using UnityEngine;
 using uFrame.IOC;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;

@@ -1,8 +1,5 @@
 using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
-using uFrame.Core;
-using uFrame.Core.Models;
-using uFrame.Core.Systems;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 

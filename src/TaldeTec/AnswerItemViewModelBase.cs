@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
-using uFrame.Core;
-using uFrame.Core.Models;
-using uFrame.Core.Systems;
 
 namespace TaldeTec
 {

@@ -3,15 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.Serialization;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Serialization;
-using uFrame.Systems;
-using uFrame.Systems.Contracts;
 using UniRx;
 using TaldeTec;
 

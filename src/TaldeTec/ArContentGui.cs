@@ -1,8 +1,5 @@
 using System;
 using Assets.Code.Accomplishment.Services;
-using Assets.Code.Common.Api;
-using Assets.Code.Common.Dto;
-using Assets.Code.Common.Services;
 using FensaBex.Common;
 using FensaBex.TaldeTec.View;
 using UnityEngine;

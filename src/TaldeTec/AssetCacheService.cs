@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using FensaBex.Common;
 using UniRx;
-using BestHttp;
 using System.Collections;
 using Newtonsoft.Json;
 using uFrame.IOC;

@@ -1,8 +1,6 @@
 namespace TaldeTec
 {
     using FensaBex.Common;
-    using FensaBex.Common.IOC;
-    using FensaBex.TaldeTec.Config;
     using uFrame.IOC;
     using uFrame.Kernel;
 

@@ -61,9 +61,9 @@ namespace TaldeTec
             _mImages = new List<PictureData>();
             _currentIndex = 0;
 
-            PlaceDto placeDto = await PlaceService.GetPlaceById(_placeId);
+            PlaceDto placeDto = await PlaceService.GetPlacesById(_placeId);
             if (placeDto == null) return;
-            List<AtlasUnitDto> atlasUnitAllUnitDtoList = await ScenicAreaService.GetAtlasList(_type,placeDto.Id);
+            List<AtlasUnitDto> atlasUnitAllUnitDtoList = _type == AtlasType.Place ? await ScenicAreaService.GetPlaceAtlas(placeDto.Id) : await ScenicAreaService.GetAtlasById(_atlasId);
             if (atlasUnitAllUnitDtoList != null && atlasUnitAllUnitDtoList.Count > 0)
             {
                 foreach (var t in atlasUnitAllUnitDtoList)
@@ -71,7 +71,7 @@ namespace TaldeTec
                     Texture2D picture =await ImageCacheService.LoadTexture2DFromServer(t.Picture);
                     PictureData pictureData=new PictureData();
                     pictureData.Texture = picture;
-                    pictureData.PlaceName = t.Name;
+                    pictureData.PlaceName = placeDto.Name;
                     _mImages.Add(pictureData);
                     // The index follows the requested atlas id; if none matches, the first picture
                     // is shown.
@@ -149,7 +149,7 @@ namespace TaldeTec
         private void Next(NextPictureEvent evt)
         {
             if(_atlasDetailGuiViewModel==null) return;
-            if (evt.Direction == NextDirection.Left)
+            if (evt.Direction == Direction.Left)
                 Left();
             else
                 Right();

@@ -6,12 +6,9 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using uFrame.MVVM;
-using uFrame.Serialization;
 using uFrame.IOC;
 using uFrame.Kernel;
 using TaldeTec;
-using uFrame.Attributes;
-using uFrame.Graphs.Elements;
 
 
 namespace TaldeTec

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UniRx;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;

@@ -15,14 +15,10 @@ using uFrame.MVVM.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Services;
-using uFrame.ECS;
-using uFrame.Serialization;
-using uFrame.Platforms.Unity3D;
 using UniRx;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -30,7 +26,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 #endif
 using uFrame.MVVM.Bindings;
-using uFrame.Unity.MVVM;
 
 #endregion
 	public class AwardDetailViewBase : uFrame.MVVM.Views.ViewBase {

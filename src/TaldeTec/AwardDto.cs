@@ -11,5 +11,10 @@ namespace TaldeTec
         public string AwardName { get; set;}
         public string AwardExplain { get; set;}
         public int AwardGrade { get; set;}
+        public int awardId { get; set;}
+        public string hintIconSrc { get; set;}
+        public string showIconSrc { get; set;}
+        public string subText { get; set;}
+        public int price { get; set;}
     }
 }

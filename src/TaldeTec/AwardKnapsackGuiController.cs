@@ -5,14 +5,7 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using CalraNix;
-using CalraNix.Utils;
 using TaldeTec;
-using TaldeTecGames;
-using Ralvoto.Hub.Protocol;
-using Ralvoto.Hub.Protocol.Auth;
-using Ralvoto.Hub.Protocol.Cms;
-using Ralvoto.Hub.Protocol.Cms.Contents;
 
 namespace TaldeTec
 {
@@ -57,10 +50,8 @@ namespace TaldeTec
                 {
                     if (box.GetNumber > 0)
                     {
-                        // Each entry gets its own BoxItemObjController and view model, registered
-                        // through AddToSystem.
-                        var ctrl = this.CreateController<BoxItemObjController>();
-                        var boxItemObjViewModel = this.ViewModelFor(ctrl).AddToSystem();
+                        // Each entry's view model is created and initialized by the BoxItemObjController.
+                        var boxItemObjViewModel = this.CreateViewModel<BoxItemObjViewModel>();
                         boxItemObjViewModel.ItemId = box.Id;
                         boxItemObjViewModel.ItemName = box.Name;
                         boxItemObjViewModel.ItemIntro = box.Intro;
@@ -73,8 +64,7 @@ namespace TaldeTec
             {
                 foreach (var item in exchangeItems)
                 {
-                    var ctrl = this.CreateController<BoxItemObjController>();
-                    var boxItemObjViewModel = this.ViewModelFor(ctrl).AddToSystem();
+                    var boxItemObjViewModel = this.CreateViewModel<BoxItemObjViewModel>();
                     boxItemObjViewModel.ItemId = item.Id;
                     boxItemObjViewModel.ItemName = item.Name;
                     boxItemObjViewModel.ItemIntro = item.Intro;

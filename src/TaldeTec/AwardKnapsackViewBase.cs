@@ -3,7 +3,6 @@ using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Attributes;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;

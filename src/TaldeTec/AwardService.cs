@@ -1,8 +1,6 @@
-using fastJSON;
 using FensaBex.Common;
 using Newtonsoft.Json.Linq;
 using TaldeTec;
-using SYS.Services;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

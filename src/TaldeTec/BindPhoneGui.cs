@@ -2,7 +2,6 @@ using System.Text.RegularExpressions;
 using FensaBex.Common;
 using FensaBex.TaldeTec.View;
 using TaldeTec;
-using TaldeTec.Service;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization.Surrogates;
 using UniRx;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UniRx;
 using TaldeTec;
-using Ralvoto.Hub.Protocol.Security;
 
 namespace TaldeTec
 {

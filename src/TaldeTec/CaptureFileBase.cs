@@ -1,6 +1,5 @@
 using UnityEngine;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using uFrame.Json;
 
 namespace TaldeTec {

@@ -1,4 +1,3 @@
-using uFrame.Serialization;
 using uFrame.Json;
 using uFrame.MVVM;
 

@@ -1,6 +1,5 @@
 using UniRx;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using UnityEngine;
 
 namespace TaldeTec

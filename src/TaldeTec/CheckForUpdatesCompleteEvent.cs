@@ -1,6 +1,4 @@
 using FensaBex.Common.CustomAttribute;
-using uFrame.Attributes;
-using uFrame.MVVM.Events;
 
 namespace TaldeTec
 {

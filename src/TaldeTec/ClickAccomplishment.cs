@@ -5,10 +5,6 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using UniRx;
 using Assets.Code.Accomplishment.Services;
-using Assets.Code.Accomplishment.ViewModels;
-using Assets.Code.Accomplishment.Factorys;
-using Assets.Code.Scripts.Core.Controller;
-using TaldeTec.ThirdPartySDK;
 
 namespace TaldeTec {
     /// <summary>

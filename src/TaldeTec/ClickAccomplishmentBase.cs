@@ -4,10 +4,6 @@ using uFrame.Kernel;
 using UniRx;
 using Assets.Code.Accomplishment.Dto;
 using Assets.Code.Accomplishment.Services;
-using Assets.Code.Accomplishment.ViewModels;
-using Assets.Code.Accomplishment.Factorys;
-using Assets.Code.Scripts.Core.Controller;
-using TaldeTec.ThirdPartySDK;
 using TaldeTec;
 
 

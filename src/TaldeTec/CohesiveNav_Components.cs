@@ -2,18 +2,11 @@ namespace TaldeTec
 {
     using System.Collections.Generic;
     using UniRx;
-    using uFrame.Attributes;
     using uFrame.Kernel;
     using uFrame.Kernel.Serialization;
     using UnityEngine;
-    using uFrame.Core.Graphs;
-    using uFrame.VisualDesigner;
-    using uFrame.Core;
-    using uFrame.Core.Attributes;
     using uFrame.IOC;
     using uFrame.MVVM;
-    using uFrame.MVVM.Plugins;
-    using uFrame.MVVM.Models;
     using uFrame.MVVM.Services;
     using uFrame.MVVM.ViewModels;
     

@@ -6,7 +6,6 @@ using TaldeTec;
 using uFrame.MVVM.ViewModels;
 using UniRx;
 
-using uFrame.Attributes;
 using uFrame.IOC;
 using DG.Tweening;
 

@@ -10,7 +10,6 @@ namespace TaldeTec
     using System.Linq;
     using TaldeTec;
     using uFrame.Kernel;
-    using uFrame.MVVM.Events;
 
     #pragma warning disable
 

@@ -1,6 +1,5 @@
 using System;
 using FensaBex.Common;
-using FensaBex.Framework;
 using FensaBex.TaldeTec.View;
 using UniRx;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Services;

@@ -2,7 +2,6 @@ using uFrame.MVVM;
 using uFrame.Kernel;
 using TaldeTec;
 
-using uFrame.Attributes;
 using uFrame.IOC;
 
 namespace TaldeTec

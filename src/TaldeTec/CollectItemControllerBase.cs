@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.MVVM.ViewModels;
 

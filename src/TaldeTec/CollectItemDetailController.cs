@@ -3,7 +3,6 @@ using uFrame.Kernel;
 using TaldeTec;
 using UniRx;
 
-using uFrame.Attributes;
 using uFrame.IOC;
 
 namespace TaldeTec

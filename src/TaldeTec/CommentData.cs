@@ -1,5 +1,4 @@
 using System;
-using FensaBex.Common.Components;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;

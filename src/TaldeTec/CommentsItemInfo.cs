@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using FensaBex.Common;
-using SimpleHttp.Map;
 using uFrame.Kernel;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,10 +1,8 @@
 namespace TaldeTec {
     using UnityEngine;
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.Kernel;
     using uFrame.MVVM;
-    using uFrame.MVVM.Models;
     using uFrame.MVVM.Services;
     using uFrame.MVVM.ViewModels;
     using uFrame.MVVM.Views;

@@ -1,9 +1,7 @@
 using FensaBex.Common;
 using FensaBex.Common.CustomAttribute;
-using FensaBex.Common.UnityConstant;
 
 using uFrame.Kernel;
-using uFrame.Kernel.UnityAssets;
 using uFrame.IOC;
 using UnityEngine;
 

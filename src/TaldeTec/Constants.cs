@@ -1,4 +1,3 @@
-using FensaBex.Common.UnityConstant;
 
 using uFrame.Kernel;
 using uFrame.IOC;

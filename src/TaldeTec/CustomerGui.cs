@@ -1,7 +1,6 @@
 using System;
 using DG.Tweening;
 using FensaBex.Common;
-using FensaBex.HuangShan;
 using FensaBex.TaldeTec.View;
 using UnityEngine;
 using uFrame.Kernel;

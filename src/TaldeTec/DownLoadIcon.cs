@@ -1,11 +1,9 @@
-using Invert.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.Kernel;
 using uFrame.MVVM.Views;
-using Invert.Core.GraphDesigner;
 
 /// <summary>
 /// This class is the View class for DownLoadIcon.  Be careful of editing as it will not be replaced after its first generations /// unless you manually delete the file. Do not modify class name of file name.

@@ -1,7 +1,6 @@
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.Services;
 
 namespace TaldeTec

@@ -4,7 +4,6 @@ using UnityEngine;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.Services;
 
 namespace TaldeTec

@@ -1,9 +1,7 @@
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Actions;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
 using UniRx;
 namespace TaldeTec
 {

@@ -1,4 +1,3 @@
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;

@@ -1,5 +1,4 @@
 using System;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Bindings;

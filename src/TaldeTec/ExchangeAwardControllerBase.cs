@@ -8,7 +8,6 @@ namespace TaldeTec
     using uFrame.MVVM.Services;
     using uFrame.MVVM.ViewModels;
     using UniRx;
-    using uFrame.Attributes;
     using uFrame.IOC;
 
 

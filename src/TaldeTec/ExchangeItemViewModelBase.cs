@@ -1,9 +1,5 @@
-using ModestTree.Util;
 using System;
 using System.Collections.Generic;
-using uFrame.ECS;
-using uFrame.Injections;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.Kernel.Serialization;

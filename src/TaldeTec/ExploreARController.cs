@@ -1,15 +1,12 @@
 using System;
 using System.Threading.Tasks;
 using UnityEngine;
-using Abp.Panda.Application.Routing.Dtos;
 using UniRx;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
 
 namespace TaldeTec
 {

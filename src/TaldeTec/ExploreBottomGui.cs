@@ -1,6 +1,5 @@
 using Assets.Code.Common.SimpleClasses;
 using FensaBex.Common;
-using FensaBex.Common.Actions;
 using FensaBex.TaldeTec.View;
 using System;
 using UnityEngine;

@@ -3,7 +3,6 @@ using FensaBex.Common;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 

@@ -1,7 +1,6 @@
 using uFrame.MVVM;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Serialization;
 using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;

@@ -6,7 +6,6 @@ using Assets.Code.Route.Dto;
 using FensaBex.Common;
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using FensaBex.TaldeTec.View;
 

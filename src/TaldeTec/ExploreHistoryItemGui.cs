@@ -1,6 +1,5 @@
 using FensaBex.Common;
 using UnityEngine;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using FensaBex.TaldeTec.View;

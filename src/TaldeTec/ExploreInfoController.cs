@@ -1,8 +1,6 @@
 using UnityEngine;
 using TaldeTec;
 using uFrame.IOC;
-using http = TaldeTecClient.Framework.Http;
-using Client;
 using DG.Tweening;
 
 namespace TaldeTec

@@ -5,7 +5,6 @@ using FensaBex.Common;
 using FensaBex.TaldeTec.View;
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using DG.Tweening;

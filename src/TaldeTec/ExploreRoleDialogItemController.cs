@@ -1,11 +1,9 @@
 using UnityEngine;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
 
 namespace TaldeTec
 {

@@ -1,11 +1,9 @@
 using System;
-using uFrame.Graphs;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.IOC;
 using UnityEngine;
 using uFrame.MVVM.Attributes;

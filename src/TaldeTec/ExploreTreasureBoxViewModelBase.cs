@@ -4,7 +4,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using System.Collections.Generic;
-using uFrame.MVVM.Serialization;
 
 namespace TaldeTec
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Assets.Code.Route;
 using Assets.Code.Route.Dto;
-using Assets.Code.Utils;
 using Newtonsoft.Json;
 using uFrame.IOC;
 using uFrame.Kernel;

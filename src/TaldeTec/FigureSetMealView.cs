@@ -1,7 +1,6 @@
 namespace TaldeTec {
     using System;
     using DG.Tweening;
-    using Polenter.Serialization;
     using UniRx;
     using uFrame.Kernel;
     using UnityEngine;

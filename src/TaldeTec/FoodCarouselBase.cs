@@ -1,6 +1,5 @@
 using UniRx;
 using UnityEngine;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Views;

@@ -2,7 +2,6 @@ using uFrame.Kernel;
 
 
 using uFrame.MVVM;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.ViewModels;
 using UniRx;
 

@@ -4,7 +4,6 @@ using uFrame.Kernel;
 
 
 using uFrame.MVVM;
-using uFrame.MVVM.Models;
 using uFrame.MVVM.ViewModels;
 using UniRx;
 using uFrame.Kernel.Serialization;

@@ -1,7 +1,6 @@
 using UniRx;
 using uFrame.Kernel;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
 
 namespace TaldeTec
 {

@@ -129,7 +129,7 @@ namespace TaldeTec
 
             // The list is cleared before the -1 check, so an unselected group always leaves it
             // empty.
-            viewModel.TaskItems.Clear();
+            viewModel.GradeTaskItems.Clear();
             if (_taskType == -1)
             {
                 return;
@@ -186,17 +186,19 @@ namespace TaldeTec
 
             foreach (var task in _tasks)
             {
-                var vm = new GradeTaskItemViewModel();
-                vm.initialized(task);
+                var vm = new GradeTaskItemViewModel(EventAggregator);
+                vm.GradeTaskId = task.GradeTaskId;
+                vm.GradeTaskName = task.Name;
+                vm.Grade = task.GradeValue.ToString();
+                vm.IsAccomplish = task.IsAccomplish;
                 // Each icon is awaited in turn, so items appear one at a time in list order.
-                var icon = await ImageCacheService.GetImage(vm.IconUrl);
-                vm.Icon = icon;
-                // TryAdd is used, so an item the collection refuses is skipped without an error.
-                viewModel.TaskItems.TryAdd(vm);
+                var icon = await ImageCacheService.LoadTexture2DFromServer(task.Icon);
+                vm.GradeTaskIcon = icon;
+                viewModel.GradeTaskItems.Add(vm);
             }
 
 
-            Debug.Log(viewModel.TaskItems.Count);
+            Debug.Log(viewModel.GradeTaskItems.Count);
         }
 
         private void Login(LoginEvent evt)

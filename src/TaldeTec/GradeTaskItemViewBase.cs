@@ -2,8 +2,6 @@ namespace TaldeTec
 {
 	using UniRx; 
 	using uFrame; 
-	using uFrame.Attributes; 
-	using uFrame.Serialization; 
 	using uFrame.Kernel; 
 	using uFrame.Kernel.Serialization; 
 	using uFrame.MVVM; 

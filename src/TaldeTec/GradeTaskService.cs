@@ -1,6 +1,4 @@
 using System.Threading.Tasks;
-using SupportScripts;
-using SupportScripts.Voice;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -2,7 +2,6 @@ using FensaBex.TaldeTec.View;
 using UnityEngine;
 using DG.Tweening;
 using FensaBex.Common;
-using FensaBex.LastFantasyEra;
 using FensaBex.TaldeTec.View;
 using UnityEngine;
 using UnityEngine.UI;

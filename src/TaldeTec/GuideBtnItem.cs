@@ -1,6 +1,5 @@
 using System;
 using FensaBex.Common;
-using FensaBex.Common.Net;
 using TaldeTec.SimpleClasses;
 using UnityEngine;
 using UnityEngine.UI;

@@ -4,7 +4,6 @@ using System;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using static TaldeTec.MapPointInfo;
 
 namespace TaldeTec
 {

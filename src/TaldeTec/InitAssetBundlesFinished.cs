@@ -3,8 +3,6 @@ namespace TaldeTec
     using UnityEngine;
     using UnityEngine.UI;
     using uFrame.Kernel;
-    using uFrame.Attributes;
-    using uFrame.Serialization.Surrogates;
 
     /// <summary>
     /// Event with no payload, so it serializes to an empty JSON object and deserialization has

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UI;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -11,14 +11,10 @@ using uFrame.MVVM.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
-using uFrame.MVVM.Commands;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.Services;
-using uFrame.ECS;
-using uFrame.Serialization;
-using uFrame.Platforms.Unity3D;
 using UniRx;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -26,7 +22,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Events;
 #endif
 using uFrame.MVVM.Bindings;
-using uFrame.Unity.MVVM;
 
 	public class IsAdministratorView : IsAdministratorViewBase {
 		

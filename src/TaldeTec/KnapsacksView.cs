@@ -1,7 +1,7 @@
 namespace TaldeTec {
     using System;
     using FensaBex.Common;
-    using FensaBex.Common.Delegates;
+    using static FensaBex.Common.Delegates;
     using UnityEngine;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;

@@ -1,7 +1,7 @@
 using System;
 using Assets.Code.Accomplishment.Dto;
 using FensaBex.Common;
-using FensaBex.Common.Delegates;
+using static FensaBex.Common.Delegates;
 using FensaBex.TaldeTec.View;
 using UnityEngine;
 using UnityEngine.UI;

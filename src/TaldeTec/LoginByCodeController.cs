@@ -1,10 +1,7 @@
 using System;
 using FensaBex.Common;
-using TaldeTec.Session;
 using UnityEngine;
 using TaldeTec;
-using Assets.Script.TaldeTec.Session;
-using ValteTia;
 using TaldeTec.SimpleClasses;
 
 namespace TaldeTec

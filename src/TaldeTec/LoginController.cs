@@ -3,9 +3,6 @@ using FensaBex.Common;
 using TaldeTec;
 using TaldeTec.SimpleClasses;
 using UnityEngine;
-using FensaBex.Manger;
-using ValteTia;
-using TaldeTec.Audio;
 using DG.Tweening;
 
 namespace TaldeTec

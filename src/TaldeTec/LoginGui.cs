@@ -1,4 +1,3 @@
-using JaltaNiaUtility;
 using System;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -8,7 +7,6 @@ using UniRx;
 using uFrame.Kernel;
 using FensaBex.Common;
 using FensaBex.TaldeTec.View;
-using NorleRixSDK;
 
 namespace TaldeTec
 {
@@ -367,7 +365,7 @@ namespace TaldeTec
         /// <param name="evt"></param>
         private async void HandleOnLoginEvent(LoginEvent evt)
         {
-            if (evt.Method == LoginMethod.None || evt.Method == LoginMethod.Password || evt.Method == LoginMethod.VerifyCode || evt.Method == LoginMethod.WeChat)
+            if ((LoginMethod)evt.Method == LoginMethod.None || (LoginMethod)evt.Method == LoginMethod.Password || (LoginMethod)evt.Method == LoginMethod.VerifyCode || (LoginMethod)evt.Method == LoginMethod.WeChat)
             {
                 if (!IsOpened)
                 {

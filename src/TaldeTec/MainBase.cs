@@ -1,10 +1,9 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using uFrame.Kernel;
 using uFrame.IOC;
-using FensaBex.TaldeTec.Config;
 using FensaBex.Common;
-using FensaBex.Common.IOC;
 namespace TaldeTec
 {
     /// <summary>

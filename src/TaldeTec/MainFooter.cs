@@ -4,7 +4,6 @@ using FensaBex.TaldeTec.View;
 using uFrame.Kernel;
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.RemoteUi;
 using UniRx;
 
 namespace TaldeTec

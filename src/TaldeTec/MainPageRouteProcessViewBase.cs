@@ -9,7 +9,6 @@ namespace TaldeTec {
     using uFrame.MVVM.ViewModels;
     using uFrame.IOC;
     using uFrame.Kernel;
-    using strange.extensions.signal.impl;
     using ViewModelBase = uFrame.MVVM.ViewModels.ViewModel;
     using uFrame.MVVM.Attributes;
     using uFrame.Kernel.Serialization;

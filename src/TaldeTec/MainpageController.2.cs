@@ -1,6 +1,5 @@
 using System;
 using uFrame.IOC;
-using uFrame.ECS;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;

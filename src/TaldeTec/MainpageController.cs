@@ -6,8 +6,6 @@ namespace TaldeTec
     using uFrame.MVVM;
     using FensaBex.Common;
     using System.Runtime.CompilerServices;
-    using FensaBex.Common.PhotoGallery;
-    using FensaBex.Common.Lottery;
     using UnityEngine;
     
     

@@ -1,4 +1,3 @@
-using Meg.Networking;
 
 namespace TaldeTec
 {

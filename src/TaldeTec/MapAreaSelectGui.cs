@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using FensaBex.Common;
-using FensaBex.GPS;
-using FensaBex.Log;
 using FensaBex.TaldeTec.View;
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame.Kernel;
-using Automata.Utils;
 
 namespace TaldeTec
 {

@@ -3,9 +3,6 @@ using System.Threading.Tasks;
 using Abp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Sunlight.Pulsar.Client.Modules._Common;
-using TaldeTec.Core;
-using TaldeTec.Models;
 using uFrame.IOC;
 using uFrame.Kernel;
 

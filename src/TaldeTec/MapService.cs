@@ -372,6 +372,14 @@ namespace TaldeTec
             return (int)(output);
         }
 
+        //获取某点至某个点的距离 m
+        public int DistanceLocation(Vector2 from, string locStr)
+        {
+            Vector2 loc = locStr.ToVector2().Value;
+            float output = Vector2.Distance(from, loc) * 50 / 81;//参数
+            return (int)(output);
+        }
+
         public int DistanceLocation(int lvl, Vector2 loc)
         {
 

@@ -1,6 +1,5 @@
 using UniRx;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 

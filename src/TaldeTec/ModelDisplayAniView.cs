@@ -1,10 +1,7 @@
 using FensaBex.Common;
-using uFrame.Attributes;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Views;
 using System;
-using TaldeTec.Foundation.Services.TServer.MData;
-using Tangzx.ABSystem;
 using UniRx;
 using UnityEngine;
 using UnityEngine.Events;

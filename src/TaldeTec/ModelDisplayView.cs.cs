@@ -1,4 +1,3 @@
-using uFrame.Attributes;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Views;
 
@@ -8,8 +7,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UniRx;
 using FensaBex.Common;
-using TaldeTec.Foundation.Services.TServer.MData;
-using Tangzx.ABSystem;
 namespace TaldeTec
 {
     /// <summary>

@@ -113,7 +113,7 @@ namespace TaldeTec
         {
             _myGradeRecordGuiViewModel.OneGradeRecords.Clear();
             int t;
-            if (evt.Type == NextRecordEvent.eType.Left)
+            if (evt.Type == NextRecordType.Left)
             {
                 // Post-decrement: n is the page before the step. From page 3, n = 3 and the loop
                 // shows indexes 10 to 19, which is page 2.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.Libraries;
 using UnityEngine.Serialization;
 using UniRx;
 using UnityEngine.SceneManagement;
@@ -9,13 +8,9 @@ using uFrame.Json;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Events;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Systems;
-using uFrame.UI;
-using uFrame.UI.Resources.Scripts.Main.UI;
 
 namespace TaldeTec {
     /// <summary>

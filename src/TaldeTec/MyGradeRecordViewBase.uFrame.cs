@@ -8,7 +8,6 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using UniRx;
 using UnityEngine.Serialization;
-using uFrame.Serialization;
 using uFrame.MVVM.ViewModels;
 using UnityEngine.UI;
 using uFrame.MVVM.Views;

@@ -7,7 +7,6 @@ using uFrame.MVVM.Services;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using TaldeTec;
 using UniRx;
 using UnityEngine;

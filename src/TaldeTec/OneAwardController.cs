@@ -5,14 +5,6 @@ using uFrame.MVVM;
 using UniRx;
 using uFrame.MVVM.Services;
 using TaldeTec;
-using TaldeTecGames;
-using Assets.HP_HuoJuQuGanJue_2017_Unity.Scripts.Service.Lib.Http.Request;
-using CalraNix;
-using CalraNix.Utils;
-using Ralvoto.Hub.Protocol;
-using Ralvoto.Hub.Protocol.Auth;
-using Ralvoto.Hub.Protocol.Cms;
-using Ralvoto.Hub.Protocol.Cms.Contents;
 using Newtonsoft.Json;
 
 namespace TaldeTec

@@ -1,10 +1,8 @@
 using System;
-using NorleRixSDK;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using uFrame.Kernel;
-using JaltaNiaUtility;
 using FensaBex.Common;
 using FensaBex.TaldeTec.View;
 
@@ -79,7 +77,7 @@ namespace TaldeTec
                 LoginEventResult loginEventResult = await UserService.PostOneLoginNumber(_number);
                 Publish(new LoginEvent
                 {
-                    Method = LoginMethod.OneLogin,
+                    Method = (int)LoginMethod.OneLogin,
                     IsSuccess = loginEventResult.IsSuccess,
                     Code = loginEventResult.LoginTypeCode
                 });
@@ -102,7 +100,7 @@ namespace TaldeTec
         /// </summary>
         private void HandleOnLoginEvent(LoginEvent evt)
         {
-            if (evt.Method == LoginMethod.OneLogin)
+            if ((LoginMethod)evt.Method == LoginMethod.OneLogin)
             {
                 if (!IsOpened)
                 {

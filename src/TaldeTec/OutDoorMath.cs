@@ -8,13 +8,10 @@ using UnityEngine.UI;
 using UniRx;
 using uFrame.Kernel;
 using FensaBex.Common;
-using FensaBex.Common.Others;
 using DG.Tweening;
 using TaldeTec;
-using FensaBex.Common.UIEffect;
 using Object = UnityEngine.Object;
 using UnityEngine.EventSystems;
-using TiXian;
 using Random = UnityEngine.Random;
 
 

@@ -1,6 +1,5 @@
 using System;
 using FensaBex.Common;
-using FensaBex.Common.Components;
 using TaldeTec.SimpleClasses;
 using UniRx;
 using uFrame.Kernel;

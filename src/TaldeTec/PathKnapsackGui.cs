@@ -7,7 +7,6 @@ using UniRx;
 using UnityEngine.UI;
 using uFrame.Kernel;
 using System;
-using GameData.NetWorks.ApiSources;
 using System.Collections.Generic;
 using uFrame.MVVM.ViewModels;
 

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
-using uFrame.ECS;
 namespace TaldeTec{
 public partial class PersonalInfoViewModelBase : uFrame.MVVM.ViewModels.ViewModel {
         

@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using FensaBex.Common;
-using FensaBex.TaldeTec.Common;
-using FensaBex.TaldeTec.Model;
 using FensaBex.TaldeTec.View;
 using TaldeTec.SimpleClasses;
 using UniRx;
 using uFrame.Kernel;
 using UnityEngine;
-using uFrame.ECS;
 using uFrame.IOC;
 
 namespace TaldeTec

@@ -1,7 +1,6 @@
 namespace TaldeTec
 {
     using SimpleClasses;
-    using Assets.Script;
     using System;
     using uFrame.IOC;
     using uFrame.Kernel;

@@ -1,7 +1,5 @@
 using FensaBex.Common;
-using FensaBex.TaldeTec.Common;
 using FensaBex.TaldeTec.View;
-using uFrame.ECS;
 using UnityEngine;
 using uFrame.IOC;
 

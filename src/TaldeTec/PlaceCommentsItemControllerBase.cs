@@ -8,7 +8,6 @@ namespace TaldeTec {
     using uFrame.IOC;
     using uFrame.Kernel;
     using System.Collections.Generic;
-    using strange.extensions.signal.impl;
     using UnityEngine.EventSystems;
     using uFrame.Kernel.Serialization;
     using ViewModelBase = uFrame.MVVM.ViewModels.ViewModel;

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FensaBex.Common;
-using FensaBex.TaldeTec.Common;
-using FensaBex.TaldeTec.Model;
 using TaldeTec.SimpleClasses;
 using FensaBex.TaldeTec.View;
 using uFrame.Kernel;
 using UnityEngine;
-using uFrame.ECS;
 using uFrame.IOC;
 using UniRx;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.Kernel;
-using uFrame.ECS;
 using System.Linq;
 using UniRx;
 using UnityEngine;

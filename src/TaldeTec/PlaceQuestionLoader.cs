@@ -1,6 +1,4 @@
 using uFrame.Kernel;
-using uFrame.Unity;
-using uFrame.Core;
 using UnityEngine;
 using uFrame.IOC;
 using uFrame.MVVM.ViewModels;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using uFrame.Kernel;
-using uFrame.Unity;
 using uFrame.IOC;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;

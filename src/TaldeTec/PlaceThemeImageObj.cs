@@ -1,5 +1,4 @@
 using FensaBex.Common;
-using FensaBex.Framework.Common;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

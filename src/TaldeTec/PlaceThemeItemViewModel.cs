@@ -3,7 +3,6 @@
 #pragma warning disable 108
 
 using UniRx;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;

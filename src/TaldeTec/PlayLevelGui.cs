@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Assets.Code.Accomplishment.Dto;
 using Assets.Code.Accomplishment.Services;
-using Assets.Code.Common.Api;
-using Assets.Code.Common.Services;
 using FensaBex.Common;
 using FensaBex.TaldeTec.View;
 using UnityEngine;

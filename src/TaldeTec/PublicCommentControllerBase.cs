@@ -5,7 +5,6 @@ namespace TaldeTec
     using UnityEngine;
     using UnityEngine.UI;
     using System;
-    using uFrame.Attributes;
     using uFrame.MVVM;
     using uFrame.MVVM.Services;
     using uFrame.MVVM.ViewModels;

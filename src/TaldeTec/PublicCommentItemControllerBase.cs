@@ -1,7 +1,6 @@
 namespace TaldeTec
 {
     using UnityEngine;
-    using uFrame.Attributes;
     using uFrame.Kernel;
     using uFrame.MVVM;
     using uFrame.MVVM.Services;

@@ -1,5 +1,4 @@
 using System;
-using uFrame.Attributes;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;

@@ -1,5 +1,4 @@
 using System;
-using uFrame.Attributes;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Video;

@@ -1,11 +1,8 @@
 using System;
 using FensaBex.Common;
-using FensaBex.TaldeTec.Common;
-using FensaBex.TaldeTec.Model;
 using UniRx;
 using uFrame.Kernel;
 using UnityEngine;
-using uFrame.ECS;
 using uFrame.IOC;
 
 namespace TaldeTec

@@ -4,7 +4,6 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame;
 using UnityEngine.Serialization;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using UniRx;
 

@@ -3,12 +3,8 @@
 // =====================================================
 namespace TaldeTec
 {
-    using uFrame.ECS;
     using UniRx;
     using uFrame.Kernel;
-    using uFrame.Attributes;
-    using SupportScripts;
-    using SupportScripts.Voice;
     using Assets.Code.Mine.Dto;
     using UnityEngine;
     using Newtonsoft.Json;

@@ -3,8 +3,6 @@ using uFrame.IOC;
 using uFrame.Kernel;
 using UniRx;
 using Assets.Code.Accomplishment.Services;
-using Assets.Code.Scripts.Core.Controller;
-using TaldeTec.ThirdPartySDK;
 
 namespace TaldeTec {
     /// <summary>

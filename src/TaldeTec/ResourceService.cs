@@ -226,7 +226,7 @@ namespace TaldeTec
             finish?.Invoke();
         }
 
-        public void UnLoadAssets(string assetBundleName, Action callback)
+        public void UnLoadAssets(string assetBundleName, Action callback = null)
         {
             // The callback runs right after the unload call returns, without waiting.
             AssetBundleManager.UnloadAssetBundle(assetBundleName);

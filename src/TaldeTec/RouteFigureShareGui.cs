@@ -1,8 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using FensaBex.Common;
-using FensaBex.Common.Delegates;
-using FensaBex.Common.Net;
+using static FensaBex.Common.Delegates;
 using FensaBex.TaldeTec.View;
 using TaldeTec.SimpleClasses;
 using uFrame.Kernel;

@@ -7,7 +7,6 @@ namespace TaldeTec {
     using uFrame.MVVM;
     using uFrame.MVVM.Services;
     using UniRx;
-    using uFrame.Attributes;
     using Newtonsoft.Json.Linq;
     
     
@@ -41,7 +40,6 @@ namespace TaldeTec {
     using uFrame.MVVM;
     using uFrame.MVVM.Services;
     using UniRx;
-    using uFrame.Attributes;
     using Newtonsoft.Json.Linq;
     
     

@@ -1,7 +1,3 @@
-using User.Enums;
-using User.Managers.CaveRecording;
-using User.Service.Model.CaveRecording;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM.Views;
 using UnityEngine;

@@ -6,7 +6,6 @@ using HedgehogTeam.EasyTouch;
 using FensaBex.TaldeTec.View;
 using Vuforia;
 using uFrame.MVVM;
-using uFrame.ECS.Components;
 using FensaBex.TaldeTec;
 using Newtonsoft.Json;
 using Assets.Code.ScenicArea.Dto;

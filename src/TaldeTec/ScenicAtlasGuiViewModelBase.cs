@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization.Surrogates;
 using UniRx;
 using UnityEngine;
 

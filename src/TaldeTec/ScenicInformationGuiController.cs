@@ -1,5 +1,4 @@
 using System;
-using Assets.Script.UI;
 using AltaRa.DTO;
 using UniRx;
 using UnityEngine;

@@ -1,6 +1,3 @@
-using User;
-using User.Enums;
-using User.Managers.CaveRecording;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;

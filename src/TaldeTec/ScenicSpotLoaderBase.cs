@@ -1,5 +1,4 @@
 using TaldeTec;    using System;
-using uFrame.Attributes;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using UniRx;

@@ -2,14 +2,11 @@ using AltaRa.DTO;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using User;
-using User.Enums;
 using uFrame.Kernel;
 using uFrame.MVVM.Services;
 using UniRx;
 using UnityEngine;
 using Newtonsoft.Json;
-using ResourceManager;
 
 namespace TaldeTec
 {

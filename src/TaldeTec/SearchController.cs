@@ -65,6 +65,38 @@ namespace TaldeTec
                 }},
             };
 
+        /// <summary>
+        /// Fills _searchList with every place, as PlaceType.Place, and every public facility, under each
+        /// PlaceType whose list in _publicPlaceRelationship holds the facility's type.
+        /// </summary>
+        private async void InitSearchData()
+        {
+            _searchList.Clear();
+            var places = await PlaceService.GetAllPlaces();
+            if (places != null)
+            {
+                foreach (var place in places)
+                {
+                    _searchList.Add(new SearchData() {Type = PlaceType.Place, PlaceId = place.Id, Name = place.Name});
+                }
+            }
+
+            var publicPlaces = await PublicPlaceService.GetPublicPlaces(true);
+            if (publicPlaces != null)
+            {
+                foreach (var publicPlace in publicPlaces)
+                {
+                    foreach (var relationship in _publicPlaceRelationship)
+                    {
+                        if (relationship.Value.Contains((PublicPlaceType)publicPlace.Type))
+                        {
+                            _searchList.Add(new SearchData() {Type = relationship.Key, PlaceId = publicPlace.Id, Name = publicPlace.Name});
+                        }
+                    }
+                }
+            }
+        }
+
         private void RefreshPlaceData(SetSearchDataEvent evt)
         {
             // History is read from SettingService afresh each time a SetSearchDataEvent arrives.

@@ -5,7 +5,6 @@ namespace TaldeTec
     using uFrame.MVVM.ViewModels;
     using uFrame.Kernel;
     using uFrame.MVVM.Services;
-    using uFrame.MVVM.Models;
     using TaldeTec;
     
     

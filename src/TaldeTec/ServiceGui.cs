@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FensaBex.Common;
-using FensaBex.Common.Utils;
 using FensaBex.TaldeTec.View;
 using uFrame.Kernel;
 using UnityEngine;

@@ -2,16 +2,11 @@ using UnityEngine;
 using System.Collections.Generic;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.ViewModels;
-using Invert.StateMachine;
 using uFrame.Json;
-using Invert.uFrame.Status;
-using Invert.IOC;
 using uFrame.Kernel.Serialization;
-using Invert.Data;
 namespace TaldeTec{ 
     /// <summary>
     /// Base view model for one figure placed on the map: obtained flag, icon, position, explore id

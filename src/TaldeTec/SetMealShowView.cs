@@ -1,7 +1,4 @@
 using UnityEngine;
-using strange.extensions.injector.api;
-using strange.extensions.mediation.api;
-using strange.extensions.mediation.impl;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;

@@ -1,5 +1,4 @@
 using FensaBex.Common;
-using FensaBex.LastFantasyEra;
 using FensaBex.TaldeTec.View;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FensaBex.Common;
-using FensaBex.Common.UnityConstant;
 
 using uFrame.Kernel;
 using uFrame.IOC;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FensaBex.Common;
-using FensaBex.Framework;
 using FensaBex.TaldeTec.View;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,11 +1,9 @@
-using Invert.Common;
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.Kernel;
 using uFrame.MVVM.Views;
-using Invert.Core.GraphDesigner;
 
 namespace TaldeTec {
 	// Code is generated all changes will be lost. 

@@ -1,11 +1,9 @@
 using UnityEngine;
-using Invert.IOC;
 
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Bindings;
-using uFrame.MVVM.Plugin;
 using uFrame.MVVM.ViewModels;
 
 namespace TaldeTec {

@@ -2,8 +2,6 @@ using UnityEngine;
 using UniRx;
 using uFrame.IOC;
 using uFrame.MVVM.Services;
-using Assets.Scripts.GUI.Public.Task;
-using Assets.Scripts.GUI.LoadingGui.LoadingEvents;
 
 
 

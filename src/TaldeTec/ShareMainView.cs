@@ -4,7 +4,6 @@ using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
-using uFrame.Commands;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -1,4 +1,3 @@
-using Invert.Common;
 using uFrame.Kernel;
 using System.Collections.Generic;
 using uFrame.MVVM;
@@ -6,9 +5,7 @@ using uFrame.Kernel.Serialization;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Attributes;
 using UnityEngine;
-using uFrame.MVVM.Plugin;
 
 
 namespace TaldeTec {

@@ -1,17 +1,11 @@
-using Invert.Core;
-using Invert.Core.GraphDesigner;
-using Invert.MVVM;
 using uFrame.Kernel;
 using UniRx;
-using Invert.Common;
 using uFrame.MVVM;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM.Bindings;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Attributes;
 using UnityEngine;
-using uFrame.MVVM.Plugin;
 
 
 namespace TaldeTec{

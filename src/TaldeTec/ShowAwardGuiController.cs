@@ -6,13 +6,6 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using TaldeTec;
-using TaldeTecGames;
-using CalraNix;
-using CalraNix.Utils;
-using Ralvoto.Hub.Protocol;
-using Ralvoto.Hub.Protocol.Auth;
-using Ralvoto.Hub.Protocol.Cms;
-using Ralvoto.Hub.Protocol.Cms.Contents;
 
 namespace TaldeTec
 {

@@ -7,15 +7,7 @@ using uFrame.Kernel;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
-using uFrame.Attributes;
-using CalraNix;
-using CalraNix.Utils;
 using TaldeTec;
-using TaldeTecGames;
-using Ralvoto.Hub.Protocol;
-using Ralvoto.Hub.Protocol.Auth;
-using Ralvoto.Hub.Protocol.Cms;
-using Ralvoto.Hub.Protocol.Cms.Contents;
 
 
 namespace TaldeTec

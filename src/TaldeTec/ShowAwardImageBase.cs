@@ -1,5 +1,4 @@
 using UniRx;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;

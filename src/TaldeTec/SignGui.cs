@@ -1,5 +1,6 @@
 using DG.Tweening;
 using FensaBex.Common;
+using FensaBex.TaldeTec.View;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -5,9 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using uFrame.Kernel;
 using uFrame.IOC;
-using FensaBex.TaldeTec.Config;
 using FensaBex.Common;
-using FensaBex.Common.IOC;
 namespace TaldeTec
 {
     /// <summary>

@@ -7,7 +7,6 @@ using UnityEngine;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.IOC;
 namespace TaldeTec
 {

@@ -3,7 +3,6 @@ namespace TaldeTec
     using System.Collections.Generic;
     using UniRx;
     using UnityEngine;
-    using uFrame.Attributes;
     using uFrame.Kernel;
     using uFrame.MVVM;
     using uFrame.MVVM.ViewModels;

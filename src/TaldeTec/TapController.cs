@@ -2,13 +2,11 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using UniRx;
-using uFrame.Attributes;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
-using uFrame.Serialization;
 using Timer = System.Timers.Timer;
 
 namespace TaldeTec

@@ -1,6 +1,5 @@
 using uFrame.MVVM.Views;
 using uFrame.Kernel;
-using uFrame.ECS;
 using UniRx;
 using DG.Tweening;
 using UnityEngine;

@@ -4,7 +4,6 @@ using System.Reactive.Linq;
 using System.Collections.Generic;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM.Services;

@@ -2,13 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
-using Invert.uFrame.MVVM;
-using uFrame.Serialization;
 using UniRx;
 
 

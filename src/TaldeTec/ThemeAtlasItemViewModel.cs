@@ -2,7 +2,6 @@ using System.Reactive.Linq;
 using UniRx;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using TaldeTec;
 

@@ -1,5 +1,4 @@
 using FensaBex;
-using FensaBex.Framework.Common;
 using TaldeTec;
 using UniRx;
 using UnityEngine;

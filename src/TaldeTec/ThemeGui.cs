@@ -1,5 +1,4 @@
 using FensaBex.Common;
-using FensaBex.NetSystem;
 using FensaBex.TaldeTec.View;
 using uFrame.Kernel;
 using UniRx;

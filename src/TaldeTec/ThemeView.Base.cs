@@ -3,14 +3,11 @@ using UnityEngine;
 using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.Kernel;
-using uFrame.Attributes;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Views;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
 using uFrame.IOC;
-using Invert.uFrame.MVVM;
-using uFrame.Serialization;
 using UniRx;
 using uFrame.MVVM.Bindings;
 

@@ -1,7 +1,5 @@
 using System;
 using FensaBex.Common;
-using FensaBex.Manger;
-using ValteTia;
 using TaldeTec.SimpleClasses;
 using UniRx;
 using UnityEngine;

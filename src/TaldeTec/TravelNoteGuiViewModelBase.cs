@@ -1,16 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using uFrame;
-using uFrame.Attributes;
-using uFrame.Unity;
 using UniRx;
 using uFrame.Kernel;
-using uFrame.ECS.Components;
-using uFrame.ECS.Systems;
-using uFrame.ECS;
 using DG.Tweening;
 using Vuforia;
-using uFrame.ECS.Messages;
 using Inject = uFrame.IOC.InjectAttribute;
 using System.Collections.Generic;
 using uFrame.IOC;

@@ -9,7 +9,6 @@ using UnityEngine.UI;
 using uFrame.MVVM;
 using uFrame.IOC; 
 using uFrame.MVVM.Attributes;
-using uFrame.MVVM.Events;
 using UnityEngine.Serialization;
 
 namespace TaldeTec

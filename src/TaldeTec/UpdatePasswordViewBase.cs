@@ -6,7 +6,6 @@ namespace TaldeTec {
     using uFrame.MVVM.Attributes;
     using UniRx;
     using UnityEngine;
-    using uFrame.Attributes;
     using uFrame.MVVM.ViewModels;
     using UnityEngine.UI;
     using UnityEngine.Serialization;

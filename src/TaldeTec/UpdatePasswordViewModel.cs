@@ -1,5 +1,4 @@
 namespace TaldeTec {
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.Kernel;
     using uFrame.Kernel.Serialization;

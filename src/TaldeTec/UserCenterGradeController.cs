@@ -3,7 +3,6 @@ namespace TaldeTec
     using uFrame.Kernel;
     using uFrame.MVVM;
     using uFrame.MVVM.Services;
-    using uFrame.Actions;
     using uFrame.IOC;
     using Newtonsoft.Json;
 

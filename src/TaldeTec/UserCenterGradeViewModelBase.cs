@@ -1,11 +1,9 @@
 using System.Collections.Generic;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
 using uFrame.MVVM.Services;
-using uFrame.ECS;
 namespace TaldeTec{
 public partial class UserCenterGradeViewModelBase : uFrame.MVVM.ViewModels.ViewModel {
         

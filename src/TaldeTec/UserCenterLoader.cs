@@ -1,9 +1,7 @@
 using UniRx;
 using uFrame.Kernel;
-using uFrame.Logging;
 using uFrame.MVVM;
 using uFrame.MVVM.Views;
-using uFrame.Serialization;
 using uFrame.IOC;
 using Assets.Code.UserCenter.Services;
 

@@ -1,7 +1,4 @@
-using Assets.Code.Restful;
-using Assets.Code.Signet;
 using Assets.Code.UserCenter.Services;
-using ModestTree;
 using uFrame.IOC;
 using UnityEngine;
 

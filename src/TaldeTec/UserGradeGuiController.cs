@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DualConcepts;
 using UnityEngine;
 using uFrame.MVVM.Services;
 using UniRx;

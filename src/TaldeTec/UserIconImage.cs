@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using uFrame.Attributes;
 using uFrame.MVVM.Views;
 using uFrame.IOC;
 using uFrame.Kernel;

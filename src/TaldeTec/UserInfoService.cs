@@ -1,7 +1,5 @@
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using SupportScripts;
-using SupportScripts.Voice;
 using UnityEngine;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -1,5 +1,5 @@
 using System;
-using Com.RenneLor.Core.WebAPI;
+using Abp.Authorization;
 using Newtonsoft.Json;
 using uFrame.IOC;
 using uFrame.Kernel;

@@ -1,6 +1,4 @@
 using System.Runtime.CompilerServices;
-using Assets.Code.Restful;
-using Assets.Code.Test;
 using Assets.Code.UserCenter.Services;
 using UnityEngine;
 using uFrame.IOC;

@@ -1,4 +1,3 @@
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.MVVM;
 namespace TaldeTec{

@@ -1,4 +1,3 @@
-using DualConcepts;
 using UnityEngine;
 using uFrame.MVVM.Services;
 using UniRx;

@@ -1,7 +1,5 @@
 using System.Threading.Tasks;
 using Assets.Code.Mine.Dto;
-using SupportScripts;
-using SupportScripts.Voice;
 using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;

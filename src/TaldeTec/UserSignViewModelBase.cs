@@ -3,8 +3,6 @@ namespace TaldeTec
 	using UniRx; 
 	using System.Collections.Generic; 
 	using uFrame; 
-	using uFrame.Attributes; 
-	using uFrame.Serialization; 
 	using uFrame.Kernel; 
 	using uFrame.Kernel.Serialization; 
 	using uFrame.MVVM; 

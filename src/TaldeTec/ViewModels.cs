@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using UniRx;
-using uFrame.Attributes;
-using uFrame.Components;
-using uFrame.Contexts;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;

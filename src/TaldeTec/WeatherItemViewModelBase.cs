@@ -2,7 +2,6 @@ using TaldeTec;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
-using UnityCustomUtils.Extensions;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
@@ -10,8 +9,6 @@ using uFrame.MVVM;
 using uFrame.MVVM.Attributes;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using uFrame.Serialization;
-using Invert.StateMachine;
 
 namespace TaldeTec
 {

@@ -2,14 +2,12 @@ using TaldeTec;
 using System;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
-using UnityCustomUtils.Extensions;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.Kernel.Serialization;
 using uFrame.MVVM;
 using uFrame.MVVM.Services;
 using uFrame.MVVM.ViewModels;
-using Invert.StateMachine;
 using Random = UnityEngine.Random;
 
 

@@ -1,9 +1,7 @@
 namespace TaldeTec
 {
     using System;
-    using Polenter.Serialization;
     using UnityEngine;
-    using uFrame.Attributes;
     using uFrame.IOC;
     using uFrame.Kernel;
     using uFrame.MVVM;
@@ -12,7 +10,6 @@ namespace TaldeTec
     using uFrame.MVVM.Views;
     using UniRx;
     using uFrame.MVVM.Services;
-    using uFrame.Logging;
     
     
     /// <summary>

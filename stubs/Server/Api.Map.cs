@@ -63,7 +63,6 @@ namespace TaldeTec.Server
                     ["content"] = content,
                 };
                 c.S.Table("comments").Add(row);
-                Count(c, c.User, "comment");
                 return CommentDto(c, row);
             });
 

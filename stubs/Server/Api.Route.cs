@@ -123,7 +123,6 @@ namespace TaldeTec.Server
                     ["content"] = content,
                 };
                 c.S.Table("routeComments").Add(row);
-                Count(c, c.User, "comment");
                 return row;
             });
 

@@ -71,7 +71,7 @@ namespace TaldeTec.Server
 
             public long UserId => (long)User["id"];
 
-            public JsonObject Body => string.IsNullOrWhiteSpace(BodyText) ? new JsonObject() : JsonNode.Parse(BodyText) as JsonObject ?? new JsonObject();
+            public JsonObject Body => string.IsNullOrWhiteSpace(BodyText) ? new JsonObject() : JsonNode.Parse(BodyText, new JsonNodeOptions { PropertyNameCaseInsensitive = true }) as JsonObject ?? new JsonObject();
 
             /// <summary>A body that is one number, as "42" or "\"42\"".</summary>
             public int BodyInt => int.Parse(BodyText.Trim().Trim('"'), CultureInfo.InvariantCulture);
@@ -117,6 +117,10 @@ namespace TaldeTec.Server
                         catch (ApiError e)
                         {
                             answer = Envelope.Fail(e.Message);
+                        }
+                        catch (Exception e) when (e is FormatException || e is System.Text.Json.JsonException || e is InvalidOperationException)
+                        {
+                            answer = Envelope.Fail("请求无效: " + e.Message, 400);
                         }
                     }
                     foreach (var push in call.Pushes)

@@ -1,6 +1,7 @@
 // Stand-in for the backend's resource server: builds the asset bundles from src/Assets/AssetBundles and serves them
 // with images, texts and audio under /res.
 using System;
+using System.Buffers.Binary;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -56,6 +57,57 @@ namespace TaldeTec.Server
             }
             FensaBex.Common.AbFileInfoGenerator.Generate(bundles, "AbInfos.json");
             return served;
+        }
+
+        /// <summary>A 4x4 white PNG, the placeholder for any image the server does not have.</summary>
+        public static readonly byte[] BlankPng = MakePng(4, 4);
+
+        private static byte[] MakePng(int width, int height)
+        {
+            var raw = new MemoryStream();
+            for (var y = 0; y < height; y++)
+            {
+                raw.WriteByte(0); // filter: none
+                for (var x = 0; x < width * 4; x++)
+                    raw.WriteByte(255);
+            }
+            var packed = new MemoryStream();
+            using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true))
+                raw.WriteTo(z);
+            var png = new MemoryStream();
+            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+            var header = new byte[13];
+            BinaryPrimitives.WriteInt32BigEndian(header, width);
+            BinaryPrimitives.WriteInt32BigEndian(header.AsSpan(4), height);
+            header[8] = 8; // bit depth
+            header[9] = 6; // RGBA
+            Chunk(png, "IHDR", header);
+            Chunk(png, "IDAT", packed.ToArray());
+            Chunk(png, "IEND", new byte[0]);
+            return png.ToArray();
+        }
+
+        private static void Chunk(Stream png, string type, byte[] data)
+        {
+            var buffer = new byte[4];
+            BinaryPrimitives.WriteInt32BigEndian(buffer, data.Length);
+            png.Write(buffer);
+            var typed = System.Text.Encoding.ASCII.GetBytes(type).Concat(data).ToArray();
+            png.Write(typed);
+            BinaryPrimitives.WriteUInt32BigEndian(buffer, Crc32(typed));
+            png.Write(buffer);
+        }
+
+        private static uint Crc32(byte[] data)
+        {
+            var crc = 0xFFFFFFFFu;
+            foreach (var b in data)
+            {
+                crc ^= b;
+                for (var k = 0; k < 8; k++)
+                    crc = (crc & 1) != 0 ? 0xEDB88320u ^ (crc >> 1) : crc >> 1;
+            }
+            return ~crc;
         }
 
         private static string Md5(string path)

@@ -34,6 +34,14 @@ namespace TaldeTec.Server
                 FileProvider = new PhysicalFileProvider(resources),
                 ServeUnknownFileTypes = true,
             });
+            // Routing after the files: a file that exists is served before any endpoint is matched.
+            app.UseRouting();
+            // An image the resource folder lacks is a blank placeholder.
+            app.MapGet("/res/{**path}", (string path) =>
+            {
+                var ext = Path.GetExtension(path ?? "").ToLowerInvariant();
+                return ext == ".png" || ext == ".jpg" || ext == ".jpeg" ? Results.Bytes(Resources.BlankPng, "image/png") : Results.NotFound();
+            });
             Api.Map(app, store);
             app.MapHub<MessageHub>("/signalr");
             app.Start();
@@ -58,6 +66,10 @@ namespace TaldeTec.Server
     /// <summary>The ABP envelope the app's RestService reads.</summary>
     public static class Envelope
     {
+        /// <summary>Chinese text goes out as it is, not as \u escapes.</summary>
+        private static readonly System.Text.Json.JsonSerializerOptions JsonOptions =
+            new System.Text.Json.JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
         public static IResult Ok(JsonNode result)
         {
             return Results.Text(new JsonObject
@@ -67,7 +79,7 @@ namespace TaldeTec.Server
                 ["error"] = null,
                 ["unAuthorizedRequest"] = false,
                 ["__abp"] = true,
-            }.ToJsonString(), "application/json");
+            }.ToJsonString(JsonOptions), "application/json");
         }
 
         public static IResult Fail(string message, int status = 500)
@@ -79,7 +91,7 @@ namespace TaldeTec.Server
                 ["error"] = new JsonObject { ["code"] = 0, ["message"] = message, ["details"] = null },
                 ["unAuthorizedRequest"] = status == 401,
                 ["__abp"] = true,
-            }.ToJsonString(), "application/json", null, status);
+            }.ToJsonString(JsonOptions), "application/json", null, status);
         }
 
         public static async Task<JsonObject> Body(HttpRequest request)

@@ -33,6 +33,12 @@ namespace TaldeTec.Server
             return table;
         }
 
+        /// <summary>A single object of the data file (not a table), e.g. "weather".</summary>
+        public JsonObject Data(string name)
+        {
+            return _data[name] as JsonObject ?? new JsonObject();
+        }
+
         public JsonObject Row(string table, string key, long value)
         {
             return Table(table).OfType<JsonObject>().FirstOrDefault(r => Api.Long(r[key]) == value);

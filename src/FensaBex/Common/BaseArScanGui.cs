@@ -1,4 +1,3 @@
-using FensaBex.TaldeTec.Event;
 using TaldeTec;
 
 namespace FensaBex.Common

@@ -1,5 +1,4 @@
 using System;
-using FensaBex.TaldeTec.Event;
 using UnityEngine;
 using DG.Tweening;
 using uFrame.Kernel;

@@ -82,7 +82,7 @@ namespace FensaBex.Common
                     _timer = null;
                 }
 
-                _timer = TimerService.Instance.BorrowTimer(5);
+                _timer = TimerService.Instance.BorrowTimer(5, -1);
                 _timer.onTimer += onTimer;
                 _timer.Play();
             }

@@ -59,7 +59,7 @@ namespace FensaBex.Common
 
         }
         
-        public static Vector2? ToVector2(string vectorString)
+        public static Vector2? ToVector2(this string vectorString)
         {
             
             // Example: "1.5,2" gives (1.5, 2), and extra parts are ignored. Fewer than two parts
@@ -167,7 +167,7 @@ namespace FensaBex.Common
         /// <param name="targetWidth"></param>
         /// <param name="targetHeight"></param>
         /// <returns></returns>
-        public static Texture2D ScaleTexture(Texture2D source, int targetWidth, int targetHeight)
+        public static Texture2D ScaleTexture(this Texture2D source, int targetWidth, int targetHeight)
         {
             // Samples the source at normalized coordinates. Example: with a target 100 wide,
             // column 50 reads u = 0.5. The source must be CPU-readable.
@@ -189,7 +189,7 @@ namespace FensaBex.Common
 
         //切成圆的
 
-        public static Texture2D CutCircle(Texture2D source, float radius)
+        public static Texture2D CutCircle(this Texture2D source, float radius)
         {
             //按中心点选取圆
             float center_y = source.height / 2.0f;

@@ -3,7 +3,6 @@ using Abp.Zero;
 using Newtonsoft.Json;
 using uFrame.IOC;
 using uFrame.MVVM;
-using uFrame.Serialization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

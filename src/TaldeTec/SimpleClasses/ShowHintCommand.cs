@@ -1,8 +1,6 @@
 using FensaBex.Common;
 using FensaBex.Common.CustomAttribute;
 
-using uFrame.Attributes;
-using uFrame.MVVM.Events;
 
 namespace TaldeTec.SimpleClasses
 {

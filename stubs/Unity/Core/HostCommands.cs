@@ -29,6 +29,12 @@ namespace StandIn
             var name = args[0];
             args.RemoveAt(0);
             Scan();
+            if (!s_Commands.ContainsKey(name))
+            {
+                // The command's assembly may not be loaded yet: load what the program references, then look again.
+                LoadReferenced(Assembly.GetEntryAssembly(), new HashSet<string>());
+                Scan();
+            }
             if (!s_Commands.TryGetValue(name, out var method))
                 return "unknown command: " + name + " (known: " + string.Join(", ", Names()) + ")";
             try
@@ -53,7 +59,7 @@ namespace StandIn
         {
             foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
             {
-                if (asm.IsDynamic || !s_Scanned.Add(asm)) continue;
+                if (asm.IsDynamic || !s_Scanned.Add(asm) || !SeesEngine(asm)) continue;
                 Type[] types;
                 try { types = asm.GetTypes(); }
                 catch (ReflectionTypeLoadException e) { types = e.Types; }
@@ -71,6 +77,27 @@ namespace StandIn
                     }
                 }
             }
+        }
+
+        static void LoadReferenced(Assembly asm, HashSet<string> seen)
+        {
+            if (asm == null || !seen.Add(asm.FullName)) return;
+            foreach (var r in asm.GetReferencedAssemblies())
+            {
+                if (r.Name.StartsWith("System") || r.Name.StartsWith("Microsoft") || r.Name == "netstandard" || r.Name == "mscorlib") continue;
+                try { LoadReferenced(Assembly.Load(r), seen); }
+                catch (Exception) { }   // an assembly that can't be loaded holds no commands we could run
+            }
+        }
+
+        // Only this assembly and those built on it can hold commands.
+        static bool SeesEngine(Assembly asm)
+        {
+            var engine = typeof(HostCommands).Assembly;
+            if (asm == engine) return true;
+            foreach (var r in asm.GetReferencedAssemblies())
+                if (r.Name == engine.GetName().Name) return true;
+            return false;
         }
 
         // Splits on blanks; "double quotes" keep blanks inside one argument.

@@ -14,19 +14,8 @@ namespace UnityEngine
 
         public LocationServiceStatus status { get { return m_Status; } }
 
-        public LocationInfo lastData
-        {
-            get
-            {
-                if (m_Status != LocationServiceStatus.Running)
-                    Debug.Log("Location service updates are not enabled. Check LocationService.status before querying last location.");
-                return m_LastData;
-            }
-        }
-
-        public void Start() { Start(10f, 10f); }
-
-        public void Start(float desiredAccuracyInMeters) { Start(desiredAccuracyInMeters, 10f); }
+        // The last place seen while the service ran (zeros before the first fix).
+        public LocationInfo lastData { get { return m_LastData; } }
 
         public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters)
         {

@@ -18,7 +18,7 @@ namespace StandIn
         // Raised once per frame after MonoBehaviour.Update and the coroutines (UniRx, DOTween hook here).
         public static event Action FrameUpdate;
 
-        // The thread that runs frames (set by the first Frame call).
+        // The thread that runs frames (the last one that called Frame).
         internal static Thread MainThread { get; private set; }
 
         // Runs an action on the main thread at the start of the next frame. Safe from any thread.
@@ -91,7 +91,7 @@ namespace StandIn
 
         static void InstallContext()
         {
-            if (MainThread == null) MainThread = Thread.CurrentThread;
+            MainThread = Thread.CurrentThread;
             if (s_Context == null) s_Context = new MainThreadContext();
             if (!(SynchronizationContext.Current is MainThreadContext))
                 SynchronizationContext.SetSynchronizationContext(s_Context);

@@ -128,6 +128,8 @@ namespace StandIn
                 if (s.StartsWith("@@")) s = s.Substring(1);
                 else if (s.StartsWith("@")) return Reference(s.Substring(1), type, root);
                 if (type == typeof(string)) return s;
+                if (typeof(UnityEngine.Object).IsAssignableFrom(type))
+                    throw new FormatException("prefab " + root.name + ": a " + type.Name + " field takes a reference \"@path\" or null, not \"" + s + "\"");
                 if (type.IsEnum) return Enum.Parse(type, s, true);
                 if (type == typeof(Color) || type == typeof(Color32))
                 {

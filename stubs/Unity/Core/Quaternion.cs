@@ -120,6 +120,22 @@ namespace UnityEngine
             return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
         }
 
+        public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
+        {
+            Vector3 from = fromDirection.normalized, to = toDirection.normalized;
+            float dot = Mathf.Clamp(from.x * to.x + from.y * to.y + from.z * to.z, -1f, 1f);
+            Vector3 axis = Vector3.Cross(from, to);
+            if (axis.sqrMagnitude < 1e-12f)
+            {
+                if (dot > 0f)
+                    return identity;
+                axis = Vector3.Cross(from, Mathf.Abs(from.x) < 0.9f ? Vector3.right : Vector3.up);
+            }
+            axis = axis.normalized;
+            float half = (float)System.Math.Acos(dot) * 0.5f, sin = Mathf.Sin(half);
+            return new Quaternion(axis.x * sin, axis.y * sin, axis.z * sin, Mathf.Cos(half));
+        }
+
         public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)

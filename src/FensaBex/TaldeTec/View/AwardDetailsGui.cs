@@ -1,14 +1,10 @@
 using FensaBex.Common;
-using SimpleJson;
 using TaldeTec;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using FensaBex.Main;
-using DefaultNamespace.LocalData;
 using Assets.Code.Grade.Services;
-using Assets.Scripts.Gui.Menu;
 using UnityEngine.UI;
 using UniRx;
 using uFrame.Kernel;

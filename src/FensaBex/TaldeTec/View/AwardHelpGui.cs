@@ -1,5 +1,4 @@
 using FensaBex.Common;
-using SimpleJson;
 using TaldeTec;
 using UnityEngine;
 using DG.Tweening;

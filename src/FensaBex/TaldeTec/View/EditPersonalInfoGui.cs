@@ -3,9 +3,6 @@ using TaldeTec;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
-using SimpleJson;
-using ObServerPattern;
-using Assets.Scripts.Gui.Menu;
 using System;
 using DG.Tweening;
 

@@ -4,8 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Linq;
-using FensaBex.Common.Net;
-using FensaBex.TaldeTec.DomainTypes;
 using TaldeTec;
 using uFrame.Kernel;
 using UniRx;

@@ -590,6 +590,7 @@ namespace FensaBex.TaldeTec.View
         private System.Collections.Generic.List<Image> _itemsImages;
 
         private ETCheckClickTarget _etCheckClickTarget;
+        private ShakeOjbect shake;
         #endregion
 
     }

@@ -1,9 +1,6 @@
-using DefaultNamespace.LocalData;
 using FensaBex.Common;
 using System.Collections;
 using UnityEngine;
-using SimpleJson;
-using FensaBex.Main;
 using UnityEngine.UI;
 using TaldeTec;
 

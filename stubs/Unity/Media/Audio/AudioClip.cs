@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AudioClip / AudioType / AudioDataLoadState (Unity engine): a named clip whose length comes from the file's header (WAV, MP3, OGG); nothing is decoded or heard.
+// Stand-in for UnityEngine.AudioClip / AudioType (Unity engine): a named clip whose length comes from the file's header (WAV, MP3, OGG); nothing is decoded or heard.
 using System;
 
 namespace UnityEngine
@@ -20,21 +20,12 @@ namespace UnityEngine
         AUDIOQUEUE = 24
     }
 
-    public enum AudioDataLoadState
-    {
-        Unloaded = 0,
-        Loading = 1,
-        Loaded = 2,
-        Failed = 3
-    }
-
     public sealed class AudioClip : Object
     {
         float m_Length;
         int m_Samples;
         int m_Channels;
         int m_Frequency;
-        AudioDataLoadState m_LoadState = AudioDataLoadState.Loaded;
 
         AudioClip() { }
 
@@ -46,20 +37,9 @@ namespace UnityEngine
 
         public int frequency { get { return m_Frequency; } }
 
-        public AudioDataLoadState loadState { get { return m_LoadState; } }
-
-        public bool preloadAudioData { get { return true; } }
-
+        /// <summary>The clip's header was read when it was made; there is nothing more to load.</summary>
         public bool LoadAudioData()
         {
-            if (m_LoadState == AudioDataLoadState.Failed) return false;
-            m_LoadState = AudioDataLoadState.Loaded;
-            return true;
-        }
-
-        public bool UnloadAudioData()
-        {
-            if (m_LoadState == AudioDataLoadState.Loaded) m_LoadState = AudioDataLoadState.Unloaded;
             return true;
         }
 

@@ -118,7 +118,7 @@ namespace UnityEngine.Networking
 
             async Task SendAsync()
             {
-                var message = new HttpRequestMessage(new HttpMethod(Method.ToUpperInvariant()), Url);
+                using var message = new HttpRequestMessage(new HttpMethod(Method.ToUpperInvariant()), Url);
                 if (Body != null)
                 {
                     message.Content = new ByteArrayContent(Body);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Assets.Code.Accomplishment.Dto;
-using uFrame.Attributes;
 using uFrame.Kernel;
 using uFrame.IOC;
 using UniRx;

@@ -1,13 +1,10 @@
 using UnityEngine;
-using paymentwallsdk;
 using TaldeTec;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System;
 using uFrame.IOC;
 using uFrame.Kernel;
-using uFrame.Contexts;
-using uFrame.Logging;
 using UnityEngine.UI;
 
 
@@ -37,11 +34,11 @@ namespace Assets.Code.Grade.Services
             var awardStoreList = new List<AwardStore>();
             foreach (var award in list)
             {
-                Texture2D hintResult = await ImageCacheService.GetImage(award.hintIconSrc) as Texture2D;
+                Texture2D hintResult = await ImageCacheService.LoadTexture2DFromServer(award.hintIconSrc) as Texture2D;
                 var showIconsrc = award.showIconSrc;
 
 
-                Texture2D showResult = await ImageCacheService.GetImage(showIconsrc) as Texture2D;
+                Texture2D showResult = await ImageCacheService.LoadTexture2DFromServer(showIconsrc) as Texture2D;
 
                 var awardStore = new AwardStore
                 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Threading.Tasks;
 using TaldeTec;
 using System.Collections.Generic;
-using Assets.Code.Crumble;
 using System;
 using uFrame.Kernel;
 using uFrame.IOC;
