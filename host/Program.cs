@@ -30,11 +30,13 @@ namespace TaldeTec.Host
             }) { IsBackground = true };
             reader.Start();
 
+            var quit = false;
+            UnityEngine.Application.quitting += () => quit = true;
             AppStart.Run();
-            while (true)
+            while (!quit)
             {
                 Player.Run(FrameSeconds, true);
-                while (lines.TryTake(out var line))
+                while (!quit && lines.TryTake(out var line))
                 {
                     line = line.Trim();
                     if (line.Length == 0 || line.StartsWith("#"))
@@ -49,6 +51,8 @@ namespace TaldeTec.Host
                 if (lines.IsCompleted)
                     return 0;
             }
+            Console.WriteLine("(the app quit)");
+            return 0;
         }
 
         /// <summary>open GUI [ARGS]: GuiManager.OpenAsync by the screen's class name, frames running until it is open.</summary>

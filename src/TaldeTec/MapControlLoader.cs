@@ -12,9 +12,8 @@ namespace TaldeTec
 
             Container.RegisterService(new MapInfoService());
             Container.RegisterService(new PlaceService());
-    Container.RegisterService(new PublicPlaceService());
             uFrame.MVVM.MVVMKernelExtensions.RegisterViewModelManager<ClickPlaceViewModel>(Container, new uFrame.MVVM.ViewModels.ViewModelManager<ClickPlaceViewModel>());
             uFrame.MVVM.MVVMKernelExtensions.RegisterController<ClickPlaceController>(Container, Container.CreateInstance(typeof(ClickPlaceController)) as ClickPlaceController);
-        }
+    Container.RegisterService(new PublicPlaceService());        }
     }
 }

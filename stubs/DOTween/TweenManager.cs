@@ -21,6 +21,7 @@ namespace DG.Tweening
         internal static void Add(Tween tween)
         {
             Hook();
+            KillIfReset();
             tweens.Add(tween);
         }
 
@@ -43,14 +44,20 @@ namespace DG.Tweening
             return count;
         }
 
-        static void Update()
+        // StandIn.Player.Reset set the clock back to 0 and destroyed everything: the old tweens die too (seen at the
+        // first tween made or frame run after it).
+        static void KillIfReset()
         {
-            // StandIn.Player.Reset set the clock back to 0 and destroyed everything: the old tweens die too.
             if (Time.frameCount < lastFrame)
             {
                 foreach (var t in tweens.ToArray()) t.Kill();
             }
             lastFrame = Time.frameCount;
+        }
+
+        static void Update()
+        {
+            KillIfReset();
             float dt = Time.deltaTime;
             foreach (var t in tweens.ToArray())
             {

@@ -79,6 +79,7 @@ namespace UniRx
         {
             lock (gate)
             {
+                DropIfReset();
                 item.Seq = nextSeq++;
                 items.Add(item);
             }
@@ -93,6 +94,18 @@ namespace UniRx
             });
         }
 
+        // StandIn.Player.Reset set the clock back to 0 and destroyed everything: drop the old work (seen at the first
+        // work added or frame run after it). Called under the gate.
+        void DropIfReset()
+        {
+            if (Time.frameCount < lastFrame)
+            {
+                foreach (var item in items) item.Cancelled = true;
+                items.Clear();
+            }
+            lastFrame = Time.frameCount;
+        }
+
         // Runs what is due this frame, earliest first; periodic work at most once a frame.
         void OnFrame()
         {
@@ -100,13 +113,7 @@ namespace UniRx
             List<Item> due = null;
             lock (gate)
             {
-                // StandIn.Player.Reset set the clock back to 0 and destroyed everything: drop the old work.
-                if (Time.frameCount < lastFrame)
-                {
-                    foreach (var item in items) item.Cancelled = true;
-                    items.Clear();
-                }
-                lastFrame = Time.frameCount;
+                DropIfReset();
                 foreach (var item in items)
                 {
                     if (item.Due > now) continue;

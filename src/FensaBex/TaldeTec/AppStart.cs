@@ -1,6 +1,5 @@
 // The app's start: what the Unity scenes TaldeTecKernelScene, Startup, CheckForUpdates and Main hold, built in code and
 // registered with the engine's scene loading, then the first scene loaded as the player does.
-using System;
 using System.IO;
 using System.Linq;
 using FensaBex.Common;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application (Unity engine): paths, platform (Android), version, OpenURL (logged), Quit.
+// Stand-in for UnityEngine.Application (Unity engine): paths, platform (Android), version, OpenURL (logged), Quit (raises quitting).
 using System;
 using System.IO;
 
@@ -57,9 +57,13 @@ namespace UnityEngine
             Debug.Log("Application.OpenURL: " + url);
         }
 
+        // Raised by Quit; the host ends the player when it comes.
+        public static event Action quitting;
+
         public static void Quit()
         {
             Debug.Log("Application.Quit");
+            quitting?.Invoke();
         }
     }
 

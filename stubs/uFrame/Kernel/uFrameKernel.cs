@@ -1,6 +1,7 @@
 // Stand-in for uFrame.Kernel.uFrameKernel (uFrame MVVM): the kernel MonoBehaviour that loads the system loaders under it, registers, injects, sets up and loads the services, then announces KernelLoadedEvent.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using uFrame.IOC;
 using UnityEngine;
 
@@ -99,6 +100,11 @@ namespace uFrame.Kernel
             {
                 RegisterService(new SceneManagementService());
             }
+
+            // The loaders' services are set up before the service components, which read them (SettingService first).
+            var components = _services.OfType<SystemServiceMonoBehavior>().ToList();
+            _services.RemoveAll(s => s is SystemServiceMonoBehavior);
+            _services.AddRange(components);
 
             foreach (var loader in loaders)
             {

@@ -1,0 +1,112 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using FensaBex.TaldeTec;
+using StandIn;
+using TaldeTec.Server;
+using uFrame.Kernel;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TaldeTec.Tests
+{
+    /// <summary>
+    /// Runs the app's own start in the engine stand-in against the server stand-in (in-process, on a free loopback
+    /// port), with frames and input driven as the host drives them.
+    /// </summary>
+    public static class AppRun
+    {
+        private static readonly StringWriter ServerConsole = new StringWriter();
+        private static int _port;
+
+        public static string DataFolder { get; } = Path.Combine(Path.GetTempPath(), "taldetec-tests-" + Environment.ProcessId);
+
+        /// <summary>A fresh server (new store from seed.json) and the app started from its first scene.</summary>
+        /// <summary>The app started against a port where no server listens yet; returns the port.</summary>
+        public static int StartWithoutServer()
+        {
+            var port = FreePort();
+            Start(false, port);
+            return port;
+        }
+
+        public static void Start(bool keepSavedData = false)
+        {
+            Start(keepSavedData, 0);
+        }
+
+        private static void Start(bool keepSavedData, int appPort)
+        {
+            Environment.SetEnvironmentVariable("TALDETEC_DATA", DataFolder);
+            if (!keepSavedData && Directory.Exists(DataFolder))
+                Directory.Delete(DataFolder, true);
+            Directory.CreateDirectory(DataFolder);
+            if (_port == 0)
+            {
+                Console.SetOut(TextWriter.Synchronized(ServerConsole));
+                _port = FreePort();
+                ServerHost.Start(_port);
+            }
+            var settings = Path.Combine(Path.GetTempPath(), "taldetec-tests-urls-" + Environment.ProcessId + ".json");
+            var port = appPort == 0 ? _port : appPort;
+            File.WriteAllText(settings, "{ \"ServerUrl\": \"http://127.0.0.1:" + port + "/api\", \"ResourceServerUrl\": \"http://127.0.0.1:" + port + "/res/\" }");
+            File.SetLastWriteTimeUtc(settings, DateTime.UtcNow.AddSeconds(_starts++));
+            Environment.SetEnvironmentVariable("TALDETEC_URL_SETTINGS", settings);
+
+            Player.Reset();
+            uFrameKernel.DestroyKernel();
+            AppStart.Run();
+        }
+
+        private static int _starts;
+
+        /// <summary>Runs frames until the condition holds; fails after the time limit (seconds of wall clock).</summary>
+        public static void RunUntil(Func<bool> condition, string what, float limit = 30f)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (clock.Elapsed.TotalSeconds > limit)
+                    Assert.Fail("not within " + limit + " s: " + what + "\n" + Screen());
+                Player.Run(1f / 60f, true);
+            }
+        }
+
+        public static void Wait(float seconds)
+        {
+            Player.Run(seconds, true);
+        }
+
+        public static string Screen()
+        {
+            return HostCommands.Execute("screen");
+        }
+
+        public static string Run(string command)
+        {
+            var output = HostCommands.Execute(command);
+            Wait(0.2f);
+            return output;
+        }
+
+        /// <summary>The last SMS code the server's gateway stand-in printed for the number.</summary>
+        public static string SmsCode(string phoneNumber)
+        {
+            var codes = Regex.Matches(ServerConsole.ToString(), "SMS to " + phoneNumber + ": verification code (\\d+)");
+            return codes.Count == 0 ? null : codes[codes.Count - 1].Groups[1].Value;
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
