@@ -64,6 +64,38 @@ namespace TaldeTec.Tests
 
         private static int _starts;
 
+        public const string Number = "LoginByCodeView/Number";
+        public const string Code = "LoginByCodeView/Code";
+
+        /// <summary>A fresh start (no saved data) through the intro to the login screen.</summary>
+        public static void StartToLoginScreen()
+        {
+            Start();
+            // The first start plays the intro, whose ball takes a tap once its first clip (2 s) has played.
+            RunUntil(() => Screen().Contains("ImageEffect/Ball"), "the intro");
+            Wait(2.5f);
+            Run("click Ball");
+            RunUntil(() => Screen().Contains("LoginByCodeView"), "the login screen");
+        }
+
+        /// <summary>On the login screen: asks for an SMS code, types it and logs in.</summary>
+        public static void LogInByCode(string phoneNumber)
+        {
+            Run("type " + Number + " " + phoneNumber);
+            Run("click LoginByCodeView/GetCode");
+            RunUntil(() => SmsCode(phoneNumber) != null, "the SMS code");
+            Run("type " + Code + " " + SmsCode(phoneNumber));
+            Run("click LoginGui/UI/Login");
+        }
+
+        /// <summary>A fresh start, logged in by SMS code, until the main screen shows.</summary>
+        public static void StartLoggedIn(string phoneNumber = "13800138000")
+        {
+            StartToLoginScreen();
+            LogInByCode(phoneNumber);
+            RunUntil(() => Screen().Contains("MainGui") && !Screen().Contains("LoginGui"), "the main screen");
+        }
+
         /// <summary>Runs frames until the condition holds; fails after the time limit (seconds of wall clock).</summary>
         public static void RunUntil(Func<bool> condition, string what, float limit = 30f)
         {

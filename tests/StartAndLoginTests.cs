@@ -6,39 +6,17 @@ namespace TaldeTec.Tests
     /// <summary>Jobs 1 and 2: start-up to the login screen, and the SMS-code login with the checks it rests on.</summary>
     public class StartAndLoginTests
     {
-        private const string Number = "LoginByCodeView/Number";
-        private const string Code = "LoginByCodeView/Code";
-
-        private static void StartToLoginScreen()
-        {
-            AppRun.Start();
-            // The first start plays the intro, whose ball takes a tap once its first clip (2 s) has played.
-            AppRun.RunUntil(() => AppRun.Screen().Contains("ImageEffect/Ball"), "the intro");
-            AppRun.Wait(2.5f);
-            AppRun.Run("click Ball");
-            AppRun.RunUntil(() => AppRun.Screen().Contains("LoginByCodeView"), "the login screen");
-        }
-
-        private static void LogInByCode(string phoneNumber)
-        {
-            AppRun.Run("type " + Number + " " + phoneNumber);
-            AppRun.Run("click LoginByCodeView/GetCode");
-            AppRun.RunUntil(() => AppRun.SmsCode(phoneNumber) != null, "the SMS code");
-            AppRun.Run("type " + Code + " " + AppRun.SmsCode(phoneNumber));
-            AppRun.Run("click LoginGui/UI/Login");
-        }
-
         [Fact]
         public void StartShowsTheLoginScreen()
         {
-            StartToLoginScreen();
+            AppRun.StartToLoginScreen();
         }
 
         [Fact]
         public void CodeLoginOpensTheMainScreenAndTheSavedTokenOpensItAgain()
         {
-            StartToLoginScreen();
-            LogInByCode("13800138000");
+            AppRun.StartToLoginScreen();
+            AppRun.LogInByCode("13800138000");
             AppRun.RunUntil(() => AppRun.Screen().Contains("MainGui") && !AppRun.Screen().Contains("LoginGui"), "the main screen");
 
             AppRun.Start(keepSavedData: true);
@@ -53,9 +31,9 @@ namespace TaldeTec.Tests
         [InlineData("13800138000", "000000", "验证码错误")]
         public void LoginIsRefused(string phoneNumber, string code, string toast)
         {
-            StartToLoginScreen();
-            AppRun.Run("type " + Number + " \"" + phoneNumber + "\"");
-            AppRun.Run("type " + Code + " \"" + code + "\"");
+            AppRun.StartToLoginScreen();
+            AppRun.Run("type " + AppRun.Number + " \"" + phoneNumber + "\"");
+            AppRun.Run("type " + AppRun.Code + " \"" + code + "\"");
             AppRun.Run("click LoginGui/UI/Login");
             AppRun.RunUntil(() => AppRun.Screen().Contains(toast), "the toast " + toast, 10f);
             Assert.DoesNotContain("MainGui", AppRun.Screen());
@@ -64,8 +42,8 @@ namespace TaldeTec.Tests
         [Fact]
         public void CodeButtonSendsNoCodeToAMalformedNumber()
         {
-            StartToLoginScreen();
-            AppRun.Run("type " + Number + " 2380013800");
+            AppRun.StartToLoginScreen();
+            AppRun.Run("type " + AppRun.Number + " 2380013800");
             AppRun.Run("click LoginByCodeView/GetCode");
             AppRun.Wait(1f);
             Assert.Null(AppRun.SmsCode("2380013800"));
