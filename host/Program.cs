@@ -55,7 +55,7 @@ namespace TaldeTec.Host
             return 0;
         }
 
-        /// <summary>open GUI [ARGS]: GuiManager.OpenAsync by the screen's class name, frames running until it is open.</summary>
+        /// <summary>open GUI [ARGS]: GuiManager.OpenAsync by the screen's class name (a panel that is no screen: created), frames running until it is open.</summary>
         private static string Open(string line)
         {
             var words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -64,7 +64,11 @@ namespace TaldeTec.Host
             if (GuiManager.Instance == null)
                 return "open: there is no GuiManager yet (the Main scene isn't loaded)";
             var arguments = words.Skip(2).Select(Argument).ToArray();
-            var task = GuiManager.Instance.OpenAsync(words[1], arguments);
+            // A panel that is no screen (no BaseGui, e.g. ServiceGui) is created under the Normal layer, as a page creates its panels.
+            var type = typeof(AppStart).Assembly.GetTypes().FirstOrDefault(t => t.Name == words[1]);
+            var task = type != null && !typeof(BaseGui).IsAssignableFrom(type)
+                ? GuiManager.Instance.CreateUIGameObject(words[1], GuiManager.Instance.transform.Find("Normal")).ContinueWith(t => (object)t.Result)
+                : GuiManager.Instance.OpenAsync(words[1], arguments).ContinueWith(t => (object)t.Result);
             for (var waited = 0f; !task.IsCompleted && waited < 10f; waited += FrameSeconds)
                 Player.Run(FrameSeconds, true);
             if (task.IsFaulted)

@@ -33,7 +33,7 @@ public class RDComments :LayoutBaseItem
 
     private int maxNums;
     
-    protected override void Start()
+    public override void Awake()
     {
         page=1;
         commentsNumsText = transform.Find("CommentNums").GetComponent<Text>();

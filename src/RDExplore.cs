@@ -23,8 +23,8 @@ public class RDExplore :LayoutBaseItem
     private FigureService FigureService;
 
     private ItemList itemList;
-    // Start is called before the first frame update
-    protected override void Start()
+    // Awake: the route can fill the lists as soon as the screen opens
+    public override void Awake()
     {
         itemList=transform.Find("Explores").GetComponent<ItemList>();
     }
@@ -49,7 +49,7 @@ public class RDExplore :LayoutBaseItem
         // expected to have the same order and length.
         exploreDtos= await  routeservice.GetRouteExploreByIdAsync(routeDto.Id);
         
-        exploreStateDtos=await  routeservice.GetAreaExploreStates(routeDto.Id);
+        exploreStateDtos=await  routeservice.GetAreaExploreStates(routeservice.SettingService.MainAreaId);
 
         
         

@@ -8,7 +8,7 @@ public class RDIntro : LayoutBaseItem {
     private Text _intro;
 
     // Use this for initialization
-    protected override void Start () {
+    public override void Awake() {
         _intro = transform.Find ("Intro").GetComponent<Text> ();
     }
 

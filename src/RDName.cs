@@ -11,7 +11,7 @@ public class RDName : LayoutBaseItem {
     private Text _likeNums;
 
     // Use this for initialization
-    protected override void Start () {
+    public override void Awake() {
         _title = transform.Find ("Name").GetComponent<Text> ();
         _intro = transform.Find ("Intro").GetComponent<Text> ();
         _selectNums = transform.Find ("SelectNums").GetComponent<Text> ();

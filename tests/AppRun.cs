@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -9,6 +11,7 @@ using StandIn;
 using TaldeTec.Server;
 using uFrame.Kernel;
 using Xunit;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -57,9 +60,11 @@ namespace TaldeTec.Tests
             File.SetLastWriteTimeUtc(settings, DateTime.UtcNow.AddSeconds(_starts++));
             Environment.SetEnvironmentVariable("TALDETEC_URL_SETTINGS", settings);
 
+            var caller = SynchronizationContext.Current;
             Player.Reset();
             uFrameKernel.DestroyKernel();
             AppStart.Run();
+            HandBack(caller);
         }
 
         private static int _starts;
@@ -99,18 +104,43 @@ namespace TaldeTec.Tests
         /// <summary>Runs frames until the condition holds; fails after the time limit (seconds of wall clock).</summary>
         public static void RunUntil(Func<bool> condition, string what, float limit = 30f)
         {
+            var caller = SynchronizationContext.Current;
             var clock = Stopwatch.StartNew();
-            while (!condition())
+            try
             {
-                if (clock.Elapsed.TotalSeconds > limit)
-                    Assert.Fail("not within " + limit + " s: " + what + "\n" + Screen());
-                Player.Run(1f / 60f, true);
+                while (!condition())
+                {
+                    if (clock.Elapsed.TotalSeconds > limit)
+                        Assert.Fail("not within " + limit + " s: " + what + "\n" + Screen());
+                    Player.Run(1f / 60f, true);
+                }
+            }
+            finally
+            {
+                HandBack(caller);
             }
         }
 
         public static void Wait(float seconds)
         {
+            var caller = SynchronizationContext.Current;
             Player.Run(seconds, true);
+            HandBack(caller);
+        }
+
+        /// <summary>The frame loop's SynchronizationContext, which running frames puts on the thread.</summary>
+        internal static SynchronizationContext Frames;
+
+        /// <summary>
+        /// Puts the caller's SynchronizationContext back after frames ran: a fixture hands its thread back to xunit,
+        /// whose own continuations must not be queued for frames that no longer run (the suite would stall).
+        /// </summary>
+        private static void HandBack(SynchronizationContext caller)
+        {
+            if (SynchronizationContext.Current == caller)
+                return;
+            Frames = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(caller);
         }
 
         public static string Screen()
@@ -139,6 +169,24 @@ namespace TaldeTec.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+    }
+
+    /// <summary>
+    /// A test body runs on the frame loop's SynchronizationContext, as the app's code does, and hands its thread back
+    /// to xunit without it.
+    /// </summary>
+    public sealed class FrameLoopAttribute : BeforeAfterTestAttribute
+    {
+        public override void Before(MethodInfo methodUnderTest)
+        {
+            if (AppRun.Frames != null)
+                SynchronizationContext.SetSynchronizationContext(AppRun.Frames);
+        }
+
+        public override void After(MethodInfo methodUnderTest)
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
         }
     }
 }

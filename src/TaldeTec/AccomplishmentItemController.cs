@@ -21,6 +21,16 @@ namespace TaldeTec
         {
             base.InitializeAccomplishmentItem(viewModel);
         }
+
+        /// <summary>
+        /// A tapped badge opens its detail: name, badge, the date it was earned and its condition.
+        /// </summary>
+        public override async void ClickAccomplishment(AccomplishmentItemViewModel viewModel)
+        {
+            base.ClickAccomplishment(viewModel);
+            var gui = await FensaBex.Common.GuiManager.Instance.OpenAsync<AccomplishmentDetailGui>();
+            gui.SetData(viewModel.Name, viewModel.BadgePicture, viewModel.State, viewModel.GetTime, viewModel.Condition);
+        }
     }
     
 }

@@ -56,7 +56,7 @@ namespace TaldeTec
                 // items.
                 if (achievements[i] != null)
                 {
-                    var item = new AccomplishmentItemViewModel(EventAggregator);
+                    var item = this.CreateViewModel<AccomplishmentItemViewModel>();
                     item.Id = achievements[i].Id;
                     item.Name = achievements[i].Name;
                     // Each badge load is awaited in turn, so items are added one by one in service

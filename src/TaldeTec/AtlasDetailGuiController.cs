@@ -61,8 +61,9 @@ namespace TaldeTec
             _mImages = new List<PictureData>();
             _currentIndex = 0;
 
+            // A place's atlas has one place; the pictures of an atlas each name their own.
             PlaceDto placeDto = await PlaceService.GetPlacesById(_placeId);
-            if (placeDto == null) return;
+            if (placeDto == null && _type == AtlasType.Place) return;
             List<AtlasUnitDto> atlasUnitAllUnitDtoList = _type == AtlasType.Place ? await ScenicAreaService.GetPlaceAtlas(placeDto.Id) : await ScenicAreaService.GetAtlasById(_atlasId);
             if (atlasUnitAllUnitDtoList != null && atlasUnitAllUnitDtoList.Count > 0)
             {
@@ -71,11 +72,12 @@ namespace TaldeTec
                     Texture2D picture =await ImageCacheService.LoadTexture2DFromServer(t.Picture);
                     PictureData pictureData=new PictureData();
                     pictureData.Texture = picture;
-                    pictureData.PlaceName = placeDto.Name;
+                    var place = placeDto ?? await PlaceService.GetPlacesById(t.PlaceId);
+                    pictureData.PlaceName = place.Name;
+                    pictureData.PlaceId = place.Id;
                     _mImages.Add(pictureData);
-                    // The index follows the requested atlas id; if none matches, the first picture
-                    // is shown.
-                    if(t.Id==_atlasId)
+                    // The index is the tapped picture's (CurrentId); a place's atlas starts at the first.
+                    if(atlasUnitAllUnitDtoList.IndexOf(t)==_currentId)
                         _currentIndex = atlasUnitAllUnitDtoList.IndexOf(t);
                 }
             }
@@ -91,6 +93,7 @@ namespace TaldeTec
             {
                 _atlasDetailGuiViewModel.Picture =_mImages[_currentIndex].Texture;
                 _atlasDetailGuiViewModel.PlaceName = _mImages[_currentIndex].PlaceName;
+                _atlasDetailGuiViewModel.PlaceId = _mImages[_currentIndex].PlaceId;
             }
         }
 
@@ -125,6 +128,7 @@ namespace TaldeTec
            
             _atlasDetailGuiViewModel.Picture = _mImages[_currentIndex].Texture;
             _atlasDetailGuiViewModel.PlaceName = _mImages[_currentIndex].PlaceName;
+            _atlasDetailGuiViewModel.PlaceId = _mImages[_currentIndex].PlaceId;
             
         }
 
@@ -143,6 +147,7 @@ namespace TaldeTec
           
             _atlasDetailGuiViewModel.Picture = _mImages[_currentIndex].Texture;
             _atlasDetailGuiViewModel.PlaceName = _mImages[_currentIndex].PlaceName;
+            _atlasDetailGuiViewModel.PlaceId = _mImages[_currentIndex].PlaceId;
             
         }
 

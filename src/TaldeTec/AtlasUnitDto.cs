@@ -17,5 +17,7 @@ namespace TaldeTec
         public int ExploreId { get; set; }
 
         public string ExploreName { get; set; }
+
+        public int PlaceId { get; set; }
     }
 }

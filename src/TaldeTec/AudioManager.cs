@@ -170,8 +170,9 @@ namespace TaldeTec
             Transform audioObj = transform.Find("MusicHelper");
             if (audioObj != null)
             {
+                // Overflow may have destroyed the helper and left its object.
                 AudioHelper helper = audioObj.gameObject.GetComponent<AudioHelper>();
-                helper.Pause();
+                helper?.Pause();
             }
         }
         private AudioHelper AddBackMusicHelper(string audioClipName)

@@ -84,9 +84,15 @@ namespace TaldeTec
                     for (int i = 0; i < allExchangeStates.Count; i++)
                     {
                         var dto = CollectExchangeService.GetCollectExchange(allExchangeStates[i].CollectExchangeId);
+                        if (dto == null) continue;
+                        dto.State = allExchangeStates[i].State;
+                        for (int j = 0; j < allExchangeStates[i].IsMaterialObtains.Length; j++)
+                        {
+                            dto.ExchangeMaterials[j].IsObtain = allExchangeStates[i].IsMaterialObtains[j];
+                        }
                         // Updates by position, so the i-th state must match the i-th cached view
                         // model.
-                        if (dto != null) CreateCollectItem(_allCollectExchangeVms[i], dto);
+                        CreateCollectItem(_allCollectExchangeVms[i], dto);
                     }
                 }
                 viewModel.CollectItems = _allCollectExchangeVms;

@@ -94,6 +94,7 @@ namespace TaldeTec
                 //验证成功
                 Toast.Instance.ShowMessage("验证成功!");
                 Close_OnClick(null);
+                GuiManager.Instance.Open<SetPasswordGui>();
             }
             else
             {

@@ -17,6 +17,8 @@ namespace TaldeTec
             // Scanning hides every other loaded screen; leaving scanning shows them again.
             this.OnEvent<EnterArScanMode>().Subscribe(OnEnterArScanMode);
             this.OnEvent<ExitArScanMode>().Subscribe(OnExitArScanMode);
+            // The hints the controllers publish show as a toast.
+            this.OnEvent<SimpleClasses.ShowHintCommand>().Subscribe(p => Toast.Instance.ShowMessage(p.Message));
         }
 
         private void OnEnterArScanMode(EnterArScanMode evt)

@@ -1,5 +1,6 @@
 using FensaBex.Common;
 using FensaBex.TaldeTec.View;
+using uFrame.Kernel;
 using UnityEngine;
 
 namespace TaldeTec
@@ -22,11 +23,12 @@ namespace TaldeTec
             EventTriggerListener.Get(refs["PlayIntroBtn"]).OnClick += PlayIntro_OnClick;
         }
 
-        private void Video_OnClick(GameObject obj)
+        private async void Video_OnClick(GameObject obj)
         {
             print("Video_OnClick");
-            // Opened with no args, unlike list items that pass a URL to VideoGui.
-            GuiManager.Instance.Open<VideoGui>();
+            // VideoGui plays args[0]: the scenic area's video.
+            var scenicArea = await uFrameKernel.Container.Resolve<ScenicSpotService>().GetScenicAreaDto(1);
+            GuiManager.Instance.Open<VideoGui>(scenicArea.VideoUrl);
         }
         private void VrScene_OnClick(GameObject obj)
         {

@@ -86,6 +86,13 @@ namespace TaldeTec
             _closeObj = GameObjectRef["Back"];
             HideClose();
             _oneLoginBtn = GameObjectRef["OneLogin"];
+            EventTriggerListener.Get(_oneLoginBtn).OnClick += OneLogin_OnClick;
+            _loginMethodToggle = GameObjectRef["LoginMethod"].GetComponent<Toggle>();
+            _loginMethodToggle.onValueChanged.AddListener(isPassword =>
+            {
+                _inputPassword.gameObject.SetActive(isPassword);
+                _inputCode.gameObject.SetActive(!isPassword);
+            });
             EventTriggerListener.Get(GameObjectRef["Back"]).OnClick += Close_OnClick;
             EventTriggerListener.Get(_loginBtnGo).OnClick += Login_OnClick;
             EventTriggerListener.Get(GameObjectRef["ForgetPassword"]).OnClick += ForgetPassword_OnClick;
@@ -261,14 +268,17 @@ namespace TaldeTec
         }
 
         /// <summary>
-        /// Button presses are ignored until the terms are accepted. Code login is the only path
-        /// wired to this button.
+        /// Button presses are ignored until the terms are accepted. The login method toggle picks
+        /// password or code login.
         /// </summary>
         private void Login_OnClick(GameObject obj)
         {
             if (isAgree)
             {
-                LoginByCode();
+                if (_loginMethodToggle.isOn)
+                    LoginByPassword();
+                else
+                    LoginByCode();
             }
             else
             {

@@ -1,4 +1,5 @@
 using System;
+using UniRx;
 using uFrame.IOC;
 using uFrame.Kernel;
 using uFrame.MVVM;
@@ -16,7 +17,7 @@ namespace TaldeTec
         public override void Setup()
         {
             base.Setup();
-
+            this.OnEvent<MainPageRouteProcessRefresEvent>().Subscribe(RefreshProcess);
         }
 
         /// <summary>

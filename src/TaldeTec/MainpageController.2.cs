@@ -26,6 +26,7 @@ namespace TaldeTec
             {
                 viewModel.RouteName = routeDto.Name;
                 Publish(new SetPlaceListBtnActiveEvent() { IsHide = routeDto.RouteType != RouteType.Normal });
+                Publish(new MainPageRouteProcessRefresEvent { RouteId = routeDto.Id });
             }
         }
 

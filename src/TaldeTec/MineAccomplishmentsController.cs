@@ -38,7 +38,7 @@ namespace TaldeTec
             {
                 if (achievements[i] != null)
                 {
-                    var item = new AccomplishmentItemViewModel(EventAggregator);
+                    var item = this.CreateViewModel<AccomplishmentItemViewModel>();
                     item.Id = achievements[i].Id;
                     item.Name = achievements[i].Name;
                     item.BadgePicture = await ImageCacheService.LoadTexture2DFromServer(achievements[i].BadgePicture);

@@ -276,6 +276,8 @@ namespace TaldeTec
         private IEnumerator StartCutPhoto()
         {
             var cutCamera = _isFrontCamera ? _gyroCamera.Main : _arCamera;
+            _cameraTexture = _shareTexture = CaptureScreens.CaptureCamera(cutCamera,
+                new Rect(0, 0, _screenShotSize.x, _screenShotSize.y), _screenShotSize, true);
             // Waits until the frame has finished rendering before the photo is shown.
             yield return new WaitForEndOfFrame();
             if (_cameraTexture != null)

@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
@@ -110,6 +111,7 @@ namespace TaldeTec
                 {
                     Toast.Instance.ShowMessage("登录成功!");
                     GuiManager.Instance.Open<MainGui>();
+                    GuiManager.Instance.Close(this);
                 }
                 else
                 {
@@ -123,11 +125,18 @@ namespace TaldeTec
 
 
         /// <summary>
-        /// Logs the raw message sent back from the native plugin.
+        /// Logs the raw message sent back from the native plugin, the carrier's process id and
+        /// token, and turns them into the device's number.
         /// </summary>
-        public void PluginCallBack(string message)
+        public async void PluginCallBack(string message)
         {
             Debug.Log(string.Format("message={0}", message));
+            var data = JsonConvert.DeserializeObject<Data_login>(message);
+            _processId = data.process_id;
+            _token = data.token;
+            var result = await OneLoginService.PostOneLogin<string>(_processId, _token);
+            _number = result.Result;
+            _numberholder.text = _number;
         }
     }
 }

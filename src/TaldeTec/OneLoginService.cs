@@ -10,8 +10,8 @@ using UnityEngine.Networking;
 namespace TaldeTec
 {
     /// <summary>
-    /// Signs in through the single-login endpoint. Unlike RestService, it posts to a fixed absolute
-    /// URL and sends signed headers instead of a bearer token.
+    /// Signs in through the single-login endpoint. Unlike RestService, it posts to the one-login
+    /// URL of UrlHelper's settings and sends signed headers instead of a bearer token.
     /// </summary>
     public class OneLoginService : RestServiceBase
     {
@@ -55,7 +55,7 @@ namespace TaldeTec
 
         IEnumerator Post(string process_id, string token, Action<string> callback)
         {
-            string fullUrl = "https://platform-test.example/e/data/OnLineStudyPlatform/accessControl/" + "/Services.svc/ST_UDP_USEROP/GetUserProcessWork";
+            string fullUrl = FensaBex.Common.UrlHelper.GetOneLoginUrl() + "/Services.svc/ST_UDP_USEROP/GetUserProcessWork";
             int nonce = 0;
             // Whole seconds since 1970-01-01 08:00 measured with the local clock, truncated to
             // int. The same value goes into the sign and the Timestamp header, so both must come

@@ -46,6 +46,9 @@ namespace TaldeTec
         public async void InitDataAsync(int placeId)
         {
             if (placeId <= 0) return;
+            // The screen hands this view its view model, so InitializeViewModel never ran to resolve these.
+            PlaceService = PlaceService ?? uFrameKernel.Container.Resolve<PlaceService>(null, false, null);
+            RouteService = RouteService ?? uFrameKernel.Container.Resolve<RouteService>(null, false, null);
             var place = await PlaceService.GetPlacesByPlaceId(placeId, false);
             if (place == null)
                 return;
@@ -74,7 +77,7 @@ namespace TaldeTec
         {
             base.CommentChanged(arg1);
             if (arg1 == null || arg1.Length <= 100) return;
-            viewModel.Comment = arg1.Substring(0, 100);
+            PlaceDetailInfo.Comment = arg1.Substring(0, 100);
             this.Publish<ShowHintCommand>(new ShowHintCommand("评论字数最多100个字"));
         }
     }

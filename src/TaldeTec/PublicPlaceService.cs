@@ -37,17 +37,16 @@ namespace TaldeTec
         {
             base.Setup();
             Instance = this;
-            // The list starts empty rather than null, so the first GetPublicPlaces call without
-            // isNew returns this empty list and does not fetch.
+            // The list starts empty rather than null; GetPublicPlaces fetches while it is empty.
             _publicPlaceDtos = new List<PublicPlaceDto>();
         }
         /// <summary>
-        /// Fetches from MapAreaService only when the list is null or isNew is true. Otherwise it
+        /// Fetches from MapAreaService when the list is null or empty or isNew is true. Otherwise it
         /// returns the same list instance every time, so callers share it.
         /// </summary>
         public async Task<List<PublicPlaceDto>> GetPublicPlaces(bool isNew = false)
         {
-            if(_publicPlaceDtos == null || isNew)
+            if(_publicPlaceDtos == null || _publicPlaceDtos.Count == 0 || isNew)
             {
                 _publicPlaceDtos = await MapAreaService.GetAllPublicPlace();
                 

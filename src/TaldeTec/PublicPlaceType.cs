@@ -1,16 +1,17 @@
 namespace TaldeTec
 {
     /// <summary>
-    /// Kinds of public places (PublicPlaceDto.Type, sent to the server as its number).
+    /// Kinds of public places (PublicPlaceDto.Type, sent to the server as its number), numbered as the map's
+    /// markers (ItemPublicPlace) and tabs (MapControl) read them.
     /// </summary>
     public enum PublicPlaceType
     {
-        PortableBattery = 1,
+        Toilet = 1,
+        Steamer,
+        Powercar,
+        PortableBattery,
         Umbrella,
         Pram,
-        Toilet,
-        Powercar,
-        Steamer,
         Bus,
         Subway,
         Photo,

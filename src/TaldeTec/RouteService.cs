@@ -373,6 +373,7 @@ namespace TaldeTec
                 this.Publish<RefreshRouteListEvent>(new RefreshRouteListEvent());
                 this.Publish<RefreshExploreListEvent>(new RefreshExploreListEvent());
                 this.Publish<HotCollectListRefreshEvent>(new HotCollectListRefreshEvent());
+                this.Publish(new MainPageRouteProcessRefresEvent());
             }
             // The int from the first request is passed on here as the exploreRouteId.
             await SetRouteToTop(result.Result);

@@ -244,6 +244,8 @@ namespace TaldeTec
         /// <param name="arg1"></param>
         public virtual void VideoUrlChanged(string arg1)
         {
+            // The area video goes to the player of the ScenicAreaNode.
+            ScenicAreaNode.SetUrl(arg1);
         }
 
         /// <summary>

@@ -164,6 +164,9 @@ namespace TaldeTec
         /// </summary>
         private void RefreshCommentSum(RefreshCommentSumEvent evt)
         {
+            // A food or hotel detail opened before the information screen has no counts here to refresh.
+            if (_scenicInformationGuiViewModel == null)
+                return;
             if (evt.CommentType == CommentType.TravelFood)
             {
                 // Before the restaurants load, the ids still hold their default values, so an

@@ -34,9 +34,9 @@ namespace TaldeTec
             base.IsRefreshChanged(arg1);
             if (!arg1 || _places == null) return;
             _places.Reset();
-            for (int i = 0; i < ScenicSpotGui.AllPlace.Count; i++)
+            for (int i = 0; i < ScenicSpotGui.Places.Count; i++)
             {
-                _places.Refresh<ScenicSpotPlaceViewModel>(i, ScenicSpotGui.AllPlace[i], DrawPlace, true);
+                _places.Refresh<ScenicSpotPlaceViewModel>(i, ScenicSpotGui.Places[i], DrawPlace, true);
             }
         }
 

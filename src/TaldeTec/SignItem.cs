@@ -49,8 +49,8 @@ namespace TaldeTec
             objref["Text"].GetComponent<Text>().text = "第" + (n + 1) + "天";
             objref["Grade"].GetComponent<Text>().text = "+" + SignGrade(n + 1);
 
-            // The handler is added each time a cell is drawn, so a reused button may open the
-            // popup more than once per tap.
+            // Cells are redrawn on every change, so the handler is taken off before it is added.
+            EventTriggerListener.Get(objref["Btn"]).OnClick -= Btn_OnClick;
             EventTriggerListener.Get(objref["Btn"]).OnClick += Btn_OnClick;
             objref["Btn"].SetActive(n == _index && !_isSign);
             objref["OK"].SetActive(n < _index);

@@ -42,6 +42,8 @@ namespace TaldeTec {
 
         #endregion
         protected override void InitializeViewModel(ViewModel model) {
+            // The route the controller gave the new model (from the screen's args) is kept, not the inspector's 0.
+            _RouteId = ((ThemeAtlasGuiViewModel)model).RouteId;
             base.InitializeViewModel(model);
         }
         

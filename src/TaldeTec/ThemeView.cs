@@ -17,6 +17,8 @@ namespace TaldeTec {
         public override void RouteIdChanged(int arg1) {
             if (arg1 == 0) return; // 値が変更後のものだった時のみロード
 
+            ThemeLikeBtn.SetRouteId(arg1);
+            ThemeLikeBtn.SetLike();
             ExecuteRefresh();
         }
         public override void IsLikeChanged(bool arg1) {

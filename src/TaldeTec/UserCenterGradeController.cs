@@ -14,12 +14,14 @@ namespace TaldeTec
             base.InitializeUserCenterGrade(viewModel);
         }
 
-        public override void GetUserGrade(UserCenterGradeViewModel viewModel)
+        [Inject] public Assets.Code.Grade.Services.GradeRecordServices GradeRecordServices;
+
+        public override async void GetUserGrade(UserCenterGradeViewModel viewModel)
         {
             base.GetUserGrade(viewModel);
 
-            // The level shown is always "0"; it is set here without asking any service.
-            viewModel.UserGrade = "0";
+            // The user's points as the server holds them.
+            viewModel.UserGrade = (await GradeRecordServices.GetUserGrade()).ToString();
         }
     }
 }

@@ -30,5 +30,14 @@ namespace TaldeTec
         {
             base.Bind();
         }
+
+        /// <summary>
+        /// A screen refreshes its views while they are still unbound on its first opening, so the view asks once bound.
+        /// </summary>
+        public override void AfterBind()
+        {
+            base.AfterBind();
+            RefreshData();
+        }
     }
 }

@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using Assets.Code.UserCenter.Services;
 using UnityEngine;
 using uFrame.IOC;
+using UniRx;
 
 namespace TaldeTec
 {
@@ -18,6 +19,13 @@ namespace TaldeTec
             // Creates the view model registered under the "Singleton" identifier once, when the
             // controller loads.
             SingletonVM = (UserSettingViewModel) this.Create("Singleton");
+        }
+
+        public override void Setup()
+        {
+            base.Setup();
+            // The settings asked for at start fail without a token, so a login asks again.
+            this.OnEvent<LoginEvent>().Subscribe(evt => GetUserSetting(SingletonVM));
         }
 
         public override void InitializeUserSetting(UserSettingViewModel viewModel)

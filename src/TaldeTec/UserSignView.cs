@@ -21,5 +21,17 @@ namespace TaldeTec
         {
             base.Bind();
         }
+
+        public override void IsSignChanged(bool arg1)
+        {
+            var signItem = GetComponent<SignItem>();
+            signItem.SetIsSign(arg1);
+            signItem.SetCount(UserSign.SignCount);
+        }
+
+        public override void SignCountChanged(int arg1)
+        {
+            GetComponent<SignItem>().SetCount(arg1);
+        }
     }
 }

@@ -1,5 +1,7 @@
 // Stand-in for the backend's account API: SMS codes, sign-in by code, password, third-party token and one-tap number, passwords, binding.
+using System;
 using System.Linq;
+using System.Text;
 using System.Text.Json.Nodes;
 
 namespace TaldeTec.Server
@@ -64,6 +66,18 @@ namespace TaldeTec.Server
                 if (string.IsNullOrEmpty(number))
                     return Login(c, null, AbpLoginResult.InvalidUserNameOrEmailAddress);
                 return Login(c, UserByPhone(c, number, true), AbpLoginResult.Success);
+            });
+
+            // The carrier's check of a one-tap login: its stand-in's token carries the process id and the device's number.
+            api.Post("/accessControl/Services.svc/ST_UDP_USEROP/GetUserProcessWork", false, c =>
+            {
+                var body = c.Body;
+                string[] parts;
+                try { parts = Encoding.UTF8.GetString(Convert.FromBase64String((string)body["token"] ?? "")).Split(':'); }
+                catch (FormatException) { throw new ApiError("无效的token"); }
+                if (parts.Length != 2 || parts[0] != (string)body["process_id"])
+                    throw new ApiError("无效的token");
+                return parts[1];
             });
 
             // The body is a JSON string that the caller parses as a bool.

@@ -64,11 +64,11 @@ namespace TaldeTec.Server
             return Need(UserEmails(c).FirstOrDefault(e => Int(e["id"]) == id), "邮件");
         }
 
-        /// <summary>Gives the mail's rewards once; false when there was nothing to give.</summary>
+        /// <summary>Gives the mail's rewards once (a mail without rewards is just taken); false when it was taken before.</summary>
         private static bool ClaimEmail(Call c, JsonObject email)
         {
             email["isRead"] = true;
-            if (Bool(email["isGot"]) || Ids(email["emailAwards"]).Count == 0)
+            if (Bool(email["isGot"]))
                 return false;
             foreach (var award in Ids(email["emailAwards"]).OfType<JsonObject>())
             {

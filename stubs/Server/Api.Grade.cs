@@ -90,7 +90,8 @@ namespace TaldeTec.Server
                         ["condition"] = (string)a["condition"],
                         ["order"] = Int(a["order"]),
                         ["grade"] = Int(a["grade"]),
-                        ["state"] = got == null ? 0 : 1,
+                        // The app greys out and shows no date for state 1: not earned yet.
+                        ["state"] = got == null ? 1 : 0,
                         ["getTime"] = got,
                         ["conditionValue"] = Num(a["conditionValue"]),
                         ["finishValue"] = Math.Min(Total(c.User, (string)a["kind"]), Num(a["conditionValue"])),
@@ -102,7 +103,8 @@ namespace TaldeTec.Server
             api.Get("/services/app/Level/GetUserLevelData", true, c =>
             {
                 var level = UserLevel(c, c.User);
-                return Array(c.S.Rows("levels").OrderBy(l => Int(l["order"])).Select(l => new JsonObject
+                // The levels reached and the one being worked on (the app takes the last but one as the current level).
+                return Array(c.S.Rows("levels").Where(l => Int(l["order"]) <= level + 1).OrderBy(l => Int(l["order"])).Select(l => new JsonObject
                 {
                     ["isGet"] = Int(l["order"]) <= level,
                     ["getTime"] = Got(c.User, "levelTimes", Int(l["order"])) ?? (Int(l["order"]) <= level ? Now() : null),
@@ -120,14 +122,22 @@ namespace TaldeTec.Server
                     ["awardId"] = Int(l["awardId"]),
                 }));
             });
-            // The next level, the one the user is working towards (null at the top).
+            // The level the user has reached (the mine panel shows it as the user's level).
             api.Get("/services/app/Level/GetUserPlayLevelUp", true, c =>
             {
-                var next = c.S.Rows("levels").FirstOrDefault(l => Int(l["order"]) == UserLevel(c, c.User) + 1);
-                return next == null ? null : LevelName(next);
+                var reached = c.S.Rows("levels").FirstOrDefault(l => Int(l["order"]) == UserLevel(c, c.User));
+                return reached == null ? null : LevelName(reached);
             });
 
-            api.Get("/services/app/UserSign/GetUserSign", true, c => UserSign(c));
+            // The running streak: one broken by a missed day counts from 0 again.
+            api.Get("/services/app/UserSign/GetUserSign", true, c =>
+            {
+                var sign = Copy(UserSign(c));
+                var last = (string)sign["signTime"] ?? "";
+                if (!last.StartsWith(Today()) && !last.StartsWith(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)))
+                    sign["signCount"] = 0;
+                return sign;
+            });
             api.Post("/services/app/UserSign/SignIn", true, c =>
             {
                 var sign = UserSign(c);
@@ -137,7 +147,8 @@ namespace TaldeTec.Server
                 var yesterday = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 var day = last != null && last.StartsWith(yesterday) ? Int(sign["signCount"]) % 7 + 1 : 1;
                 sign["signCount"] = day;
-                sign["signTime"] = Now();
+                // The sign-in day, without a time of day: the app compares it with today's date.
+                sign["signTime"] = Today() + "T00:00:00";
                 var reward = c.S.Rows("signRewards").FirstOrDefault(r => Int(r["day"]) == day);
                 if (reward != null)
                     AddGrade(c, c.User, Int(reward["grade"]), "第" + day + "天签到", "签到奖励");

@@ -59,8 +59,42 @@ namespace TaldeTec.Server
             return served;
         }
 
+        /// <summary>A 5-second MP4 header (ftyp, moov with mvhd), the placeholder for any video the server does not have.</summary>
+        public static readonly byte[] BlankMp4 = MakeMp4(5);
+
+        private static byte[] MakeMp4(int seconds)
+        {
+            var mvhd = new byte[8 + 100];
+            Box(mvhd, 0, mvhd.Length, "mvhd");
+            Int(mvhd, 8 + 12, 1000); // timescale
+            Int(mvhd, 8 + 16, seconds * 1000); // duration
+            var mp4 = new byte[16 + 8 + mvhd.Length];
+            Box(mp4, 0, 16, "ftyp");
+            System.Text.Encoding.ASCII.GetBytes("isom").CopyTo(mp4, 8);
+            Box(mp4, 16, 8 + mvhd.Length, "moov");
+            mvhd.CopyTo(mp4, 24);
+            return mp4;
+        }
+
+        private static void Box(byte[] d, int at, int size, string type)
+        {
+            Int(d, at, size);
+            System.Text.Encoding.ASCII.GetBytes(type).CopyTo(d, at + 4);
+        }
+
+        private static void Int(byte[] d, int at, int value)
+        {
+            d[at] = (byte)(value >> 24);
+            d[at + 1] = (byte)(value >> 16);
+            d[at + 2] = (byte)(value >> 8);
+            d[at + 3] = (byte)value;
+        }
+
         /// <summary>A 4x4 white PNG, the placeholder for any image the server does not have.</summary>
         public static readonly byte[] BlankPng = MakePng(4, 4);
+
+        /// <summary>About one second of silence: MPEG-1 Layer III frames (32 kbit/s, 44.1 kHz, mono) with empty side info.</summary>
+        public static readonly byte[] SilentMp3 = Enumerable.Repeat(new byte[] { 0xFF, 0xFB, 0x10, 0xC0 }.Concat(new byte[100]), 38).SelectMany(f => f).ToArray();
 
         private static byte[] MakePng(int width, int height)
         {

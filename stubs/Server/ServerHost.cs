@@ -36,10 +36,14 @@ namespace TaldeTec.Server
             });
             // Routing after the files: a file that exists is served before any endpoint is matched.
             app.UseRouting();
-            // An image the resource folder lacks is a blank placeholder.
+            // An image, audio or video the resource folder lacks is a blank (silent) placeholder.
             app.MapGet("/res/{**path}", (string path) =>
             {
                 var ext = Path.GetExtension(path ?? "").ToLowerInvariant();
+                if (ext == ".mp3")
+                    return Results.Bytes(Resources.SilentMp3, "audio/mpeg");
+                if (ext == ".mp4")
+                    return Results.Bytes(Resources.BlankMp4, "video/mp4");
                 return ext == ".png" || ext == ".jpg" || ext == ".jpeg" ? Results.Bytes(Resources.BlankPng, "image/png") : Results.NotFound();
             });
             Api.Map(app, store);

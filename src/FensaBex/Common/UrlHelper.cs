@@ -55,6 +55,15 @@ namespace FensaBex.Common
             return WithSlash(Read("AssetBundlesRootUrl", GetResourceSeverUrl()));
         }
 
+        /// <summary>
+        /// Base of the carrier's one-tap login service ("OneLoginUrl"), without a trailing slash;
+        /// under the REST API when not set.
+        /// </summary>
+        public static string GetOneLoginUrl()
+        {
+            return Read("OneLoginUrl", GetSeverUrl() + "/accessControl").TrimEnd('/');
+        }
+
         private static string WithSlash(string url)
         {
             return url.EndsWith("/") ? url : url + "/";

@@ -93,7 +93,7 @@ namespace FensaBex.TaldeTec
 
         /// <summary>
         /// The main scene: cameras, the canvas with GuiManager and its four layers, UIStarter (which opens LoginGui or
-        /// MainGui), Vuforia, the word filter, the event system and the root for extra canvases. Toast, TipManager and AudioManager make
+        /// MainGui), Vuforia (the AR camera and its image targets), the AR explore root, the word filter, the vibration helper, the event system and the root for extra canvases. Toast, TipManager and AudioManager make
         /// their own objects on first use.
         /// </summary>
         private static void BuildMain()
@@ -104,6 +104,7 @@ namespace FensaBex.TaldeTec
             cameras.SetActive(false);
             var helper = cameras.AddComponent<CameraHelper>();
             helper.ArCamera = Child(cameras, "ARCamera").AddComponent<Camera>();
+            helper.ArCamera.gameObject.AddComponent<Vuforia.VuforiaBehaviour>().enabled = false;
             helper.UiCamera = Child(cameras, "UICamera").AddComponent<Camera>();
             helper.UiCamera.orthographic = true;
             helper.UiCamera.orthographicSize = ScreenUtils.CAMERA_SIZE_H;
@@ -122,7 +123,10 @@ namespace FensaBex.TaldeTec
 
             new GameObject("UIStarter").AddComponent<UIStarter>();
             new GameObject("VuforiaInit").AddComponent<VuforiaInit>();
+            View("Main/ImageTargets", null);
+            new GameObject("ExploreEventRoot");
             new GameObject("FilterHelp").AddComponent<FilterHelp>();
+            new GameObject("ShakeHelp").AddComponent<ShakeHelp>();
             NewEventSystem();
             new GameObject("_MainRoot");
         }

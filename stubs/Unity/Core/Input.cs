@@ -60,7 +60,11 @@ namespace UnityEngine
         {
             s_PrevFingers = s_Fingers;
             s_PrevMousePosition = s_MousePosition;
-            if (StandIn.Pointer.TryDequeue(out var fingers)) s_Fingers = fingers;
+            if (StandIn.Pointer.TryDequeue(out var fingers, out var lift))
+            {
+                s_Fingers = fingers;
+                if (lift.HasValue) s_MousePosition = new Vector3(lift.Value.x, lift.Value.y, 0f);
+            }
             s_PrevKeys.Clear();
             s_PrevKeys.UnionWith(s_Keys);
             if (StandIn.Keys.TryDequeue(out var keys))

@@ -9,28 +9,37 @@ namespace StandIn
     public static class Pointer
     {
         static readonly Queue<Vector2[]> s_Queue = new Queue<Vector2[]>();
+        static readonly Queue<Vector2?> s_Lifts = new Queue<Vector2?>();
 
         public static void Enqueue(params Vector2[] fingers)
         {
-            lock (s_Queue) s_Queue.Enqueue(fingers ?? new Vector2[0]);
+            lock (s_Queue) { s_Queue.Enqueue(fingers ?? new Vector2[0]); s_Lifts.Enqueue(null); }
+        }
+
+        // A release in which the finger still moved before it left the screen at `at` (a flick): no fingers, and the
+        // frame's last touch position is `at`.
+        public static void EnqueueLift(Vector2 at)
+        {
+            lock (s_Queue) { s_Queue.Enqueue(new Vector2[0]); s_Lifts.Enqueue(at); }
         }
 
         // States not yet taken by a frame.
         public static int Pending { get { lock (s_Queue) return s_Queue.Count; } }
 
-        internal static bool TryDequeue(out Vector2[] fingers)
+        internal static bool TryDequeue(out Vector2[] fingers, out Vector2? lift)
         {
             lock (s_Queue)
             {
-                if (s_Queue.Count == 0) { fingers = null; return false; }
+                if (s_Queue.Count == 0) { fingers = null; lift = null; return false; }
                 fingers = s_Queue.Dequeue();
+                lift = s_Lifts.Dequeue();
                 return true;
             }
         }
 
         internal static void Clear()
         {
-            lock (s_Queue) s_Queue.Clear();
+            lock (s_Queue) { s_Queue.Clear(); s_Lifts.Clear(); }
         }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AndroidJavaClass / AndroidJavaObject (Unity's bridge to Java on Android): there is no Java side here, so calls are logged.
+// Stand-in for UnityEngine.AndroidJavaClass / AndroidJavaObject (Unity's bridge to Java on Android): there is no Java side here, so calls are logged; the activity's GetLoginToken goes to the carrier's stand-in (StandIn.Carrier).
 namespace UnityEngine
 {
     public class AndroidJavaObject
@@ -17,6 +17,11 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args)
         {
+            if (_name == "com.unity3d.player.UnityPlayer.currentActivity" && methodName == "GetLoginToken")
+            {
+                StandIn.Carrier.GetLoginToken();
+                return;
+            }
             Debug.Log("Android call (no Java side in the stand-in): " + _name + "." + methodName);
         }
     }

@@ -46,7 +46,7 @@ namespace StandIn
             for (int i = 0; i < t.childCount; i++) Collect(t.GetChild(i), list);
         }
 
-        /// <summary>The active object at PATH (from its root), or else the only one whose path ends with PATH (a name alone works when unique).</summary>
+        /// <summary>The active object at PATH (from its root), or else the only one whose path ends with PATH (a name alone works when unique; PATH#N picks the N-th).</summary>
         static GameObject Resolve(string path, out string error)
         {
             error = null;
@@ -55,7 +55,11 @@ namespace StandIn
             var all = ActiveObjects();
             foreach (var go in all)
                 if (PathOf(go.transform) == path) return go;
-            var matches = all.Where(go => PathOf(go.transform).EndsWith("/" + path, StringComparison.Ordinal)).ToList();
+            // PATH#N: the Nth (from 1) of the objects that PATH names, for clones of one name.
+            int hash = path.LastIndexOf('#'), nth = 0;
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+            var matches = all.Where(go => PathOf(go.transform) == path || PathOf(go.transform).EndsWith("/" + path, StringComparison.Ordinal)).ToList();
+            if (nth > 0 && nth <= matches.Count) return matches[nth - 1];
             if (matches.Count == 1) return matches[0];
             if (matches.Count == 0)
             {
@@ -134,6 +138,8 @@ namespace StandIn
             bool standard = go.GetComponent<Button>() != null || go.GetComponent<Toggle>() != null || go.GetComponent<InputField>() != null;
             if (!standard && ExecuteEvents.CanHandleEvent<IPointerClickHandler>(go)) parts.Add("[click]");
             if (parts.Count > 0 && !ReceivesTouches(go) && (standard || parts.Contains("[click]"))) parts.Add("(touch off)");
+            // Hidden by a zero scale, as some screens hide parts while keeping them active.
+            if (go.transform.localScale == Vector3.zero) parts.Add("(scale 0)");
             return string.Join(" ", parts);
         }
 
@@ -207,6 +213,9 @@ namespace StandIn
         static Vector2 ScreenPoint(GameObject go)
         {
             var rt = go.transform as RectTransform;
+            // an object in the 3D world (no canvas above it): where the camera above it, or the main one, shows it
+            var camera = go.GetComponentInParent<Canvas>() == null ? go.GetComponentInParent<Camera>() ?? Camera.main : null;
+            if (camera != null) return camera.WorldToScreenPoint(go.transform.position);
             if (rt == null) return new Vector2(go.transform.position.x, go.transform.position.y);
             var corners = new Vector3[4];
             rt.GetWorldCorners(corners);
@@ -411,12 +420,15 @@ namespace StandIn
             catch (Exception e) { Debug.LogException(e); }
         }
 
-        // drag PATH DX DY [STEPS]: press on the object, move the finger by (DX, DY) screen pixels in STEPS frames (default 5),
-        // release: begin drag / drag / end drag to the nearest drag receiver (a ScrollRect moves its content).
+        // drag PATH DX DY [STEPS] [flick]: press on the object, move the finger by (DX, DY) screen pixels in STEPS frames (default 5),
+        // release: begin drag / drag / end drag to the nearest drag receiver (a ScrollRect moves its content). With flick the
+        // finger leaves the screen while it makes its last step, as in a throw.
         [HostCommand("drag")]
         static string Drag(string[] args)
         {
-            if (args.Length < 3) return "usage: drag PATH DX DY [STEPS]";
+            bool flick = args.Length > 3 && args[args.Length - 1] == "flick";
+            if (flick) args = args.Take(args.Length - 1).ToArray();
+            if (args.Length < 3) return "usage: drag PATH DX DY [STEPS] [flick]";
             float dx, dy;
             int steps = 5;
             try
@@ -442,15 +454,17 @@ namespace StandIn
                 Pointer.Enqueue(start);
                 Player.Post(() => { Press(go, ev); dragged = ev.pointerDrag; });
                 RunQueued();
-                for (int i = 1; i <= steps; i++)
+                for (int i = 1; i <= (flick ? steps - 1 : steps); i++)
                 {
                     var p = start + new Vector2(dx, dy) * ((float)i / steps);
                     Pointer.Enqueue(p);
                     Player.Post(() => Move(ev, p));
                     RunQueued();
                 }
-                Pointer.Enqueue();
-                Player.Post(() => clicked = Release(go, ev));
+                var end = start + new Vector2(dx, dy);
+                if (flick) Pointer.EnqueueLift(end);
+                else Pointer.Enqueue();
+                Player.Post(() => { if (flick) Move(ev, end); clicked = Release(go, ev); });
                 RunQueued();
             }
             finally

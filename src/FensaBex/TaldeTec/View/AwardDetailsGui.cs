@@ -132,8 +132,9 @@ namespace FensaBex.TaldeTec.View
         {
             print("我的兑换");
             // Both values are parsed from display strings; int.Parse throws if either text is
-            // empty or not a whole number.
-            var grade = int.Parse(AwardDetailView._AwardGrade);
+            // empty or not a whole number. The cost is the bound view model's: SetData writes the
+            // view's own field only before the view is bound.
+            var grade = int.Parse(AwardDetailView.AwardDetail.AwardGrade);
             // Equal points are enough: the exchange is refused only when the cost is strictly
             // greater than the balance.
             if (grade > int.Parse(mUserGrade.text))

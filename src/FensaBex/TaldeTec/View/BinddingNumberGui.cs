@@ -25,13 +25,6 @@ namespace FensaBex.TaldeTec.View
         private readonly Color32 gray = new Color32(224, 224, 224, 255);
         private readonly Color32 yellow = new Color32(255, 236, 111, 255);
 
-        // 页面初始化加载
-        void Awake()
-        {
-            // Looks up the controls in Awake so the click handlers exist before the first frame.
-            Init();
-        }
-
         public override void Init()
         {
             GameObjectRef gameObjRef = GetComponent<GameObjectRef>();

@@ -83,7 +83,12 @@ namespace FensaBex.TaldeTec.View
             };
             this.OnEvent<ChooseGuideBtnEvent>().Subscribe(p =>
             {
-                // Throws if the event's Type is not one of the three configured guides.
+                // A category without a guide button (search's rent, photo and online) switches the map directly.
+                if (!_btnGos.ContainsKey(p.Type))
+                {
+                    this.Publish(new SwitchTopEvent() { topPlane = (int)p.Type });
+                    return;
+                }
                 var btn=_btnGos[p.Type];
                 if (!_isListOpen)
                 {

@@ -293,11 +293,9 @@ namespace FensaBex.TaldeTec.View
             {
                 return;
             }
-            // These public types use the compact Item2 layout. Any other public type reuses the
-            // sight layout in Item1.
-            if ((PlaceType)publicPlacesDto.Type == PlaceType.Traffic || (PlaceType)publicPlacesDto.Type == PlaceType.Tenancy ||
-                (PlaceType)publicPlacesDto.Type == PlaceType.Toilet || (PlaceType)publicPlacesDto.Type == PlaceType.Online
-                || (PlaceType)publicPlacesDto.Type == PlaceType.Photo || (PlaceType)publicPlacesDto.Type == PlaceType.UGC)
+            // Public types other than photo spots (9) and online places (10) use the compact Item2 layout, as
+            // MapControl.OpenPublicPlaceItem sets the type. Photo and online places reuse the sight layout in Item1.
+            if (publicPlacesDto.Type != 9 && publicPlacesDto.Type != 10)
             {
                 Item2Name.text = publicPlacesDto.Name;
                 // A distance of -1 means no distance is available, so only the address is shown.

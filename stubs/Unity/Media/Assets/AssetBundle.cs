@@ -199,6 +199,7 @@ namespace UnityEngine
                 if (string.Equals(entry, name, StringComparison.OrdinalIgnoreCase) ||
                     (withExtension && string.Equals(Path.GetFileName(entry), Path.GetFileName(name), StringComparison.OrdinalIgnoreCase)) ||
                     (!withExtension && string.Equals(BaseName(entry), baseName, StringComparison.OrdinalIgnoreCase)) ||
+                    string.Equals(BaseName(entry), name, StringComparison.OrdinalIgnoreCase) || // a name with dots ("OldTown.ARScanGui")
                     (string.Equals(entry, ManifestEntry, StringComparison.OrdinalIgnoreCase) && string.Equals(name, "AssetBundleManifest", StringComparison.OrdinalIgnoreCase)))
                     found.Add(entry);
             }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AudioSource (Unity engine): playback as plain state on the frame clock; isPlaying turns false once the clip's length has passed (unless looping).
+// Stand-in for UnityEngine.AudioSource (Unity engine): playback as plain state on the frame clock; isPlaying turns false once the clip's length has passed (unless looping). Play and Pause are reported in the log.
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
@@ -125,12 +125,14 @@ namespace UnityEngine
             m_Playing = true;
             m_Paused = false;
             m_StartClock = Now;
+            Debug.Log("AudioSource " + gameObject.name + ": plays " + m_Clip.name + " at volume " + m_Volume);
         }
 
         public void Pause()
         {
             Advance();
             if (m_Playing) m_Paused = true;
+            if (m_Clip != null) Debug.Log("AudioSource " + gameObject.name + ": pauses " + m_Clip.name);
         }
 
         public void Stop()

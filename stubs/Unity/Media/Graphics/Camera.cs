@@ -189,13 +189,17 @@ namespace UnityEngine
             return new Vector3(r.width == 0 ? 0 : (position.x - r.x) / r.width, r.height == 0 ? 0 : (position.y - r.y) / r.height, position.z);
         }
 
+        // A camera that draws a screen-space canvas maps world units to screen pixels one to one, as the canvas lays its
+        // UI out in screen pixels.
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
+            if (Canvas.DrawnThrough(this)) return position;
             return ViewportToScreenPoint(WorldToViewportPoint(position));
         }
 
         public Vector3 ScreenToWorldPoint(Vector3 position)
         {
+            if (Canvas.DrawnThrough(this)) return position;
             return ViewportToWorldPoint(ScreenToViewportPoint(position));
         }
 

@@ -105,6 +105,13 @@ namespace UnityEngine
             rt.anchoredPosition = new Vector2(Screen.width * 0.5f, Screen.height * 0.5f);
         }
 
+        /// <summary>Whether a screen-space canvas is drawn through the camera (its UI is laid out in screen pixels).</summary>
+        internal static bool DrawnThrough(Camera camera)
+        {
+            lock (s_Canvases)
+                return s_Canvases.Exists(c => !c.m_Destroyed && c.m_RenderMode == RenderMode.ScreenSpaceCamera && c.m_Camera == camera);
+        }
+
         /// <summary>Keeps every enabled root canvas fitted to the screen (each frame, and before the host reads the UI).</summary>
         internal static void UpdateRootCanvases()
         {

@@ -34,11 +34,12 @@ namespace uFrame.MVVM.Bindings
             }
 
             input.text = property.Value ?? string.Empty;
+            // Shows the property's value now, not the one notified: a handler before this one may have changed it since.
             var fromProperty = property.Subscribe(value =>
             {
-                if (input.text != (value ?? string.Empty))
+                if (input.text != (property.Value ?? string.Empty))
                 {
-                    input.text = value ?? string.Empty;
+                    input.text = property.Value ?? string.Empty;
                 }
             });
             UnityEngine.Events.UnityAction<string> onChanged = value =>

@@ -3,6 +3,7 @@ using UnityEngine;
 using uFrame.Kernel;
 using uFrame.IOC;
 using System.Threading.Tasks;
+using UniRx;
 
 namespace Assets.Code.MessageCenter.Services
 {
@@ -28,6 +29,7 @@ namespace Assets.Code.MessageCenter.Services
         {
             base.Setup();
             Instance = this;
+            this.OnEvent<UserEnterRouteEvent>().Subscribe(ArriveRoute);
         }
 
         public override void Loaded()
