@@ -60,7 +60,10 @@ namespace TaldeTec.Tests
             File.SetLastWriteTimeUtc(settings, DateTime.UtcNow.AddSeconds(_starts++));
             Environment.SetEnvironmentVariable("TALDETEC_URL_SETTINGS", settings);
 
+            // What the old app's teardown starts runs on the frame loop's context too, not on xunit's.
             var caller = SynchronizationContext.Current;
+            if (Frames != null)
+                SynchronizationContext.SetSynchronizationContext(Frames);
             Player.Reset();
             uFrameKernel.DestroyKernel();
             AppStart.Run();
@@ -104,7 +107,7 @@ namespace TaldeTec.Tests
         /// <summary>Runs frames until the condition holds; fails after the time limit (seconds of wall clock).</summary>
         public static void RunUntil(Func<bool> condition, string what, float limit = 30f)
         {
-            var caller = SynchronizationContext.Current;
+            var caller = OnFrames();
             var clock = Stopwatch.StartNew();
             try
             {
@@ -123,13 +126,28 @@ namespace TaldeTec.Tests
 
         public static void Wait(float seconds)
         {
-            var caller = SynchronizationContext.Current;
+            var caller = OnFrames();
             Player.Run(seconds, true);
             HandBack(caller);
         }
 
         /// <summary>The frame loop's SynchronizationContext, which running frames puts on the thread.</summary>
         internal static SynchronizationContext Frames;
+
+        /// <summary>Set by <see cref="FrameLoopAttribute"/> while a test body runs.</summary>
+        internal static bool InTest;
+
+        /// <summary>
+        /// In a test body, what the test calls runs on the frame loop's context, not on xunit's own: xunit waits at
+        /// the end of a test for each async void method started on its context, and those that wait for frames would
+        /// then never end (the suite would stall).
+        /// </summary>
+        private static SynchronizationContext OnFrames()
+        {
+            if (InTest && Frames != null)
+                SynchronizationContext.SetSynchronizationContext(Frames);
+            return SynchronizationContext.Current;
+        }
 
         /// <summary>
         /// Puts the caller's SynchronizationContext back after frames ran: a fixture hands its thread back to xunit,
@@ -140,16 +158,19 @@ namespace TaldeTec.Tests
             if (SynchronizationContext.Current == caller)
                 return;
             Frames = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(caller);
+            if (!InTest)
+                SynchronizationContext.SetSynchronizationContext(caller);
         }
 
         public static string Screen()
         {
+            OnFrames();
             return HostCommands.Execute("screen");
         }
 
         public static string Run(string command)
         {
+            OnFrames();
             var output = HostCommands.Execute(command);
             Wait(0.2f);
             return output;
@@ -180,12 +201,14 @@ namespace TaldeTec.Tests
     {
         public override void Before(MethodInfo methodUnderTest)
         {
+            AppRun.InTest = true;
             if (AppRun.Frames != null)
                 SynchronizationContext.SetSynchronizationContext(AppRun.Frames);
         }
 
         public override void After(MethodInfo methodUnderTest)
         {
+            AppRun.InTest = false;
             SynchronizationContext.SetSynchronizationContext(null);
         }
     }

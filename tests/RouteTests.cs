@@ -51,7 +51,7 @@ namespace TaldeTec.Tests
             return AppRun.Screen().Split('\n').First(l => l.Contains("RouteProcess/ProcessStr")).Split('"')[1];
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void RouteListShowsTheAreasRoutesAndChoosingOneSetsTheMainRoute()
         {
             Shows("RouteProcess/RouteName  \"琴岛漫步\"", "the main route's name");
@@ -89,7 +89,7 @@ namespace TaldeTec.Tests
             AppRun.Run("click RouteExploresGui/ListView/BackBtn");
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void DetailPageShowsTheRoutesNameIntroExploresAndComments()
         {
             GuiManager.Instance.Open<RouteDetailGui>(1);
@@ -109,7 +109,7 @@ namespace TaldeTec.Tests
             Shows("AllPlaceThemeGui/Header/GuiHeader(Clone)/Title  \"主题详情\"", "the places of the theme");
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void TreasureBoxPointAddsTheBoxAndOpeningItShowsWhatItHeld()
         {
             Explore(1, "日光岩上藏着一个宝箱，去找找吧。");
@@ -177,7 +177,7 @@ namespace TaldeTec.Tests
             Assert.True(Await(RouteService.Instance.GetRouteExploreComplete(1, 3)));
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void PreposeBottomAndBuildPartsShowThePoint()
         {
             GuiManager.Instance.Open<ExploreEventGui>(2);
