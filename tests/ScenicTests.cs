@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using System.Threading;
 using FensaBex.Common;
 using StandIn;
 using Xunit;
@@ -18,9 +19,14 @@ namespace TaldeTec.Tests
     [FrameLoop]
     public class ScenicTests : IClassFixture<LoggedInApp>
     {
+        /// <summary>Opens a screen from the frame loop's context, as the host's `open` does, so the screen's Init and
+        /// SetArgs run before its views start (from xunit's context they may run a frame late).</summary>
         private static void Open(string gui, params object[] args)
         {
+            var caller = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(AppRun.Frames);
             var task = GuiManager.Instance.OpenAsync(gui, args);
+            SynchronizationContext.SetSynchronizationContext(caller);
             AppRun.RunUntil(() => task.IsCompleted, "open " + gui);
         }
 
@@ -60,7 +66,7 @@ namespace TaldeTec.Tests
             Shows("NoteGui/Note", "万国建筑博览", "the situation's article");
         }
 
-        [Fact(Skip = "fails since the merge of all areas (the atlas list shows no first page); open, see the closing note")]
+        [Fact]
         public void AtlasPagesOnAndAPhotoSwipesToTheNextAndNamesItsPlace()
         {
             Open("ScenicAtlasGui", 1);
