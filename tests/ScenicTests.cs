@@ -1,5 +1,7 @@
+using System;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using FensaBex.Common;
 using StandIn;
 using Xunit;
@@ -19,15 +21,20 @@ namespace TaldeTec.Tests
     [FrameLoop]
     public class ScenicTests : IClassFixture<LoggedInApp>
     {
-        /// <summary>Opens a screen from the frame loop's context, as the host's `open` does, so the screen's Init and
-        /// SetArgs run before its views start (from xunit's context they may run a frame late).</summary>
         private static void Open(string gui, params object[] args)
+        {
+            Opening(() => GuiManager.Instance.OpenAsync(gui, args), "open " + gui);
+        }
+
+        /// <summary>Starts an opening from the frame loop's context, as the host's `open` does, so a screen's Init and
+        /// SetArgs run before its views start (from xunit's context they may run a frame late: the atlas then loads twice).</summary>
+        private static void Opening(Func<Task> open, string what)
         {
             var caller = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(AppRun.Frames);
-            var task = GuiManager.Instance.OpenAsync(gui, args);
+            var task = open();
             SynchronizationContext.SetSynchronizationContext(caller);
-            AppRun.RunUntil(() => task.IsCompleted, "open " + gui);
+            AppRun.RunUntil(() => task.IsCompleted, what);
         }
 
         private static string Screen(string path)
@@ -57,7 +64,7 @@ namespace TaldeTec.Tests
             Assert.DoesNotContain("八卦楼", tab);
 
             AppRun.Run("click ScenicSpotGui(Clone)/AllBtn");
-            Shows("ScenicSpotAllPlaceGui/TableView", "龙头路", "all six places");
+            Shows("ScenicSpotAllPlaceGui/TableView", "龙头路", "all the places");
             AppRun.Run("click ScenicSpotAllPlaceGui/Header/GuiHeader(Clone)/Back");
 
             AppRun.Run("click ScenicSpotGui(Clone)/SceneBtn");
@@ -67,7 +74,7 @@ namespace TaldeTec.Tests
         }
 
         [Fact]
-        public void AtlasPagesOnAndAPhotoSwipesToTheNextAndNamesItsPlace()
+        public void AtlasPagesOnAndAPhotoSwipesSharesAndLeadsToItsPlace()
         {
             Open("ScenicAtlasGui", 1);
             AppRun.RunUntil(() => Count("ScenicAtlasGui/Scroll", "Item(Clone)") == 10, "the first page of 10 photos");
@@ -86,6 +93,13 @@ namespace TaldeTec.Tests
             Shows("AtlasDetailGui/Picture", "日光岩", "the first photo");
             AppRun.Run("drag AtlasDetailGui/Picture 200 0");
             Shows("AtlasDetailGui/Picture", "毓园", "the last photo");
+
+            // The photo shares through the share panel, and its place name leads to the place.
+            AppRun.Run("click AtlasDetailGui/Picture/Share");
+            Shows("ShareGui/Bottom", "朋友圈", "the share panel");
+            AppRun.Run("click ShareGui/Bottom/SharePanel(Clone)/Panel/Cancle");
+            AppRun.Run("click AtlasDetailGui/Picture/PlaceName");
+            Shows("PlaceDetailGui/Header", "毓园", "the photo's place");
 
             // A like on the atlas is stored and counted.
             AppRun.Run("click ScenicAtlasGui/Top/Like");
@@ -149,8 +163,7 @@ namespace TaldeTec.Tests
         [Fact]
         public void ServicesListAndBoatTicketRouteFilterNarrows()
         {
-            var task = GuiManager.Instance.CreateUIGameObject("ServiceGui", GuiManager.Instance.transform.Find("Normal"));
-            AppRun.RunUntil(() => task.IsCompleted, "the service panel");
+            Opening(() => GuiManager.Instance.CreateUIGameObject("ServiceGui", GuiManager.Instance.transform.Find("Normal")), "the service panel");
             Shows("ServiceGui(Clone)/TableView", "导游讲解", "the services");
             Open("ServeDetailGui");
             Assert.Contains("服务详情", Screen("ServeDetailGui"));
