@@ -71,6 +71,8 @@ namespace TaldeTec.Tests
             Shows("GeneralSituationGui/List", "岛上有上千栋风格各异的历史建筑。", "the general situation");
             AppRun.Run("click GeneralSituationGui/List/Items/Item1");
             Shows("NoteGui/Note", "万国建筑博览", "the situation's article");
+            AppRun.Run("click GeneralSituationGui/List/Items/Item0");
+            Shows("VideoGui", "MaxTime  \"00:05\"", "the area video of the situation that has one");
         }
 
         [Fact]
