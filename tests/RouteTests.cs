@@ -36,11 +36,16 @@ namespace TaldeTec.Tests
             AppRun.RunUntil(() => AppRun.Screen().Contains(text), what);
         }
 
+        /// <summary>The explore screen's own text, kept for a point with no person.</summary>
+        private const string NoPerson = "你发现了一个探索点，附近似乎有什么东西。";
+
         /// <summary>Opens the explore point and goes through its panels to the screen of its kind.</summary>
-        private static void Explore(int exploreId, string person)
+        private static void Explore(int exploreId, string title)
         {
             GuiManager.Instance.Open<ExploreGui>(1, exploreId);
-            Shows(person, "the explore point's person");
+            // The loaded copy shows the view's text (as "ExploreGui(Clone)") before it is set up; the panel under its own
+            // name shows once the point's person is in.
+            Shows("ExploreGui/Center/Title  \"" + title + "\"", "the explore point's person");
             AppRun.Run("click ExploreGui/Center/OkBtn");
             AppRun.Run("click ExploreGui/ARCenter/KnownBtn");
         }
@@ -51,7 +56,7 @@ namespace TaldeTec.Tests
             return AppRun.Screen().Split('\n').First(l => l.Contains("RouteProcess/ProcessStr")).Split('"')[1];
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void RouteListShowsTheAreasRoutesAndChoosingOneSetsTheMainRoute()
         {
             Shows("RouteProcess/RouteName  \"琴岛漫步\"", "the main route's name");
@@ -89,7 +94,7 @@ namespace TaldeTec.Tests
             AppRun.Run("click RouteExploresGui/ListView/BackBtn");
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void DetailPageShowsTheRoutesNameIntroExploresAndComments()
         {
             GuiManager.Instance.Open<RouteDetailGui>(1);
@@ -105,11 +110,14 @@ namespace TaldeTec.Tests
             Assert.Equal(3, Await(PlaceService.Instance.GetCommentNums(CommentType.Route, 1)));
             AppRun.Run("click RouteDetailGui/BackBtn");
 
+            // Its first opening lists the route's places too (the route id reaches the view's new model).
             GuiManager.Instance.Open<AllPlaceThemeGui>(1);
-            Shows("AllPlaceThemeGui/Header/GuiHeader(Clone)/Title  \"主题详情\"", "the places of the theme");
+            Shows("Places/Item(Clone)/Name  \"皓月园·郑成功\"", "the places of the theme");
+            Assert.Equal(4, Regex.Matches(AppRun.Screen(), "Places/Item\\(Clone\\)/Name").Count);
+            AppRun.Run("click AllPlaceThemeGui/Header/GuiHeader(Clone)/Back");
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void TreasureBoxPointAddsTheBoxAndOpeningItShowsWhatItHeld()
         {
             Explore(1, "日光岩上藏着一个宝箱，去找找吧。");
@@ -132,11 +140,11 @@ namespace TaldeTec.Tests
             AppRun.Run("click ExploreTreasureBoxGui/PackageBtn");
         }
 
-        [Fact(Skip = "fails since the merge of all areas (its explore screen does not move on); open, see the closing note")]
+        [Fact]
         public void QuizAnswersEachQuestionAndCompletesThePoint()
         {
             var before = Progress();
-            Explore(2, "你发现了一个探索点");
+            Explore(2, NoPerson);
             Shows("Dialog/Content  \"欢迎来到风琴博物馆！\"", "the quiz's first dialog line");
 
             AppRun.Run("click ExploreQuestionGui/NextBtn");
@@ -164,10 +172,10 @@ namespace TaldeTec.Tests
             AppRun.Run("click ExploreQuestionGui/NextBtn");
         }
 
-        [Fact(Skip = "fails since the merge of all areas (its explore screen does not move on); open, see the closing note")]
+        [Fact]
         public void TapePlaysAndCompletesThePoint()
         {
-            Explore(3, "你发现了一个探索点");
+            Explore(3, NoPerson);
             Shows("TapPanel/AudioName  \"菽庄琴声\"", "the tape's name");
             AppRun.Run("click ExploreTapGui/RolePanel/ListenBtn");
             AppRun.Wait(1.5f);
@@ -177,7 +185,7 @@ namespace TaldeTec.Tests
             Assert.True(Await(RouteService.Instance.GetRouteExploreComplete(1, 3)));
         }
 
-        [Fact(Skip = "the next app start after this class stalled the suite in the merged runs; open, see the closing note")]
+        [Fact]
         public void PreposeBottomAndBuildPartsShowThePoint()
         {
             GuiManager.Instance.Open<ExploreEventGui>(2);

@@ -40,6 +40,8 @@ namespace TaldeTec {
         }
 
         protected override void InitializeViewModel(ViewModel model) {
+            // The route the controller gave the new model (from the screen's args) is kept, not the inspector's 0.
+            _RouteId = ((AllPlaceThemeGuiViewModel)model).RouteId;
             base.InitializeViewModel(model);
         }
         
