@@ -43,8 +43,8 @@ namespace TaldeTec.Tests
         private static void Explore(int exploreId, string title)
         {
             GuiManager.Instance.Open<ExploreGui>(1, exploreId);
-            // The loaded copy shows the view's text (as "ExploreGui(Clone)") before it is set up; the panel under its own
-            // name shows once the point's person is in.
+            // In a test body the load's continuation is posted (xunit's context), so for a frame or two the loaded copy sits
+            // at the root as "ExploreGui(Clone)" showing the view's text; under its own name the panel shows once set up.
             Shows("ExploreGui/Center/Title  \"" + title + "\"", "the explore point's person");
             AppRun.Run("click ExploreGui/Center/OkBtn");
             AppRun.Run("click ExploreGui/ARCenter/KnownBtn");
