@@ -108,7 +108,7 @@ namespace TaldeTec.Tests
         }
 
         [Fact]
-        public void CoinRecordsPageOnAndTheLoginTaskAwardIsTakenOnce()
+        public void CoinRecordsPageOnAndTheDailyLoginTaskAwardIsTakenFromTheTaskTypes()
         {
             AppRun.Run("click Shop");
             AppRun.RunUntil(() => Text("Pager/Count") == "1/2", "the first page");
@@ -124,12 +124,18 @@ namespace TaldeTec.Tests
             var login = Await(GradeService.Instance.GetGradeTask()).Single(t => t.Name == "每日登录");
             Assert.Equal(1, login.CurrentValue);
             Assert.True(login.IsAccomplish);
+
+            // The ways to earn coins open the daily tasks; tapping the finished login task takes its award once.
             var coins = ServerCoins();
-            if (!login.IsGetAward)
-            {
-                Assert.Equal(login.GradeValue, Await(GradeService.Instance.GetGradeTaskAward(login.GradeTaskId)));
-                Assert.Equal(coins + login.GradeValue, ServerCoins());
-            }
+            AppRun.Run("click GradeFrame");
+            AppRun.RunUntil(() => AppRun.Screen().Contains("GradeTaskTypeGui/Types/Type2"), "the task types");
+            AppRun.Run("click Type2");
+            const string Task = "Activity_CommonTask/Tasks/CommonTask(Clone)";
+            AppRun.RunUntil(() => AppRun.Screen().Contains(Task + "/TaskName  \"每日登录\""), "the daily tasks");
+            var names = Regex.Matches(AppRun.Screen(), Regex.Escape(Task) + "/TaskName  \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToList();
+            AppRun.Run("click " + Task + "#" + (names.IndexOf("每日登录") + 1));
+            AppRun.RunUntil(() => AppRun.Screen().Contains(Task + "/GetAward  \"已领取\""), "the award taken");
+            Assert.Equal(coins + login.GradeValue, ServerCoins());
             Assert.Equal(0, Await(GradeService.Instance.GetGradeTaskAward(login.GradeTaskId)));
         }
 
@@ -159,7 +165,7 @@ namespace TaldeTec.Tests
         {
             var services = uFrameKernel.Container.Resolve<AwardServices>();
             var award = Await(services.GetAwardInfo()).Single(a => a.AwardName == "鼓浪屿船票");
-            // As a caller in the app does: the data goes in as soon as the screen is open.
+            // No screen of the app opens the detail (the points store's rows only print their id): open it as a caller would.
             async Task<bool> Open()
             {
                 var gui = await GuiManager.Instance.OpenAsync<AwardDetailsGui>();
