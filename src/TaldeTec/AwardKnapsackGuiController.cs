@@ -40,10 +40,6 @@ namespace TaldeTec
         public async override void GetAwardKnapsack(AwardKnapsackGuiViewModel viewModel)
         {
             base.GetAwardKnapsack(viewModel);
-            // Login, logout and refresh events arrive before any view model is initialized (no
-            // knapsack view is open yet) and pass null here.
-            if (viewModel == null)
-                return;
             // This view never clears BoxItems, so each refresh from login, logout or a refresh
             // event appends a second copy of every entry.
             var userTreasureBoxDtos = await AwardService.GetUserBoxs();

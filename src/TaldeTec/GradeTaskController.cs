@@ -125,12 +125,6 @@ namespace TaldeTec
         /// </summary>
         private async void RefreshData(GradeTaskViewModel viewModel)
         {
-            // Login and logout arrive before any view model is initialized (no grade task view is
-            // open yet); as in GetGradeTask, there is nothing to draw then.
-            if (viewModel == null)
-            {
-                return;
-            }
             List<GradeTaskDto> _tasks = new List<GradeTaskDto>();
 
             // The list is cleared before the -1 check, so an unselected group always leaves it
