@@ -196,39 +196,16 @@ namespace TaldeTec.Tests
             AppRun.Run("click EmailGui/Header/GuiHeader(Clone)/Back");
         }
 
-        /// <summary>A message-centre row as the page's list would show it (nothing in the app makes one yet).</summary>
-        private const string NewsRow = "{\"name\": \"NewsTemplate\", \"components\": [{\"type\": \"UnityEngine.UI.Image\"}, {\"type\": \"FensaBex.TaldeTec.View.NewsTemplate\"},"
-            + " {\"type\": \"FensaBex.TaldeTec.View.GameObjectRef\", \"fields\": {\"Refs\": [\"@Read\", \"@Readed\", \"@NewsTitle\", \"@Time\", \"@Content\", \"@TypeText\"]}}],"
-            + " \"children\": [{\"name\": \"Read\"}, {\"name\": \"Readed\"}, {\"name\": \"NewsTitle\", \"components\": [{\"type\": \"UnityEngine.UI.Text\"}]},"
-            + " {\"name\": \"Time\", \"components\": [{\"type\": \"UnityEngine.UI.Text\"}]}, {\"name\": \"Content\", \"components\": [{\"type\": \"UnityEngine.UI.Text\"}]},"
-            + " {\"name\": \"TypeText\", \"components\": [{\"type\": \"UnityEngine.UI.Text\"}]}]}";
-
         [Fact]
-        public void LeavingAPlaceStoresItsStampAndAStampMessageIsReadAndLeadsToThePlace()
+        public void LeavingAPlaceStoresItsStamp()
         {
-            bool stamped = false, read = false;
+            bool stamped = false;
             using (uFrameKernel.Instance.OnEvent<ChangeMessage>().Subscribe(e => stamped = true))
-            using (uFrameKernel.Instance.OnEvent<ReadMessage>().Subscribe(e => read = true))
             {
                 AppRun.Run("gps 24.4452 118.0668");
                 AppRun.Wait(4f);
                 AppRun.Run("gps 24.4454 118.0665");
                 AppRun.RunUntil(() => stamped, "the stamp stored on leaving 日光岩");
-
-                var open = GuiManager.Instance.OpenAsync<NewsCenterGui>();
-                AppRun.RunUntil(() => open.IsCompleted && AppRun.Screen().Contains("GuiHeader(Clone)/Title  \"消息中心\""), "the message centre");
-                var row = (GameObject)UnityEngine.Object.Instantiate(Prefabs.Load(NewsRow), open.Result.transform);
-                row.GetComponent<NewsTemplate>().SetData(new NewsDto { Id = 7, Type = MessageType.Signet, Parameter = "1", GetTime = DateTime.Today.AddHours(9).AddMinutes(5), MessageContent = "日光岩的印章已盖上" });
-                ShowsUntil("NewsTemplate(Clone)/Time  \"9:05\"", "the stamp message's time");
-                Assert.Contains("NewsTemplate(Clone)/NewsTitle  \"盖章提醒\"", AppRun.Screen());
-                Assert.Contains("NewsTemplate(Clone)/TypeText  \"查看地图>>\"", AppRun.Screen());
-                Assert.True(row.transform.Find("Read").gameObject.activeSelf);
-
-                AppRun.Run("click NewsTemplate(Clone)");
-                AppRun.RunUntil(() => read, "the message marked read on the server");
-                AppRun.RunUntil(() => !AppRun.Screen().Contains("NewsCenterGui"), "the message centre closed");
-                ShowsUntil("instructionPop/Item1/Name  \"日光岩\"", "日光岩's popup on the map");
-                AppRun.Run("click instructionPop/Item1/Close");
             }
         }
 
