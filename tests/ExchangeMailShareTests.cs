@@ -4,7 +4,9 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using FensaBex.Common;
+using StandIn;
 using TaldeTec;
+using uFrame.Kernel;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +19,8 @@ namespace TaldeTec.Tests
 
         public LoggedInCollector()
         {
+            // A few steps from 日光岩 (place 1), so the visitor can walk there and away.
+            HostCommands.Execute("gps 24.4454 118.0665");
             AppRun.StartLoggedIn(Phone);
         }
     }
@@ -188,6 +192,19 @@ namespace TaldeTec.Tests
             AppRun.RunUntil(() => !RedDot(), "the red dot off again");
             AppRun.Run("click DetailBackBtn");
             AppRun.Run("click EmailGui/Header/GuiHeader(Clone)/Back");
+        }
+
+        [Fact]
+        public void LeavingAPlaceStoresItsStamp()
+        {
+            bool stamped = false;
+            using (uFrameKernel.Instance.OnEvent<ChangeMessage>().Subscribe(e => stamped = true))
+            {
+                AppRun.Run("gps 24.4452 118.0668");
+                AppRun.Wait(4f);
+                AppRun.Run("gps 24.4454 118.0665");
+                AppRun.RunUntil(() => stamped, "the stamp stored on leaving 日光岩");
+            }
         }
 
         [Fact]
