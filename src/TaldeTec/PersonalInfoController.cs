@@ -20,11 +20,13 @@ namespace TaldeTec
         {
             base.ChangePersonalInfo(viewModel);
 
-            // Load the full record first, so only the nickname and signature change and every
-            // other field is sent back as loaded.
+            // Load the full record first, so only the fields this model edits change and every
+            // other field (and a birthday not picked) is sent back as loaded.
             var result = await PersonalInfoService.Instance.GetPersonalInfo();
             result.Nickname = viewModel.Nickname;
             result.Signature = viewModel.Signature;
+            result.Sex = viewModel.Sex;
+            if (viewModel.BirthdayData != default(System.DateTime)) result.Birthday = viewModel.BirthdayData;
             // The event is published only when saving succeeds; on failure nothing is published or
             // logged.
             if (await PersonalInfoService.SettingPersonalInfo(result))
@@ -46,6 +48,8 @@ namespace TaldeTec
 
             viewModel.Nickname = result.Nickname;
             viewModel.Signature = result.Signature;
+            viewModel.Sex = result.Sex;
+            viewModel.Birthday = result.Birthday.HasValue ? result.Birthday.Value.ToShortDateString() : string.Empty;
             viewModel.IsChangeNickname = result.IsChangeNickname;
             // The level is turned into text for the view model, e.g. 5 becomes "5".
             viewModel.NicknameGrade = nickName + string.Empty;
