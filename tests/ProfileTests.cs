@@ -15,7 +15,7 @@ namespace TaldeTec.Tests
     {
         public ProfileStart()
         {
-            AppRun.StartLoggedIn();
+            AppRun.StartLoggedIn("13914140008"); // a user with no birthday yet
         }
     }
 
@@ -60,11 +60,17 @@ namespace TaldeTec.Tests
             AppRun.RunUntil(() => Regex.IsMatch(AppRun.Screen(), Regex.Escape(Nickname) + "[^\"]+\""), "the nickname in the user centre");
 
             AppRun.Run("click UserCenterGui/UserDate");
-            AppRun.RunUntil(() => AppRun.Screen().Contains("EditPersonalInfoGui/Info/Signature"), "the profile editor");
+            AppRun.RunUntil(() => AppRun.Screen().Contains("EditPersonalInfoGui/Info/Sex  toggle on"), "the profile editor with the stored sex");
             AppRun.Run("click Info/Nickname");
             AppRun.Run("type NickFrame/NicknameFrame 琴岛旅人");
             AppRun.Run("click NickFrame/NickArrow");
             AppRun.Run("type Info/Signature 听海的人");
+            AppRun.Run("click Info/Sex");
+            AppRun.Run("click Info/Birthday");
+            AppRun.Wait(1f); // the date picker's wheels settle on a date
+            AppRun.Run("click SetBirthday/BirthdayBtn");
+            var birthday = Regex.Match(AppRun.Screen(), "Birthday/InputField  input \"([^\"]+)\"").Groups[1].Value;
+            Assert.NotEmpty(birthday);
             AppRun.Run("click EditPersonalInfoGui/Btn");
             AppRun.RunUntil(() => AppRun.Screen().Contains(Nickname + "琴岛旅人\""), "the new nickname in the user centre");
 
@@ -81,6 +87,10 @@ namespace TaldeTec.Tests
             AppRun.Run("click UserCenterEntry");
             AppRun.RunUntil(() => AppRun.Screen().Contains(Nickname + "琴岛旅人\"")
                 && AppRun.Screen().Contains("UserCenterGui/UserDate/Icon  image"), "the saved nickname and avatar after a restart");
+            AppRun.Run("click UserCenterGui/UserDate");
+            AppRun.RunUntil(() => AppRun.Screen().Contains("Birthday/InputField  input \"" + birthday + "\""), "the saved birthday after a restart");
+            Assert.Contains("Info/Sex  toggle off", AppRun.Screen());
+            AppRun.Run("click EditPersonalInfoGui/Btn");
         }
 
         [Fact]
@@ -167,6 +177,7 @@ namespace TaldeTec.Tests
         [Theory]
         [InlineData("NicknameFrame/NicknameInputField", "鼓浪屿日光岩看海人", "昵称不能超过12个字符")]
         [InlineData("Frame/Signature", "一二三四五六七八九十一二三四五六七八九十一二三四五六七八九十一", "个性签名不能超过30字符")]
+        [InlineData("Frame/Signature", "我是笨蛋", "个性签名不能包含敏感词汇")]
         public void ProfileMistakesShowTheirMessage(string field, string text, string toast)
         {
             Open("SetUserInfoGui");
