@@ -211,14 +211,18 @@ namespace TaldeTec.Tests
         public void ArPhotoTakesAPictureWithTheRole()
         {
             BackToMain();
+            var album = System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, "Gallery", UnityEngine.Application.productName);
+            var saved = System.IO.Directory.Exists(album) ? System.IO.Directory.GetFiles(album).Length : 0;
             // Nothing opens the AR photo screen; its argument is the explore point (4, 皓月园).
             Await(GuiManager.Instance.OpenAsync("ArPhotoGui", 4));
-            AppRun.RunUntil(() => UnityEngine.GameObject.Find("ARModelParent") != null && UnityEngine.GameObject.Find("ARModelParent").transform.childCount > 0, "the role's model");
+            AppRun.RunUntil(() => UnityEngine.GameObject.Find("ARModelParent/linqiaozhi(Clone)")?.GetComponent<UnityEngine.SpriteRenderer>().sprite != null, "the role's picture on its model");
             AppRun.Run("click ArPhotoGui/Bottom/CutBtn");
             var shot = UnityEngine.GameObject.Find("ShareFrame/ShareImage");
             AppRun.RunUntil(() => shot != null || (shot = UnityEngine.GameObject.Find("ShareFrame/ShareImage")) != null, "the photo's frame");
             AppRun.RunUntil(() => shot.GetComponent<UnityEngine.UI.Image>().overrideSprite != null, "the photo");
             Assert.Contains("ShareFrame/Address  \"皓月园·郑成功\"", AppRun.Screen());
+            AppRun.Run("click ArPhotoGui/Bottom/SharePanel(Clone)/Panel/DownloadBtn");
+            AppRun.RunUntil(() => System.IO.Directory.Exists(album) && System.IO.Directory.GetFiles(album).Length == saved + 1, "the photo in the gallery");
             BackToMain();
         }
     }
