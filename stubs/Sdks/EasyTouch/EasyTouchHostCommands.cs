@@ -42,6 +42,8 @@ namespace HedgehogTeam.EasyTouch
             var gesture = new Gesture { fingerIndex = -1, touchCount = 2, pickedUIElement = target, startPosition = center, position = center };
             try
             {
+                // Each step is read with the frame time of the frame before it, the first one too.
+                Player.Frame(FrameTime);
                 for (int i = 0; i < Steps; i++)
                 {
                     distance += delta / Steps;
