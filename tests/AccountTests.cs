@@ -40,6 +40,15 @@ namespace TaldeTec.Tests
             Assert.Equal("小红", info.Nickname);
             Assert.Equal(3, info.RoleId);
             Assert.True(Await(UserService.Instance.HadUserIcon(info.UserId)));
+            AppRun.Run("click UserCenterEntry");
+            AppRun.RunUntil(() => AppRun.Screen().Contains("UserDate/Nickname  \"小红\""), "the name in the user centre");
+            Assert.Contains("UserDate/Icon  image", AppRun.Screen());
+
+            // The next start, with the saved token, goes to the main screen without the onboarding.
+            AppRun.Start(true);
+            AppRun.RunUntil(() => AppRun.Screen().Contains("Main/MainGui"), "the main screen");
+            AppRun.Wait(3f);
+            Assert.DoesNotContain("FirstLogin", AppRun.Screen());
         }
 
         /// <summary>On the login screen: a new SMS code for a number that logged in before, and the main screen.</summary>
