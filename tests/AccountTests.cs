@@ -70,21 +70,12 @@ namespace TaldeTec.Tests
             AppRun.RunUntil(() => AppRun.Screen().Contains(shown), shown, 10f);
         }
 
-        /// <summary>
-        /// Jobs 5, 7 and 4 in one start: run as separate tests, a login after a logout in a later test of the same
-        /// process stalls the engine stand-in after the password steps (not yet understood).
-        /// </summary>
+        /// <summary>Logged in by code: a password is set, refused, changed, used and reset by SMS.</summary>
         [Fact]
-        public void ThirdPartyLoginThenLogoutThenPasswords()
+        public void PasswordIsSetChangedUsedAndResetBySms()
         {
-            ThirdPartyLoginBindsAPhoneOnceThenGoesStraightIn();
-            LogoutFromTheAccountProblemPageForgetsTheToken();
-            PasswordIsSetChangedUsedAndResetBySms("13911110007");
-        }
-
-        /// <summary>Logged in by code with that number: a password is set, refused, changed, used and reset by SMS.</summary>
-        private static void PasswordIsSetChangedUsedAndResetBySms(string number)
-        {
+            const string number = "13911110004";
+            AppRun.StartLoggedIn(number);
             // A code-only account has the default password: the account row offers to set one.
             GuiManager.Instance.Open<PersonalSettingGui>();
             AppRun.RunUntil(() => AppRun.Screen().Contains("PersonalSettingGui/Panel/Account"), "the personal settings");
@@ -159,7 +150,8 @@ namespace TaldeTec.Tests
                 AppRun.RunUntil(() => AppRun.Screen().Contains("Main/MainGui") && !AppRun.Screen().Contains("LoginGui"), "the main screen");
         }
 
-        private static void ThirdPartyLoginBindsAPhoneOnceThenGoesStraightIn()
+        [Fact]
+        public void ThirdPartyLoginBindsAPhoneOnceThenGoesStraightIn()
         {
             AppRun.StartToLoginScreen();
             try
@@ -219,8 +211,10 @@ namespace TaldeTec.Tests
         }
 
         /// <summary>Logged in: the account-problem page logs out; the token is gone and a code login works again.</summary>
-        private static void LogoutFromTheAccountProblemPageForgetsTheToken()
+        [Fact]
+        public void LogoutFromTheAccountProblemPageForgetsTheToken()
         {
+            AppRun.StartLoggedIn("13911110007");
             GuiManager.Instance.Open<AccountProblemGui>();
             AppRun.RunUntil(() => AppRun.Screen().Contains("AccountProblemGui/Logout"), "the account-problem page");
             AppRun.Run("click AccountProblemGui/Logout");
