@@ -67,16 +67,19 @@ namespace StandIn
                 return;
             }
             var clock = Stopwatch.StartNew();
-            double last = 0;
             do
             {
-                double now = clock.Elapsed.TotalSeconds;
-                Frame((float)Math.Max(now - last, 0.001));
-                last = now;
-                double next = last + step - clock.Elapsed.TotalSeconds;
+                // The time since the last frame, that of an earlier Run too (as in Unity, at most maximumDeltaTime, 1/3 s).
+                double now = s_Clock.Elapsed.TotalSeconds;
+                Frame((float)Math.Min(Math.Max(s_LastFrame < 0 ? step : now - s_LastFrame, 0.001), 1.0 / 3.0));
+                s_LastFrame = now;
+                double next = now + step - s_Clock.Elapsed.TotalSeconds;
                 if (next > 0) Thread.Sleep(TimeSpan.FromSeconds(next));
             } while (clock.Elapsed.TotalSeconds < seconds);
         }
+
+        static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+        static double s_LastFrame = -1;   // s_Clock's reading at the last real-time frame; -1 after Reset
 
         // For tests: destroy everything, clear scenes, Time to 0.
         public static void Reset()
@@ -86,6 +89,7 @@ namespace StandIn
             UnityEngine.SceneManagement.SceneManager.Reset();
             UnityEngine.Time.Reset();
             s_FixedPending = 0f;
+            s_LastFrame = -1;
             Input.Reset();
         }
 
