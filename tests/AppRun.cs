@@ -142,7 +142,7 @@ namespace TaldeTec.Tests
         /// the end of a test for each async void method started on its context, and those that wait for frames would
         /// then never end (the suite would stall).
         /// </summary>
-        private static SynchronizationContext OnFrames()
+        internal static SynchronizationContext OnFrames()
         {
             if (InTest && Frames != null)
                 SynchronizationContext.SetSynchronizationContext(Frames);

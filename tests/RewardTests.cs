@@ -42,6 +42,20 @@ namespace TaldeTec.Tests
             return m.Success ? m.Groups[1].Value : null;
         }
 
+        /// <summary>No screen of the app opens an award's detail (the points store's rows only print their id): opened as a caller would.</summary>
+        internal static AwardDto OpenAwardDetail(string awardName)
+        {
+            var award = Await(uFrameKernel.Container.Resolve<AwardServices>().GetAwardInfo()).Single(a => a.AwardName == awardName);
+            async Task<bool> Open()
+            {
+                var gui = await GuiManager.Instance.OpenAsync<AwardDetailsGui>();
+                gui.SetData(new AwardStore { AwardId = award.Id, AwardName = award.AwardName, AwardGrade = award.AwardGrade.ToString(), AwardExplain = award.AwardExplain });
+                return true;
+            }
+            Await(Open());
+            return award;
+        }
+
         private static T Await<T>(Task<T> task)
         {
             AppRun.RunUntil(() => task.IsCompleted, "the call");
@@ -164,15 +178,7 @@ namespace TaldeTec.Tests
         public void AwardDetailSwitchesItsHintAndExchangesForPoints()
         {
             var services = uFrameKernel.Container.Resolve<AwardServices>();
-            var award = Await(services.GetAwardInfo()).Single(a => a.AwardName == "鼓浪屿船票");
-            // No screen of the app opens the detail (the points store's rows only print their id): open it as a caller would.
-            async Task<bool> Open()
-            {
-                var gui = await GuiManager.Instance.OpenAsync<AwardDetailsGui>();
-                gui.SetData(new AwardStore { AwardId = award.Id, AwardName = award.AwardName, AwardGrade = award.AwardGrade.ToString(), AwardExplain = award.AwardExplain });
-                return true;
-            }
-            Await(Open());
+            var award = OpenAwardDetail("鼓浪屿船票");
             AppRun.RunUntil(() => AppRun.Screen().Contains("Parameters/Template(Clone)/Content  \"兑换后30天内有效\""), "the award's parameters");
             Assert.Equal("100", Text("Detail/Cost"));
 
@@ -247,15 +253,7 @@ namespace TaldeTec.Tests
         [Fact]
         public void ExchangeWithoutEnoughPointsAndAnUnfinishedTaskGiveNothing()
         {
-            var services = uFrameKernel.Container.Resolve<AwardServices>();
-            var award = Await(services.GetAwardInfo()).Single(a => a.AwardName == "日光岩门票");
-            async Task<bool> Open()
-            {
-                var gui = await GuiManager.Instance.OpenAsync<AwardDetailsGui>();
-                gui.SetData(new AwardStore { AwardId = award.Id, AwardName = award.AwardName, AwardGrade = award.AwardGrade.ToString(), AwardExplain = award.AwardExplain });
-                return true;
-            }
-            Await(Open());
+            RewardTests.OpenAwardDetail("日光岩门票");
             AppRun.RunUntil(() => Text("Detail/Name") == "日光岩门票", "the award detail");
             AppRun.Run("click Content/GetAward");
             AppRun.RunUntil(() => Text("MyGrade/UserGrade") == "0", "the user's points");

@@ -1,6 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Threading.Tasks;
 using FensaBex.Common;
 using StandIn;
@@ -30,10 +29,8 @@ namespace TaldeTec.Tests
         /// SetArgs run before its views start (from xunit's context they may run a frame late: the atlas then loads twice).</summary>
         private static void Opening(Func<Task> open, string what)
         {
-            var caller = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(AppRun.Frames);
+            AppRun.OnFrames();
             var task = open();
-            SynchronizationContext.SetSynchronizationContext(caller);
             AppRun.RunUntil(() => task.IsCompleted, what);
         }
 
