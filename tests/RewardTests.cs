@@ -161,11 +161,14 @@ namespace TaldeTec.Tests
             var screen = AppRun.Screen();
             Assert.Contains("AllAwardGui/Awards/List/Template(Clone)/Box/Name  \"鼓浪屿宝箱\"", screen);
 
+            Assert.DoesNotContain("material Gray", screen);
             var unused = Await(AwardService.Instance.GetAllAwards()).Count(i => !i.IsUse);
             AppRun.Run("click Canvas/GuiManager/Normal/AllAwardGui/Awards/List/Template(Clone)/Award/Use");
             AppRun.RunUntil(() => Text("TipPop/Content") == "确定要使用奖励吗？", "the confirmation");
             AppRun.Run("click TipPop/OkBtn");
             AppRun.RunUntil(() => Await(AwardService.Instance.GetAllAwards()).Count(i => !i.IsUse) == unused - 1, "the item used on the server");
+            const string Used = "Awards/List/Template(Clone)/Award/Icon  image (unnamed) material Gray";
+            AppRun.RunUntil(() => AppRun.Screen().Contains("AllAwardGui/" + Used) && AppRun.Screen().Contains(Mine + Used), "the used item grayed in the list and the mine panel");
 
             // Opening a box (as the treasure-box screen does) shows the prize.
             var itemId = Await(AwardService.Instance.UseTreasureBox(1));

@@ -130,6 +130,7 @@ namespace TaldeTec.Tests
 
             Open("AllTravelNotesGui");
             Shows("AllTravelNotesGui/List", "全程1天", "all travel notes");
+            AppRun.RunUntil(() => Count("AllTravelNotesGui/List", "/Picture  image") == 2, "each note's picture");
         }
 
         [Fact]
@@ -139,6 +140,8 @@ namespace TaldeTec.Tests
             Shows("AllStoreFoodGui/List", "张三疯奶茶", "the food list");
             AppRun.Run("click AllStoreFoodGui/List/Items/Item(Clone)/Card#2");
             Shows("StoreFoodGui/Scroll/Content/Info", "福建路", "the second food's details");
+            AppRun.RunUntil(() => Count("StoreFoodGui/Scroll/Content/Carousel", "/Item0  image") == 1, "the food's picture in the carousel");
+            Assert.DoesNotContain("/Item1", Screen("StoreFoodGui/Scroll/Content/Carousel"));
             Shows("StoreFoodGui/Bottom/LikeBtn", "\"0\"", "no likes yet");
             AppRun.Run("click StoreFoodGui/Bottom/LikeBtn");
             Shows("StoreFoodGui/Bottom/LikeBtn", "\"1\"", "the like counted");

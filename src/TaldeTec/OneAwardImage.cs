@@ -115,6 +115,8 @@ namespace TaldeTec
 
         public void SetIsUse(bool isUse)
         {
+            _isUse = isUse;
+            AwardIcon.material = _isUse ? Gray : null;
         }
 
         public void SetSum(string n)

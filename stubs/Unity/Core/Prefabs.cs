@@ -1,4 +1,4 @@
-// Stand-in for Unity prefab assets: StandIn.Prefabs.Load reads the prefab JSON format (objects, components, serialized fields; a texture field by name is a blank placeholder) into a template GameObject.
+// Stand-in for Unity prefab assets: StandIn.Prefabs.Load reads the prefab JSON format (objects, components, serialized fields; a texture or material field by name is a blank placeholder) into a template GameObject.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -128,8 +128,9 @@ namespace StandIn
                 if (s.StartsWith("@@")) s = s.Substring(1);
                 else if (s.StartsWith("@")) return Reference(s.Substring(1), type, root);
                 if (type == typeof(string)) return s;
-                // Art that isn't here: a texture asset named in the view is a blank placeholder of that name.
+                // Art that isn't here: a texture or material asset named in the view is a blank placeholder of that name.
                 if (type == typeof(Texture2D)) return new Texture2D(2, 2) { name = s };
+                if (type == typeof(Material)) return new Material(Shader.Find("UI/Default")) { name = s };
                 if (type == typeof(RenderTexture)) return new RenderTexture(2, 2, 0) { name = s };
                 if (typeof(UnityEngine.Object).IsAssignableFrom(type))
                     throw new FormatException("prefab " + root.name + ": a " + type.Name + " field takes a reference \"@path\" or null, not \"" + s + "\"");

@@ -122,7 +122,8 @@ namespace StandIn
                     case Image image:
                         if (image.overrideSprite != null)
                             parts.Add("image " + Named(image.overrideSprite)
-                                + (image.type == Image.Type.Filled && image.fillAmount < 1f ? " fill " + Num(image.fillAmount) : ""));
+                                + (image.type == Image.Type.Filled && image.fillAmount < 1f ? " fill " + Num(image.fillAmount) : "")
+                                + (image.material != image.defaultMaterial ? " material " + Named(image.material) : ""));
                         break;
                     case RawImage raw:
                         if (raw.texture != null) parts.Add("image " + Named(raw.texture));
