@@ -67,10 +67,14 @@ namespace TaldeTec.Tests
             AppRun.Run("type Info/Signature 听海的人");
             AppRun.Run("click Info/Sex");
             AppRun.Run("click Info/Birthday");
-            AppRun.Wait(1f); // the date picker's wheels settle on a date
+            AppRun.Wait(1f); // the date picker's wheels settle on its start date, 1 January 1990
+            AppRun.Run("drag SetBirthday/QtDatePicker/Year 0 290"); // five rows of 58 up: 1995
+            AppRun.Run("drag SetBirthday/QtDatePicker/Month 0 290");
+            AppRun.Run("drag SetBirthday/QtDatePicker/Day 0 812");
+            AppRun.Wait(0.5f);
             AppRun.Run("click SetBirthday/BirthdayBtn");
             var birthday = Regex.Match(AppRun.Screen(), "Birthday/InputField  input \"([^\"]+)\"").Groups[1].Value;
-            Assert.NotEmpty(birthday);
+            Assert.Equal(new DateTime(1995, 6, 15).ToShortDateString(), birthday);
             AppRun.Run("click EditPersonalInfoGui/Btn");
             AppRun.RunUntil(() => AppRun.Screen().Contains(Nickname + "琴岛旅人\""), "the new nickname in the user centre");
 

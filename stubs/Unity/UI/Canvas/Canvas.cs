@@ -112,7 +112,8 @@ namespace UnityEngine
                 return s_Canvases.Exists(c => !c.m_Destroyed && c.m_RenderMode == RenderMode.ScreenSpaceCamera && c.m_Camera == camera);
         }
 
-        /// <summary>Keeps every enabled root canvas fitted to the screen (each frame, and before the host reads the UI).</summary>
+        /// <summary>Keeps every enabled root canvas fitted to the screen and the layout groups' children placed (each frame, and
+        /// before the host reads the UI).</summary>
         internal static void UpdateRootCanvases()
         {
             Canvas[] all;
@@ -123,6 +124,7 @@ namespace UnityEngine
             }
             foreach (var c in all)
                 c.FitToScreen();
+            UnityEngine.UI.LayoutGroup.LayOutAll();
         }
     }
 }
