@@ -67,7 +67,7 @@ namespace TaldeTec.Tests
             AppRun.Run("type Info/Signature 听海的人");
             AppRun.Run("click Info/Sex");
             AppRun.Run("click Info/Birthday");
-            AppRun.Wait(1f); // the date picker's wheels settle on its start date, 1 January 1990
+            AppRun.RunUntil(() => AppRun.Screen().Contains("Year/Content/Template90  \"1990年\" (scale 1.3)"), "the picker on its start date");
             AppRun.Run("drag SetBirthday/QtDatePicker/Year 0 290"); // five rows of 58 up: 1995
             AppRun.Run("drag SetBirthday/QtDatePicker/Month 0 290");
             AppRun.Run("drag SetBirthday/QtDatePicker/Day 0 812");

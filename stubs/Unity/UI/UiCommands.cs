@@ -141,6 +141,8 @@ namespace StandIn
             if (parts.Count > 0 && !ReceivesTouches(go) && (standard || parts.Contains("[click]"))) parts.Add("(touch off)");
             // Hidden by a zero scale, as some screens hide parts while keeping them active.
             if (go.transform.localScale == Vector3.zero) parts.Add("(scale 0)");
+            // Drawn larger or smaller, as a picker's chosen row.
+            else if (parts.Count > 0 && go.transform.localScale != Vector3.one) parts.Add("(scale " + Num(go.transform.localScale.x) + ")");
             return string.Join(" ", parts);
         }
 
