@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
@@ -66,6 +67,9 @@ namespace TaldeTec.Tests
                 SynchronizationContext.SetSynchronizationContext(Frames);
             Player.Reset();
             uFrameKernel.DestroyKernel();
+            // A restart stands for a new process: the app's static event table starts empty (the old app's destroyed
+            // views would still take its events, and the first one that throws keeps them from the new app's views).
+            ((IDictionary)typeof(MessageBrokerExtensions).GetField("messageBrokers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             AppStart.Run();
             HandBack(caller);
         }
