@@ -137,6 +137,7 @@ namespace UnityEngine
         Return = 13,
         Escape = 27,
         Space = 32,
+        KeypadEnter = 271,
         UpArrow = 273,
         DownArrow = 274,
         RightArrow = 275,
