@@ -137,7 +137,7 @@ public class AniTwoPointCurve : MonoBehaviour
         if (IsRotate)
         {
             // These read the localEulerAngles that Reset set from angleStartY and angleStartX.
-            speed.y = -speedZ * Mathf.Tan(transform.localEulerAngles.z * Mathf.Deg2Rad);
+            speed.y = -speedZ * Mathf.Tan(transform.localEulerAngles.x * Mathf.Deg2Rad);
             speed.x = -speedZ * Mathf.Tan(transform.localEulerAngles.y * Mathf.Deg2Rad);
         }
         else
