@@ -30,6 +30,7 @@ public class AniTwoPointParabola : MonoBehaviour
     public bool IsRotate;
     public bool IsLookAt;
     public bool paused;
+    private bool resetCalled;
 
     protected float eulerAngles;
     public NotifierObject OnEndCallBack;
@@ -38,7 +39,7 @@ public class AniTwoPointParabola : MonoBehaviour
     private void Start()
     {
         // Starts paused so nothing moves until Reset is called.
-        paused = true;
+        if (!resetCalled) paused = true;
         speedZ = Mathf.Abs(speedZ);
     }
 
@@ -135,6 +136,7 @@ public class AniTwoPointParabola : MonoBehaviour
         UpdateSpeedAndTime();
         UpdateAccelerate();
 
+        resetCalled = true;
         paused = false;
     }
     private void UpdateDistance()
@@ -151,7 +153,7 @@ public class AniTwoPointParabola : MonoBehaviour
         speed.z = distance.z > 0 ? speedZ : -speedZ;
         if (IsRotate)
         {
-            speed.y = -speedZ * Mathf.Tan(transform.localEulerAngles.z * Mathf.Deg2Rad);
+            speed.y = -speedZ * Mathf.Tan(transform.localEulerAngles.x * Mathf.Deg2Rad);
         }
         else
         {
