@@ -49,6 +49,9 @@ class EncryptHelper
         rDel.Mode = CipherMode.CBC;
         //PKCS7补码
         rDel.Padding = PaddingMode.PKCS7;
+        // A fixed all-zero IV, the same for encrypt and decrypt, so the output is only the cipher
+        // blocks and decrypts again.
+        rDel.IV = new byte[16];
         ICryptoTransform cTransform = rDel.CreateEncryptor();
         // With PKCS7 the output is always a whole number of 16-byte blocks: 5 input bytes become
         // 16, and 16 input bytes become 32.
@@ -75,6 +78,7 @@ class EncryptHelper
         rDel.Mode = CipherMode.CBC;
         //PKCS7补码
         rDel.Padding = PaddingMode.PKCS7;
+        rDel.IV = new byte[16];
         ICryptoTransform cTransform = rDel.CreateDecryptor();
         // Throws CryptographicException when the key or the padding does not match the data.
         byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
@@ -100,6 +104,7 @@ class EncryptHelper
         rDel.Mode = CipherMode.CBC;
         //PKCS7补码
         rDel.Padding = PaddingMode.PKCS7;
+        rDel.IV = new byte[16];
         ICryptoTransform cTransform = rDel.CreateEncryptor();
         byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
 
@@ -126,6 +131,7 @@ class EncryptHelper
         rDel.Mode = CipherMode.CBC;
         //PKCS7补码
         rDel.Padding = PaddingMode.PKCS7;
+        rDel.IV = new byte[16];
         ICryptoTransform cTransform = rDel.CreateDecryptor();
         byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
 
