@@ -38,6 +38,7 @@ namespace FensaBex.Common
             get { return mAudioSource.volume; }
         }
         public AudioSource mAudioSource;
+        private bool mHalted;
         /// <summary>
         /// 声音时间
         /// </summary>
@@ -105,7 +106,7 @@ namespace FensaBex.Common
             {
                 var player = PlayerSettingGuiController;
                 if (player == null) return;
-                // This branch does not check PlayerSettingVM for null, unlike the music branch.
+                if (player.PlayerSettingVM == null) { return; }
                 player.PlayerSettingVM.VoiceValueProperty.Subscribe((p) =>
                 {
                     AudioVoiceVolume = p;
@@ -284,6 +285,7 @@ namespace FensaBex.Common
 
         IEnumerator WaitForAudioFinish(string audioName, Action callback)
         {
+            mHalted = false;
             yield return new WaitUntil(() =>
                 {
                     // Stops waiting once playback stops or the source's clip changes name.
@@ -291,7 +293,7 @@ namespace FensaBex.Common
                 });
             // No callback fires if playback stopped partway through, such as after Pause, so the
             // callback means the clip finished or was replaced.
-            if (!IsPause && callback != null)
+            if (!(IsPause && mHalted) && callback != null)
             {
                 callback();
             }
@@ -299,11 +301,13 @@ namespace FensaBex.Common
 
         public void Pause()
         {
+            mHalted = true;
             mAudioSource.Pause();
         }
 
         public void Stop()
         {
+            mHalted = true;
             mAudioSource.Stop();
         }
 
