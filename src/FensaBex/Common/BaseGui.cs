@@ -266,9 +266,8 @@ namespace FensaBex.Common
                 OnDisappearEnd();
             }
 
-            // Despite its name, OnCloseAction is called after both opening and closing transitions
-            // finish.
-            if (OnCloseAction != null)
+            // OnCloseAction is called only after the closing transition finishes.
+            if (!isShow && OnCloseAction != null)
                 OnCloseAction(this);
         }
 
