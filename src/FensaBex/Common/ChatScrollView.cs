@@ -168,15 +168,22 @@ namespace FensaBex.Common
             /// <param name="v"></param>
             private void OnValueChanged(Vector2 v)
             {
-                // Skips while a move or relayout is in progress, and at either end of the scroll
-                // range.
-                if (!contentMoveFinish || !itemMoveFinish || v.y >= 1 || v.y <= 0)
+                // Skips while a move or relayout is in progress.
+                if (!contentMoveFinish || !itemMoveFinish)
                 {
                     return;
                 }
+                // At either end of the scroll range, recycles toward that end whatever the move size.
+                if (v.y >= 1 || v.y <= 0)
+                {
+                    if (maxMove > 0)
+                    {
+                        UpdateScroll(v.y >= 1);
+                    }
+                }
                 // Converts the normalized change into content units, e.g. 0.01 * 500 = 5 > 2, so
                 // under 2 units of movement is ignored.
-                if (Mathf.Abs(v.y - oldVerctor) * maxMove > 2)
+                else if (Mathf.Abs(v.y - oldVerctor) * maxMove > 2)
                 {
                     UpdateScroll(v.y > oldVerctor);
                 }
@@ -205,7 +212,7 @@ namespace FensaBex.Common
                     curValue = (contentHeight * 0.5f - scrollRect.content.anchoredPosition.y);
                     curItem = showList[0];
                     lineValue = curItem.anchoredPosition.y + curItem.sizeDelta.y * 0.5f;
-                    if (curValue >= lineValue)
+                    while (curValue >= lineValue)
                     {
                         int index = -1;
                         // Pool views are named with their index; a view named "hide" fails the
@@ -226,6 +233,8 @@ namespace FensaBex.Common
                         showList.RemoveAt(buttomIndex);
                         showList.Insert(0, nextItem);
                         UpdateItem(nextItem,index);
+                        curItem = showList[0];
+                        lineValue = curItem.anchoredPosition.y + curItem.sizeDelta.y * 0.5f;
                     }
                 }
                 else
@@ -234,7 +243,7 @@ namespace FensaBex.Common
                     curValue = (contentHeight * 0.5f - scrollRect.content.anchoredPosition.y - rectHeight);
                     curItem = showList[showList.Count - 1];
                     lineValue = curItem.anchoredPosition.y - curItem.sizeDelta.y * 0.5f;
-                    if (curValue <= lineValue)
+                    while (curValue <= lineValue)
                     {
                         int index = -1;
                         if (!int.TryParse(curItem.name, out index))
@@ -252,6 +261,8 @@ namespace FensaBex.Common
                         showList.RemoveAt(topIndex);
                         showList.Add(nextItem);
                         UpdateItem(nextItem, index);
+                        curItem = showList[showList.Count - 1];
+                        lineValue = curItem.anchoredPosition.y - curItem.sizeDelta.y * 0.5f;
                     }
                 }
             }
