@@ -45,9 +45,10 @@ namespace FensaBex.Common
             // The pull is built up from the elapsed time, so the z speed changes linearly.
             Gravity.z = g * (dTime += Time.fixedDeltaTime); //在不脱离父物体的情况下模拟重力
             transform.localPosition += (speed + Gravity) * Time.fixedDeltaTime;
-            // The stop is tested on y with a 0.2 margin, not on z or on the flight time.
-            if (transform.localPosition.y >= endPoint.localPosition.y + 0.2f)
+            // The stop is tested on the flight time, and the object is placed on the end point.
+            if (dTime >= time)
             {
+                transform.localPosition = endPos;
                 isSlerp = false;
             }
         }
