@@ -163,9 +163,11 @@ namespace FensaBex.Common
             }
             else
             {
-                // The name stays in the loading list until the end of this branch; if the load
-                // throws, it is never removed and later opens for that name keep returning null.
+                // The name stays in the loading list until the end of this branch, and is removed
+                // even if the load throws.
                 _loadingdGui.Add(guiName);
+                try
+                {
 
                 // 如果存在已经加载的GUI则直接打开
                 if (_loadedGui.ContainsKey(guiName))
@@ -202,10 +204,13 @@ namespace FensaBex.Common
                     basegui.SetArgs();
                     basegui.Open();
                 }
-
-                if (_loadingdGui.Contains(guiName))
+                }
+                finally
                 {
-                    _loadingdGui.Remove(guiName);
+                    if (_loadingdGui.Contains(guiName))
+                    {
+                        _loadingdGui.Remove(guiName);
+                    }
                 }
 
                 retGui = _loadedGui[guiName];
