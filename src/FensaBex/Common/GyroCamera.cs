@@ -64,7 +64,8 @@ namespace FensaBex.Common
         private void OnDestroy()
         {
             Input.gyro.enabled = false;
-            Destroy(_frontCamera.gameObject);
+            if (_frontCamera != null)
+                Destroy(_frontCamera.gameObject);
         }
 
         private void LateUpdate()
