@@ -86,14 +86,18 @@ namespace FensaBex.Common
 
                 // A cached copy with the same hash is reused, so an unchanged bundle is not
                 // downloaded again.
-                _currentDownload = WWW.LoadFromCacheOrDownload(url, hash);
-                yield return _currentDownload;
+                WWW download = WWW.LoadFromCacheOrDownload(url, hash);
+                _currentDownload = download;
+                yield return download;
                 // Once a bundle is loaded, its entry holds the listed FileSize rather than the
                 // bytes transferred, so a cache hit still counts in full toward progress.
-                _downloadBytes[_currentDownload.url] = abFileInfo.FileSize;
-                Debug.Log($"Load {abFileInfo.FileName} is done, {_currentDownload.isDone}. DownloadBytes: {_currentDownload.bytesDownloaded}, URL:{_currentDownload.url}");
-                _currentDownload.Dispose();
-                _currentDownload = null;
+                _downloadBytes[download.url] = abFileInfo.FileSize;
+                Debug.Log($"Load {abFileInfo.FileName} is done, {download.isDone}. DownloadBytes: {download.bytesDownloaded}, URL:{download.url}");
+                if (_currentDownload == download)
+                {
+                    _currentDownload = null;
+                }
+                download.Dispose();
             }
 
             // Setting progress to exactly 1 stops Update from publishing further progress values.
