@@ -55,10 +55,10 @@ namespace FensaBex.Common
 
                     // The offset is taken once per press, so the grab point stays under the finger
                     // instead of the center jumping to it.
-                    if (!_isSelect)
+                    if (!_isSelect && hit.collider.transform.IsChildOf(transform))
                     {
                         _isSelect = true;
-                        Vector3 objScreenPos = MainCamera.WorldToScreenPoint(hit.transform.position);
+                        Vector3 objScreenPos = MainCamera.WorldToScreenPoint(transform.position);
                         // mousePosition has z 0, so the offset's z is the object's camera depth,
                         // and ScreenToWorldPoint keeps that distance.
                         _touchObjPosOffset = objScreenPos - Input.mousePosition; // 手指屏幕位置与Obj屏幕位置偏移量
