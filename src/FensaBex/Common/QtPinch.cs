@@ -69,9 +69,9 @@ namespace FensaBex.Common
 
         private void On_PinchEnd(Gesture gesture)
         {
-            if (OnTwistEnd != null)
+            if (OnPinchEnd != null)
             {
-                OnTwistEnd();
+                OnPinchEnd();
             }
         }
 
