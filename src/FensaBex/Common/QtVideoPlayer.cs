@@ -117,10 +117,12 @@ namespace FensaBex.Common
                     _currentTime.text = new TimeSpan(0, 0, (int)VideoPlayer.time).ToString(@"mm\:ss");
                 }
             };
-            // Play is called even when the drag started from Pause, so releasing the handle always
-            // resumes playback.
+            // Play is called only when the drag started from Playing, so a paused video stays
+            // paused when the handle is released.
             silderItem.OnDragEndHandle = () =>
             {
+                if (_videoState != PlayerState.UserDefine)
+                    return;
                 VideoPlayer.Play();
                 // The switch back to Playing is delayed half a second, so LateUpdate does not pull
                 // the slider back to a frame the seek has not reached yet.
