@@ -61,7 +61,7 @@ namespace FensaBex.Common
             float eachsLength = sItemInteralLength * 2 + sectionItemLength;
             for (int i = 0; i < listItem.Count; i++)
             {
-                if (i < (index - 1))
+                if (i < index)
                 {
                     length += listItem[i].isOpen ? eachsLength : 0;
                 }
@@ -174,7 +174,7 @@ namespace FensaBex.Common
                         y = content.anchoredPosition.y;
                         if (iselastic)
                         {
-                            x = x > content.sizeDelta.x - scrollRect.viewport.rect.size.x ? content.sizeDelta.x - scrollRect.viewport.rect.size.x : x;
+                            x = x < -(content.sizeDelta.x - scrollRect.viewport.rect.size.x) ? -(content.sizeDelta.x - scrollRect.viewport.rect.size.x) : x;
                         }
                         break;
                     case Arrangement.Vertical:
