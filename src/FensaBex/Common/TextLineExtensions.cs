@@ -41,9 +41,10 @@ namespace FensaBex.Common
             {
                 var linecount = text.GetMaxLineCount();
                 var lastline = text.GetLineText(txt, linecount);
-                // The last three characters are replaced by "...". The fitted text must have at
-                // least three characters, or Substring throws.
-                text.text = lastline.Substring(0, lastline.Length - 3) + "...";
+                // When txt does not fit, the last three fitted characters are replaced by "...".
+                // Fitted text shorter than three characters becomes "..." alone.
+                if (lastline.Length < txt.Length)
+                    text.text = lastline.Substring(0, Mathf.Max(0, lastline.Length - 3)) + "...";
             }
         }
 
