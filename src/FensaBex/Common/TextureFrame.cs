@@ -14,10 +14,9 @@ namespace FensaBex.Common
         [SerializeField]
         private bool _pause = true;
         /// <summary>
-        /// Starts at frame 1 rather than 0 only before the first Reset; afterwards every cycle
-        /// begins at -1.
+        /// Starts at -1, the same as every cycle after a Reset, so frame 0 follows a blank tick.
         /// </summary>
-        private int _value = 1;
+        private int _value = -1;
         private Timer _timer;
         private List<GameObject> objs;
         
