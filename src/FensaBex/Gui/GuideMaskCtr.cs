@@ -50,6 +50,8 @@ namespace FensaBex.Gui
         [SerializeField]
         private bool mPlayAni = false;
 
+        private Coroutine mCircleAni;
+
         #region
         private void Awake()
         {
@@ -92,7 +94,10 @@ namespace FensaBex.Gui
                 mMakMat.SetFloat("_CenterY", ShowPosInUI.y);
                 if (mPlayAni)
                 {
-                    StartCoroutine(PlayCircleMaskAni());
+                    if (mCircleAni == null)
+                    {
+                        mCircleAni = StartCoroutine(PlayCircleMaskAni());
+                    }
                 }
                 else
                 {
@@ -133,6 +138,12 @@ namespace FensaBex.Gui
             // Runs the setup again every frame so the mask follows the target when it or the
             // screen size moves.
             Start();
+        }
+
+        private void OnDisable()
+        {
+            // Coroutines stop when the object is disabled, so let the animation start again on enable.
+            mCircleAni = null;
         }
         #endregion
     }
