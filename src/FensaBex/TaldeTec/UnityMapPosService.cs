@@ -51,10 +51,10 @@ namespace FensaBex.TaldeTec
             // references gives an X halfway between their map X values.
             double posptu_x = (longitude - refLocation1.Longitude) / (refLocation2.Longitude - refLocation1.Longitude);
             double posX, posY = 0;
-            // The span uses its absolute value, so the map axis always grows from reference 1.
-            posX = refLocation1.PosXInMap + Mathf.Abs(refLocation2.PosXInMap - refLocation1.PosXInMap) * posptu_x;
+            // The span keeps its sign, so the map axis runs from reference 1 toward reference 2.
+            posX = refLocation1.PosXInMap + (refLocation2.PosXInMap - refLocation1.PosXInMap) * posptu_x;
             double posppu_y = (latitude - refLocation1.Latitude) / (refLocation2.Latitude - refLocation1.Latitude);
-            posY = refLocation1.PosYInMap + Mathf.Abs(refLocation2.PosYInMap - refLocation1.PosYInMap) * posppu_y;
+            posY = refLocation1.PosYInMap + (refLocation2.PosYInMap - refLocation1.PosYInMap) * posppu_y;
             return new Vector2((float)posX, (float)posY);
         }
 
@@ -99,11 +99,11 @@ namespace FensaBex.TaldeTec
             {
                 return string.Empty;
             }
-            // The cache key ignores level, so a string converted once keeps its first result for
-            // every level.
-            if (unityMapsByGps.ContainsKey(gpsInfo))
+            // The cache key combines level and text, so each level keeps its own result.
+            string cacheKey = level + "|" + gpsInfo;
+            if (unityMapsByGps.ContainsKey(cacheKey))
             {
-                return unityMapsByGps[gpsInfo];
+                return unityMapsByGps[cacheKey];
             }
             RefLoc refLocation1 = referenceLocationInfos[level].mLocationInfo1;
             RefLoc refLocation2 = referenceLocationInfos[level].mLocationInfo2;
@@ -111,12 +111,13 @@ namespace FensaBex.TaldeTec
             // Latitude fields.
             double posptu_x = (tempLatitude - refLocation1.Longitude) / (refLocation2.Longitude - refLocation1.Longitude);
             double posX, posY = 0;
-            posX = refLocation1.PosXInMap + Mathf.Abs(refLocation2.PosXInMap - refLocation1.PosXInMap) * posptu_x;
+            // The span keeps its sign, as in GetUnityMapPos, so markers and the user's dot agree.
+            posX = refLocation1.PosXInMap + (refLocation2.PosXInMap - refLocation1.PosXInMap) * posptu_x;
 
             double posppu_y = (tempLongitude - refLocation1.Latitude) / (refLocation2.Latitude - refLocation1.Latitude);
-            posY = refLocation1.PosYInMap + Mathf.Abs(refLocation2.PosYInMap - refLocation1.PosYInMap) * posppu_y;
+            posY = refLocation1.PosYInMap + (refLocation2.PosYInMap - refLocation1.PosYInMap) * posppu_y;
             string result = $"{posX},{posY}";
-            unityMapsByGps.Add(gpsInfo, result);
+            unityMapsByGps.Add(cacheKey, result);
             return result;
         }
 
