@@ -379,6 +379,8 @@ namespace FensaBex.TaldeTec.View
 
         private void OnClick()
         {
+            EventTriggerListener.Get(exploreState).OnClickCallback -= OnExploreStateTogether;
+            EventTriggerListener.Get(exploreState).OnClickCallback -= OnExploreState;
             if (data.exploreTogetherDto != null)
             {
                 EventTriggerListener.Get(exploreState).OnClickCallback += OnExploreStateTogether;
@@ -788,6 +790,8 @@ namespace FensaBex.TaldeTec.View
 
         private void OnClick()
         {
+            EventTriggerListener.Get(placeState).OnClickCallback -= OnPlaceStateTogether;
+            EventTriggerListener.Get(placeState).OnClickCallback -= OnPlaceState;
             if (data.placeTogetherDto != null)
             {
                 EventTriggerListener.Get(placeState).OnClickCallback += OnPlaceStateTogether;
