@@ -40,8 +40,8 @@ namespace FensaBex.TaldeTec.View
         }
 
         /// <summary>
-        /// With no publicPlaceDto the text and image references stay unset, yet InitData still
-        /// reads data.publicPlaceDto and these references.
+        /// With no publicPlaceDto the text and image references stay unset, and InitData then
+        /// skips reading data.publicPlaceDto and these references.
         /// </summary>
         private void InitRef()
         {
@@ -57,6 +57,10 @@ namespace FensaBex.TaldeTec.View
 
         private void InitData()
         {
+            if (data.publicPlaceDto == null)
+            {
+                return;
+            }
             UpdateNameTxt();
             UpdateIcon();
             UpdatePos();
