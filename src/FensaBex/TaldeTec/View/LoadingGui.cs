@@ -96,7 +96,7 @@ namespace FensaBex.TaldeTec.View
             if (_checkNetTimer==null)
             {
                 // After 60 seconds on this screen the network-slow prompt appears.
-                _checkNetTimer = TimerService.Instance.BorrowTimer(60, 0);
+                _checkNetTimer = TimerService.Instance.BorrowTimer(60, 1);
                 _checkNetTimer.onTimerComplete = OnClient;
                 _checkNetTimer.Play();
             }
