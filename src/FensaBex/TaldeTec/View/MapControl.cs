@@ -114,8 +114,9 @@ namespace FensaBex.TaldeTec.View
 
             if (_routeDto != null)
             {
-                // Subscribed only when a main route exists, and removed in OnDestroy. Calling this
-                // again adds a duplicate handler each time.
+                // Subscribed only when a main route exists, and removed in OnDestroy. Any earlier
+                // subscription is removed first so a repeat call keeps a single handler.
+                MapService.OnStayExploreChanged -= OnStayExploreChanged;
                 MapService.OnStayExploreChanged += OnStayExploreChanged;
                 this._routeDto = _routeDto;
             }
@@ -177,12 +178,12 @@ namespace FensaBex.TaldeTec.View
                 _mapPointScale.onDoubleClickMap += OnDoubleClickMap;
             }
 
-            // Min scale matches the start scale from MapPointScaleInit, so the map cannot zoom out
-            // past layer 0 at native size.
-            _mapPointScale.MinScale = 1.0f / _mapDtos[0].Proportion;
+            // Min scale is layer 0 at native size, the same relative base as MaxScale and
+            // DeltaProportion, so the map cannot zoom out past it.
+            _mapPointScale.MinScale = DeltaProportion(0);
 
             // Max zoom is the last layer's proportion relative to layer 0. Example: proportions
-            // 0.25, 0.5 and 1 give a range of 4 to 4. This assumes _mapDtos is ordered by rising
+            // 0.25, 0.5 and 1 give a range of 1 to 4. This assumes _mapDtos is ordered by rising
             // Proportion.
             _mapPointScale.MaxScale = _mapDtos[_mapDtos.Count - 1].Proportion / _mapDtos[0].Proportion;
         }
