@@ -204,8 +204,8 @@ namespace FensaBex.TaldeTec.View
             // example, 2 to 4 gives speed 20 and 20 steps of 0.015 s.
             var speed = Mathf.Abs(lastX - targetX)/interval;
             var tempScale = lastX;
-            // The loop stops once within 0.1 of the target. targetX itself is reported only if the
-            // remainder is under 0.02.
+            // The loop stops once within 0.1 of the target. The remainder is then applied and
+            // targetX itself is reported.
             while (Mathf.Abs(lastX - targetX) > interval)
             {
                 if (lastX - targetX > 0)
@@ -218,15 +218,20 @@ namespace FensaBex.TaldeTec.View
                 }
                 _mRectTransform.anchoredPosition = _mRectTransform.anchoredPosition / lastX * tempScale;
                 lastX = tempScale;
+                // The gesture scale follows each step, so a pinch that stops this midway goes on
+                // from the scale on screen.
+                _curScale = tempScale;
                 if (onMapScaleChange != null)
                     onMapScaleChange(tempScale);
                 yield return new WaitForSecondsRealtime(0.3f/speed);
             }
-            if (Mathf.Abs(lastX - targetX) < 0.02f)
+            if (Mathf.Abs(lastX - targetX) > 0.000001f)
             {
-                if (onMapScaleChange != null)
-                    onMapScaleChange(targetX);
+                _mRectTransform.anchoredPosition = _mRectTransform.anchoredPosition / lastX * targetX;
             }
+            _curScale = targetX;
+            if (onMapScaleChange != null)
+                onMapScaleChange(targetX);
 
             yield return null;
         }
@@ -241,6 +246,8 @@ namespace FensaBex.TaldeTec.View
         private void MapGroundScale(Gesture gesture)
         {
             SetScrollRectState(false);
+            // A new pinch stops a zoom animation that is still running.
+            StopAllCoroutines();
             // The pinch delta is scaled by frame time and 0.4. For example, a delta of 50 at 0.016
             // s adds 0.32 to the scale.
             var deltaPinch = gesture.deltaPinch*Time.deltaTime*0.4f;
