@@ -247,7 +247,10 @@ namespace FensaBex.TaldeTec.View
 
             for (int i = 0; _exploreItems != null && i < _exploreItems.Count; i++)
             {
-                _exploreItems[i].otherPlaceType = PlaceType.Find;
+                if (_exploreItems[i].otherPlaceType != PlaceType.Place)
+                {
+                    _exploreItems[i].otherPlaceType = PlaceType.Find;
+                }
                 for (int j = 0; j < publicL.Count; j++)
                 {
                     if (_exploreItems[i].exploreDto[0].PosInUnityMap == publicL[j].publicPlaceDto.PosInUnityMap)
