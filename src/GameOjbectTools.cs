@@ -22,6 +22,7 @@ public static class GameOjbectTools
                 // A null result means the prefab failed to load; callers must handle it.
                 return null;
             }
+            objs[name] = obj;
             obj.transform.SetParent(parent, false);
             obj.transform.localPosition = pos;
             obj.SetActive(isActive);
@@ -47,6 +48,7 @@ public static class GameOjbectTools
             {
                 return null;
             }
+            objs[name] = obj;
             obj.transform.SetParent(parent, false);
             // Same as the method above, except the position is in world space.
             obj.transform.position = pos;
