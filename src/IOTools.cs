@@ -116,7 +116,7 @@ public static class IOTools
             else                                    //如果是文件夹，新建文件夹，递归
             {
                 Directory.CreateDirectory(destName);
-                CopyDirectory(fsi.FullName, destName);
+                CopyDirectory(fsi.FullName, destName, ignores);
             }
         }
     }
