@@ -194,8 +194,7 @@ namespace OldTown
         public override void OnAppearStart()
         {
             base.OnAppearStart();
-            // The rings start here and again on every CloseAr, with no stop in between when both
-            // happen, so two tweens can run on the same transform.
+            // The rings start here and again on every CloseAr; EnterAr and Close stop them.
             StartRotate();
             GuiManager.Instance.Close("MainGui");
         }
@@ -285,11 +284,12 @@ namespace OldTown
 
         public override void Close()
         {
-            StopRotate();
             StopVuforia();
-            // CloseAr is called with null; it does not read the event, and calling it here also
-            // resets IsScan to true.
+            // CloseAr is called with null; it does not read the event. The rotation and scanning
+            // it turns back on are stopped again right after it.
             CloseAr(null);
+            StopRotate();
+            ImageTargets.Instance.IsScan = false;
             base.Close();
             Publish(new Assets.Code.Common.SimpleClasses.ExitArScanMode() { BaseGui = this });
         }
