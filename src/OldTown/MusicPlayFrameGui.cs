@@ -52,6 +52,11 @@ namespace OldTown
 
         public void SetAudio(string audioName, bool loop = false)
         {
+            if (_audioHelper != null)
+            {
+                _audioHelper.ProgressCallback -= OnProgress;
+            }
+            OnStop();
             _audioName = audioName;
             _audioHelper = AudioManager.Instance.IsExist(_audioName);
             // Hooks the progress bar only when no callback is set yet, so a helper already driving
@@ -150,6 +155,7 @@ namespace OldTown
                 _audioHelper.ProgressCallback -= OnProgress;
                 // Disabling the widget stops audio fully and resets the bar, icon and animation.
                 _audioHelper.Stop();
+                _isPlay = false;
                 _progress.fillAmount = 0;
                 PlacIcon(false);
                 _textureFrame.Pause = true;
