@@ -74,7 +74,7 @@ namespace OldTown
         public void Prev()
         {
             // _isMove blocks new slides until the current tween's OnComplete clears it.
-            if (_isMove)
+            if (_isMove || _scanTextures == null || _scanTextures.Count == 0)
             {
                 return;
             }
@@ -119,7 +119,7 @@ namespace OldTown
 
         public void Next()
         {
-            if (_isMove)
+            if (_isMove || _scanTextures == null || _scanTextures.Count == 0)
             {
                 return;
             }
