@@ -176,9 +176,13 @@ public class PublicCommentPanel : uFrameComponent
             return;
         }
         
-        // Sends only when the on-screen keyboard closed with Done and there is text; every other
-        // way of ending the edit shows the "empty" hint, even when text was typed.
-        if(_input.touchScreenKeyboard.status == TouchScreenKeyboard.Status.Done &&
+        // Sends only when the on-screen keyboard closed with Done (or Enter was pressed where there
+        // is no on-screen keyboard) and there is text; every other way of ending the edit shows
+        // the "empty" hint, even when text was typed.
+        var keyboard = _input.touchScreenKeyboard;
+        if((keyboard == null
+               ? Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter)
+               : keyboard.status == TouchScreenKeyboard.Status.Done) &&
            !string.IsNullOrEmpty(arg))
         {
             var data = MVVMKernelExtensions.CreateViewModel<PublicCommentItemViewModel>();
