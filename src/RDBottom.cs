@@ -42,7 +42,7 @@ public class RDBottom : LayoutBaseItem
             {
                 InitData();
             }
-        });
+        }).AddTo(this);
     }
 
     /// <summary>
@@ -59,9 +59,13 @@ public class RDBottom : LayoutBaseItem
 
     private void OnEndEdit(string arg)
     {
-        // A comment is sent only when the touch keyboard reports Done, not when the field merely
-        // loses focus; empty text is never published.
-        if (input.touchScreenKeyboard.status == TouchScreenKeyboard.Status.Done)
+        // A comment is sent only when the touch keyboard reports Done, or Enter is pressed where
+        // there is no touch keyboard, not when the field merely loses focus; empty text is never
+        // published.
+        var keyboard = input.touchScreenKeyboard;
+        if (keyboard == null
+            ? (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
+            : keyboard.status == TouchScreenKeyboard.Status.Done)
         {
             if (!string.IsNullOrEmpty(arg))
             {
