@@ -32,6 +32,7 @@ public class RDComments :LayoutBaseItem
     List<CommentData> comments;
 
     private int maxNums;
+    private readonly CompositeDisposable _subscriptions = new CompositeDisposable();
     
     public override void Awake()
     {
@@ -48,7 +49,7 @@ public class RDComments :LayoutBaseItem
                 // panel of the same type shows the new note.
                 AddComment(p.RouteId,p.Comment);
             }
-        });
+        }).AddTo(_subscriptions);
         MessageBrokerExtensions.Singer.ReceiveEvent<RouteCommentEvent_Revice>().Subscribe(p =>
         {
             
@@ -69,19 +70,20 @@ public class RDComments :LayoutBaseItem
                 }
                 GetHeight();
             }
-        });
-        MessageBrokerExtensions.Singer.ReceiveEvent<AsyncLike_Send>().Subscribe(RefreshLike);
+        }).AddTo(_subscriptions);
+        MessageBrokerExtensions.Singer.ReceiveEvent<AsyncLike_Send>().Subscribe(RefreshLike).AddTo(_subscriptions);
         MessageBrokerExtensions.Singer.ReceiveEvent<UpdateNumsEvent_Send>().Subscribe(async x =>
         {
             if (x.CommentType == _commentType)
             {
                 await UpdateCommentNums();
             }
-        });
+        }).AddTo(_subscriptions);
     }
 
     protected override void OnDestroy()
     {
+        _subscriptions.Dispose();
         base.OnDestroy();
     }
 
