@@ -58,9 +58,9 @@ public class ShakeOjbect : MonoBehaviour
 
                 changePos = new Vector2(newAmplitudeX, newAmplitudeY);
 
-                // The offset replaces the local position rather than adding to startPos, so the
-                // shake is centred near the parent's origin.
-                transform.localPosition = changePos;
+                // The offset is added to startPos, so the shake is centred near the element's
+                // rest position.
+                transform.localPosition = startPos + changePos;
             }
         }
 
