@@ -180,11 +180,14 @@ public class SharpZipAdapter
         decompresser.SetInput(input);
         MemoryStream bos = new MemoryStream(input.Length);
         byte[] buf = new byte[1024];
-        // Loops until the stream end marker; truncated input may leave Inflate returning 0
-        // forever.
+        // Loops until the stream end marker; input that ends before it throws.
         while (!decompresser.IsFinished)
         {
             int got = decompresser.Inflate(buf);
+            if (got == 0 && !decompresser.IsFinished && (decompresser.IsNeedingInput || decompresser.IsNeedingDictionary))
+            {
+                throw new InvalidDataException("Compressed data ended unexpectedly.");
+            }
             bos.Write(buf, 0, got);
         }
         return bos.ToArray();
