@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Assets.Code.Accomplishment.Dto;
 using Assets.Code.Accomplishment.Services;
 using Newtonsoft.Json;
@@ -48,9 +49,8 @@ namespace TaldeTec
             // loading.
             viewModel.AccomplishmentItem.Clear();
             
-            // Reads indices 0 to 2 without a length check, so the service must return at least
-            // three entries.
-            for (int i = 0; i < 3; i++)
+            // Reads at most the first three entries the service returns.
+            for (int i = 0; i < 3 && i < achievements.Count(); i++)
             {
                 // A null entry is skipped and leaves a gap, so the list may hold fewer than three
                 // items.
