@@ -12,6 +12,7 @@ namespace TaldeTec {
 
         private AllPlaceThemeGuiViewModel _allPlaceThemeGuiViewModel;
         private int _routeId;
+        private int _fetchVersion;
         
         [Inject]
         public ImageCacheService ImageCacheService { get; set; }
@@ -50,7 +51,11 @@ namespace TaldeTec {
             // The list is cleared before the await, so the screen stays empty while the request
             // runs.
             _allPlaceThemeGuiViewModel.PlaceThemeItems.Clear();
+            int version = ++_fetchVersion;
             List<ExploreDto> exploreDtos = await RouteService.Instance.GetRouteExploreByIdAsync(_routeId);
+            if (version != _fetchVersion) {
+                return;
+            }
             for (int i = 0; i < exploreDtos.Count; i++) {
                 PlaceThemeItemViewModel placeThemeItem = new PlaceThemeItemViewModel(EventAggregator);
                 placeThemeItem.PlaceName = exploreDtos[i].Name;
@@ -59,6 +64,9 @@ namespace TaldeTec {
                 // icon has arrived.
                 Texture2D texture2D =
                     await ImageCacheService.LoadTexture2DFromServer(exploreDtos[i].PlaceThemeImage);
+                if (version != _fetchVersion) {
+                    return;
+                }
                 placeThemeItem.PlaceIcon = texture2D;
                 placeThemeItem.PlaceId = exploreDtos[i].Id;
                 _allPlaceThemeGuiViewModel.PlaceThemeItems.Add(placeThemeItem);
