@@ -459,7 +459,7 @@ namespace TaldeTec
         private async void FirstSetModel()
         {
             var data = _roleDatas.Find(p => p.ExploreId == _chooseExploreId);
-            if(data.Pictures==null)
+            if(data == null || data.Pictures==null)
             {
                 print("chooseExploreId: "+_chooseExploreId+"  没有图");
                 return;
