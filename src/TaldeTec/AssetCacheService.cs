@@ -59,8 +59,8 @@ namespace TaldeTec
                 // For shortUrl "a.png" this fetches "<resource server url>Img/a.png" and caches it
                 // under "Texture2D/a.png".
                 string url = FensaBex.Common.UrlHelper.GetResourceSeverUrl() + @"Img/" + shortUrl;
-                // On a failed download or a null asset DownloadAsset emits nothing, so this await
-                // and the callback never complete.
+                // On a failed download or a null asset DownloadAsset emits null, so the callback
+                // receives null.
                 var result = await Observable.FromCoroutine<object>(observer => DownloadAsset(AssetType.Texture2D, key, url, observer));
                 callback?.Invoke(result as Texture2D);
             }
@@ -68,8 +68,7 @@ namespace TaldeTec
         public async Task<Texture2D> LoadTexture2DFromServer(string shortUrl)
         {
             var tcs = new TaskCompletionSource<Texture2D>();
-            // The result is set only from the callback, so this task stays pending whenever the
-            // download never emits.
+            // The result is set from the callback, which a failed download calls with null.
             this.LoadTexture2DFromServer(shortUrl, r => tcs.SetResult(r));
             return await tcs.Task; 
         }
@@ -126,11 +125,13 @@ namespace TaldeTec
             Debug.Log(url);
             WWW www = new WWW(url);
             yield return www;
-            // An error is only logged; the type checks below still decide whether anything is
-            // cached or emitted.
+            // An error is logged and emits null without caching anything.
             if (!string.IsNullOrEmpty(www.error))
             {
                 Debug.LogError("URL = " + www.url + "\nError = " + www.error);
+                observer.OnNext(null);
+                observer.OnCompleted();
+                yield break;
             }
             // Each branch caches before emitting, so a caller reacting in OnNext already finds the
             // entry on its next request.
@@ -142,6 +143,7 @@ namespace TaldeTec
                     _caches[name] = www.bytes;
                     observer.OnNext(www.bytes);
                     observer.OnCompleted();
+                    yield break;
                 }
 
             }
@@ -152,6 +154,7 @@ namespace TaldeTec
                     _caches[name] = www.texture;
                     observer.OnNext(www.texture);
                     observer.OnCompleted();
+                    yield break;
                 }
 
 
@@ -163,6 +166,7 @@ namespace TaldeTec
                     _caches[name] = www.text;
                     observer.OnNext(www.text);
                     observer.OnCompleted();
+                    yield break;
                 }
 
             }
@@ -174,6 +178,7 @@ namespace TaldeTec
                     _caches[name] = audioClip;
                     observer.OnNext(audioClip);
                     observer.OnCompleted();
+                    yield break;
                 }
 
             }
@@ -185,9 +190,12 @@ namespace TaldeTec
                     _caches[name] = www.assetBundle;
                     observer.OnNext(www.assetBundle);
                     observer.OnCompleted();
+                    yield break;
                 }
 
             }
+            observer.OnNext(null);
+            observer.OnCompleted();
         }
 
 
