@@ -14,8 +14,8 @@ namespace TaldeTec
     public class AwardDetailController : AwardDetailControllerBase
     {
         /// <summary>
-        /// Holds only the most recently initialized view model, and Refresh always draws into that
-        /// one.
+        /// Holds only the most recently initialized view model; RefreshAward draws into the view
+        /// model that sent the command.
         /// </summary>
         private AwardDetailViewModel mAwardDetailViewModel;
 
@@ -43,7 +43,7 @@ namespace TaldeTec
         {
             // A refresh blocks reminder changes again until GetAwardHint finishes.
             _isActionAwardHint = false;
-            Refresh(viewModel.AwardId);
+            Refresh(viewModel.AwardId, viewModel);
         }
 
         public override void GetAwardHint(AwardDetailViewModel viewModel)
@@ -60,12 +60,11 @@ namespace TaldeTec
             _isActionAwardHint = true;
         }
 
-        private async void Refresh(int awardId)
+        private async void Refresh(int awardId, AwardDetailViewModel viewModel)
         {
             var data = await AwardServices.GetAwardParameters(awardId);
-            // The awaited data is drawn into the stored view model, which may differ from the one
-            // that sent the command.
-            CreateView(data, mAwardDetailViewModel, DrawData);
+            // The awaited data is drawn into the given view model.
+            CreateView(data, viewModel, DrawData);
         }
 
         private void CreateView<T>(List<T> data, AwardDetailViewModel awardDetailViewModel, Action<int, AwardParameterViewModel, T> draw)
@@ -73,9 +72,7 @@ namespace TaldeTec
             int index = 0;
             foreach (var d in data)
             {
-                // The index is raised before it is used, so it starts at 1: with two items and an
-                // empty list, both are created and drawn with indices 1 and 2.
-                index++;
+                // The index starts at 0 and is raised after each item, so existing slots are reused.
                 AwardParameterViewModel awardViewModel;
                 if (awardDetailViewModel.AwardParameters.Count > index)
                 {
@@ -87,14 +84,15 @@ namespace TaldeTec
                     awardDetailViewModel.AwardParameters.Add(awardViewModel);
                 }
                 draw(index, awardViewModel, d);
+                index++;
             }
         }
 
         private void DrawData(int index, AwardParameterViewModel vm, AwardParameterDto awardDto)
         {
-            // Writes to the parameter controller's single stored view model, whatever the vm
-            // argument is.
-            AwardParameterController.SetData(awardDto);
+            // Writes to the given slot, which may be a reused one.
+            vm.Title = awardDto.Title;
+            vm.Content = awardDto.Content;
         }
 
         private async void AddAwardHint(int awardId)
