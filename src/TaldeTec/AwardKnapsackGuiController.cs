@@ -40,10 +40,11 @@ namespace TaldeTec
         public async override void GetAwardKnapsack(AwardKnapsackGuiViewModel viewModel)
         {
             base.GetAwardKnapsack(viewModel);
-            // This view never clears BoxItems, so each refresh from login, logout or a refresh
-            // event appends a second copy of every entry.
+            // BoxItems is cleared once both lists arrive, so each refresh from login, logout or a
+            // refresh event rebuilds the entries.
             var userTreasureBoxDtos = await AwardService.GetUserBoxs();
             var exchangeItems = await AwardService.GetAllAwards();
+            viewModel.BoxItems.Clear();
             if (userTreasureBoxDtos != null)
             {
                 foreach (var box in userTreasureBoxDtos)
