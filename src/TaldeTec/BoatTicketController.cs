@@ -37,9 +37,10 @@ namespace TaldeTec
             newKeyViewModel.Name = GetAllStr;
             viewModel.BoatTicketQueryKeys.Add(newKeyViewModel);
 
-			// The map and key list are never cleared, so calling this again adds duplicate keys
-			// and tickets.
+			// The key and item lists are never cleared, so calling this again on the same view model
+			// adds duplicate keys and tickets.
 			List<BoatTicketDto> tickets =await  ScenicAreaService.GetBoatTickets(1);
+			_boatTicketMap.Clear();
 			if (tickets != null)
 			{
 				for (int i = 0; i < tickets.Count; i++)
