@@ -85,27 +85,31 @@ namespace TaldeTec
 
             if (_explorePersons == null)
             {
-                // The dictionary is assigned before the await, so a second open during loading
-                // sees an empty map and shows the default text.
-                _explorePersons = new Dictionary<int, ExplorePersonDto>();
+                // The dictionary is assigned only after loading completes, so a failed load is
+                // retried on the next open.
+                var persons = new Dictionary<int, ExplorePersonDto>();
                 var explorePersons = await FigureService.GetExplorePersons();
                 foreach (var explorePerson in explorePersons)
                 {
-                    // Add throws on a duplicate ExploreId, which stops the loop and leaves the map
-                    // partly filled.
-                    _explorePersons.Add(explorePerson.ExploreId, explorePerson);
+                    // A duplicate ExploreId replaces the earlier entry.
+                    persons[explorePerson.ExploreId] = explorePerson;
                 }
+                _explorePersons = persons;
             }
 
             if (_explorePersons.ContainsKey(exploreId))
             {
                 var iconKy = _explorePersons[exploreId].PersonPicture;
-                // With no picture key the person image keeps whatever sprite it last had.
+                // With no picture key the person image is cleared.
                 if (!string.IsNullOrEmpty(iconKy))
                 {
                     var texture2D = await ImageCacheService.Instance.LoadTexture2DFromServer(iconKy);
                     UnityUtils.ChangeImageSprite(_personIcon, texture2D);
 
+                }
+                else
+                {
+                    _personIcon.sprite = null;
                 }
                 _content.text = _explorePersons[exploreId].Content;
                 _icon.gameObject.SetActive(false);
