@@ -800,6 +800,7 @@ namespace TaldeTec
         private async void DialogInitBack(ExploreRoleDialogDto data)
         {
            Image _roleImage = _dialogRoles.transform.GetChild(0).GetComponent<Image>();
+            int dialogIndex = _curDialogNums;
             SetDialogAffects(_roleDialogItems[_curDialogNums].Content,_roleDialogItems[_curDialogNums].ContextAffects);
             if (data.RoleId == 0)
             {
@@ -838,9 +839,9 @@ namespace TaldeTec
             _roleImage.gameObject.SetActive(true);
             if (_roleDialogItems!=null)
             {
-                if (_roleDialogItems.Count> _curDialogNums)
+                if (_roleDialogItems.Count> dialogIndex)
                 {
-                    ChangeBGEffect(_roleDialogItems[_curDialogNums].Effects);
+                    ChangeBGEffect(data.Effects);
                 }
                 else
                 {
@@ -855,6 +856,7 @@ namespace TaldeTec
         }
 
         private string[] dialogs;
+        private string[] dialogContexts;
         private int indexDialog;
         private int dialogLength;
         private void SetDialogAffects(string context,string affects)
@@ -869,6 +871,7 @@ namespace TaldeTec
                 // character per tick, and each later segment is shown after the previous full
                 // segment.
                 dialogs = affects.Split('|');
+                dialogContexts = context.Split('|');
                 indexDialog = 0;
                 UpdateDialogAffect();
             }
@@ -891,11 +894,11 @@ namespace TaldeTec
             string s = string.Empty;
             if (indexDialog>=1)
             {
-                s = dialogs[indexDialog - 1];
+                s = dialogContexts[indexDialog - 1];
             }
             // Substring length comes from the timer's tick count, so the count in each segment
             // must not exceed that segment's length.
-            _roleContent.text = s + dialogs[indexDialog].Substring(0, roleContextTimer.count);
+            _roleContent.text = s + dialogContexts[indexDialog].Substring(0, roleContextTimer.count);
 
         }
         private void OnRoleContextTimerComplete()
@@ -944,6 +947,7 @@ namespace TaldeTec
                         var go = await GameOjbectTools.RourseGameObjectLocal(name, _dialogEffects.transform, new Vector3(posX, posY, 0));
                         go.transform.localScale = Vector3.one * 100 * ScreenUtils.screenLocalScale; go.GetComponent<Animator>().Play(animation);
                     };
+                    timer.Play();
                 }
        
             }
