@@ -75,6 +75,10 @@ namespace TaldeTec {
             {
                 var image = _icon;
                 var texture = await ImageCacheService.Instance.LoadTexture2DFromServer(vm.BackIcon);
+                if (!ReferenceEquals(ViewModelObject, vm))
+                {
+                    return;
+                }
                 UnityUtils.ChangeImageSprite(image, texture);
                 _icon.SetNativeSize();
             }
