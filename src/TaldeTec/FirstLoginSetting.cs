@@ -145,6 +145,9 @@ namespace TaldeTec
 		{
 			
 			PersonalInfoDto dto = await	PersonalInfoService.Instance.GetPersonalInfo ();
+			if (dto == null) {
+				dto = new PersonalInfoDto ();
+			}
 
 			// _index selects the image from _heads.objs, so it must stay within that list's
 			// bounds.
