@@ -168,12 +168,21 @@ namespace TaldeTec
                 Items.Reset();
                 var notes = _viewData[jsonName].Notes;
                 _curNoteCount = notes.Count;
-                _loading = _curNoteCount;
+                var laidOut = _viewData[jsonName].ItemDatas.Count == _curNoteCount;
+                _loading = laidOut ? _curNoteCount : 0;
+                _loadEnd = false;
                 for (var i = 0; i < _curNoteCount; i++)
                 {
                     Items.Refresh(i, notes[i], Draw, false);
                 }
-                ResetListRect(jsonName);
+                if (laidOut)
+                {
+                    ResetListRect(jsonName);
+                }
+                else
+                {
+                    StartCoroutine(FirstInitListRect(jsonName));
+                }
             }
         }
 
@@ -259,6 +268,7 @@ namespace TaldeTec
                 yield return 0;
             }
 
+            _viewData[jsonName].ItemDatas.Clear();
             var curItemPos = 0f;
             curItemPos += StartSpacing;
             for (var i = 0; i < _items.Count; ++i)
