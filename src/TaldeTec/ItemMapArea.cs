@@ -62,8 +62,13 @@ namespace TaldeTec
 			}
 			else
 			{
-				// This path only hides the extra pooled tags; the remaining ones keep their
-				// earlier text and position.
+				// This path shows and updates the text of the pooled tags still in use and hides
+				// the extra ones; the tags in use keep their earlier position.
+				for (int i = 0; i < tags.Length; i++)
+				{
+					objs[i].SetActive(true);
+					objs[i].transform.GetChild(1).GetComponent<Text>().text = tags[i];
+				}
 				for (int i = tags.Length; i < objs.Count; i++)
 				{
 					objs[i].SetActive(false);
