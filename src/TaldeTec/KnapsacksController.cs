@@ -73,11 +73,12 @@ namespace TaldeTec
 
             base.ChangeFigures(viewModel, arg);
             _isRefreshing = true;
+            try
+            {
             var tempList = _figureMap[top];
-            // Item view models are cached per tab and overwritten by index. This assumes the
-            // cached collection has at least as many items as the current list; a longer list
-            // after a refresh would index past its end.
-            if (_figureVmMap.ContainsKey(top))
+            // Item view models are cached per tab and overwritten by index. The cache is reused only
+            // when its item count matches the current list; otherwise it is rebuilt.
+            if (_figureVmMap.ContainsKey(top) && _figureVmMap[top].Count == tempList.Count)
             {
                 for (int i = 0; i < tempList.Count; i++)
                 {
@@ -92,9 +93,9 @@ namespace TaldeTec
             }
             else
             {
-                // The first visit to a tab builds its collection, which is then reused on later
-                // visits.
-                _figureVmMap.Add(top, new ModelCollection<FigureItemViewModel>());
+                // The first visit to a tab, or a change in its item count, builds its collection,
+                // which is then reused on later visits.
+                _figureVmMap[top] = new ModelCollection<FigureItemViewModel>();
                 for (int i = 0; i < tempList.Count; i++)
                 {
                     var viewItem = this.CreateViewModel<FigureItemViewModel>();
@@ -108,7 +109,11 @@ namespace TaldeTec
                 }
             }
             viewModel.FigureItems = _figureVmMap[top];
-            _isRefreshing = false;
+            }
+            finally
+            {
+                _isRefreshing = false;
+            }
             // Recorded only after a successful redraw, so a failed redraw does not block retrying
             // the same tab.
             _knapsackTop = top;
