@@ -114,6 +114,7 @@ namespace TaldeTec
             {
                 _curChooseBtn.IsOn = false;
             }
+            _curChooseBtn = btn;
 
             // A page is created only once and then kept on the button. Backpack, Shop and Main
             // create nothing, so their Panel stays null and this block runs again on every open.
@@ -144,11 +145,15 @@ namespace TaldeTec
                         break;
                 }
                 btn.Panel = com;
+                if (_curChooseBtn != btn)
+                {
+                    return;
+                }
             }
             if (btn.Type == FooterPanelType.Main)
             {
                 _panelBg.transform.localScale = Vector3.zero;
-                _panelHeader.Hide();
+                _panelHeader?.Hide();
                 Publish(new CloseGuideListEvent());
 
             }
@@ -192,7 +197,7 @@ namespace TaldeTec
 
 
 
-            // The selection is recorded only after the page, header and events are set up.
+            // The selection is recorded before any await, so a repeated click is ignored while the page loads.
             _curChooseBtn = btn;
         }
     }
