@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Assets.Code.Accomplishment.Dto;
 using Assets.Code.Accomplishment.Services;
 using UniRx;
@@ -33,8 +34,9 @@ namespace TaldeTec
             if (viewModel == null) return;
             var achievements = await AccomplishmentService.GetAccomplishments();
             viewModel.AccomplishmentItems.Clear();
-            // Takes exactly the first three entries; a shorter result will throw.
-            for (int i = 0; i < 3; i++)
+            // Takes at most the first three entries.
+            var count = Math.Min(3, achievements.Count());
+            for (int i = 0; i < count; i++)
             {
                 if (achievements[i] != null)
                 {
