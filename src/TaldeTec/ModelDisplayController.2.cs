@@ -55,24 +55,29 @@ namespace TaldeTec {
 	        }
 	        if (_exploreRoles == null)
 	        {
-		        // Created before the await, so a refresh arriving during the request won't fetch
-		        // the roles again.
-		        _exploreRoles = new Dictionary<int, ExploreRoleDto>();
+		        // Filled locally and assigned only when complete, so a refresh arriving during the
+		        // request never sees a partial table.
+		        var exploreRoles = new Dictionary<int, ExploreRoleDto>();
 		        var result = await RestService.Get<List<ExploreRoleDto>>("/services/app/ExploreEvent/GetAllExploreRole");
-		        // If the request fails, the role table stays empty and is not fetched again.
+		        // If the request fails, the role table stays unset and is fetched again on the next refresh.
 		        if (result?.Result != null)
 		        {
 			        foreach (var exploreRoleDto in result.Result)
 			        {
-				        _exploreRoles.Add(exploreRoleDto.ExploreId, exploreRoleDto);
+				        exploreRoles.Add(exploreRoleDto.ExploreId, exploreRoleDto);
 			        }
+			        _exploreRoles = exploreRoles;
+		        }
+		        if (_exploreRoles == null)
+		        {
+			        return;
 		        }
 	        }
-	        _viewModel.ModelDisplayAnis.Clear();
 	        var roleDisplayResult = await RestService.Get<List<ExploreRoleDisplayDto>>("/services/app/ExploreEvent/GetAllExploreRoleDisplay");
+	        _viewModel.ModelDisplayAnis.Clear();
 	        // Stays 0 when no entry matches the requested id.
 	        var chooseIndex = 0;
-	        if (roleDisplayResult != null)
+	        if (roleDisplayResult?.Result != null)
 	        {
 		        for (int i = 0; i < roleDisplayResult.Result.Count; i++)
 		        {
