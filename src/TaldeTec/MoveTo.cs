@@ -25,7 +25,7 @@ namespace TaldeTec
         }
 
         private Vector3 _offset;
-        private float _movingTime;
+        private float _movingTime = -1f;
 
         void Update()
         {
