@@ -92,7 +92,7 @@ namespace TaldeTec
         private async void OnMusic()
         {
             // Taps are ignored until a non-empty audio name has been given.
-            if (_audioHelper!=null&& _audioName != string.Empty)
+            if (_audioHelper!=null&& !string.IsNullOrEmpty(_audioName))
             {
                 isPlay = !isPlay;
                 _selfRorate.Pause = !isPlay;
