@@ -285,6 +285,7 @@ namespace TaldeTec
             string fullUrl = BaseUrl + url;
             using (UnityWebRequest www = UnityWebRequest.Delete(fullUrl))
             {
+                www.downloadHandler = new DownloadHandlerBuffer();
                 var startTime = Time.time;
                 if (!string.IsNullOrEmpty(Jwt))
                     www.SetRequestHeader("Authorization", "Bearer " + Jwt);
