@@ -10,6 +10,7 @@ namespace TaldeTec
     {
         public ImageTextView NoteView;
         private GuiHeader _header;
+        private string _title;
 
         public override void Init()
         {
@@ -20,12 +21,12 @@ namespace TaldeTec
 
         /// <summary>
         /// async void: _header stays null until creation completes, so SetArgs uses it only if it
-        /// has been set by then.
+        /// has been set by then; a title that came first is put in when it is.
         /// </summary>
         private async void OpenUiGameobject(GameObjectRef refs)
         {
             _header = await GuiManager.Instance.CreateUIGameObject<GuiHeader>(refs["Header"].transform);
-            _header.Init(this, string.Empty, GuiHeader.BackType.Normal);
+            _header.Init(this, _title ?? string.Empty, GuiHeader.BackType.Normal);
         }
 
         public override void SetArgs()
@@ -34,7 +35,9 @@ namespace TaldeTec
             // The first arg is the title and the optional second is the article; either may be
             // left out.
             if(args.Length>0)
-                _header.SetTitle(args[0].ToString());
+                _title = args[0].ToString();
+            if(args.Length>0 && _header!=null)
+                _header.SetTitle(_title);
             // A null article arg is skipped.
             if(args.Length>1 && args[1]!=null)
                 NoteView.Load(args[1].ToString());
