@@ -47,7 +47,15 @@ namespace TaldeTec
                     return;
                 }
 
-                AbpRestResult<T> result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                AbpRestResult<T> result;
+                try
+                {
+                    result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                }
+                catch (JsonException)
+                {
+                    result = new AbpRestResult<T>();
+                }
                 tcs.SetResult(result);
             }));
             return await tcs.Task;
@@ -70,8 +78,9 @@ namespace TaldeTec
                 + HashEncryptHelper.HashEncrypt(token)
                 + HashEncryptHelper.HashEncrypt("YOUR_APP_SECRET");
 
-            Debug.Log("产生随机数:" + UnityEngine.Random.Range(100000, 999999));
-            sign = UnityEngine.Random.Range(100000, 999999) + sign;
+            int random = UnityEngine.Random.Range(100000, 999999);
+            Debug.Log("产生随机数:" + random);
+            sign = random + sign;
             string sha2Str = HashEncryptHelper.HashEncrypt(sign);
 
             string base64Str = HashEncryptHelper.GetMD5(System.Text.Encoding.UTF8, sha2Str);
