@@ -440,8 +440,7 @@ namespace TaldeTec
                 };
             }
 
-            // Types 3 and 1 hide both the position and comment buttons. Other types leave whatever
-            // was set on the last Open.
+            // Types 3 and 1 hide both the position and comment buttons. Other types show both.
             if (placeType == 3)
             {
                 //大厅
@@ -452,6 +451,11 @@ namespace TaldeTec
             {
                 _commentView.HasPosBtn = false;
                 _commentView.HasCommentBtn = false;
+            }
+            else
+            {
+                _commentView.HasPosBtn = true;
+                _commentView.HasCommentBtn = true;
             }
             _commentView.SetData(placeType, placeId,exploreType);
         }
