@@ -64,7 +64,7 @@ namespace TaldeTec{
                 {
                     InitData();
                 }
-            });
+            }).AddTo(this);
         }
 
         public  void InitData(PlaceService PlaceService,int placeId)
@@ -111,9 +111,12 @@ namespace TaldeTec{
         /// <param name="arg"></param>
         private void OnEndEdit(string arg)
         {
-            // A comment is only sent when the on-screen keyboard reports Done, so losing focus or
-            // cancelling does not send it.
-            if (input.touchScreenKeyboard.status == TouchScreenKeyboard.Status.Done)
+            // A comment is only sent when the on-screen keyboard reports Done, or Enter is pressed
+            // where there is no on-screen keyboard, so losing focus or cancelling does not send it.
+            var keyboard = input.touchScreenKeyboard;
+            if (keyboard == null
+                ? (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
+                : keyboard.status == TouchScreenKeyboard.Status.Done)
             {
                 // Empty text is never sent.
                 if (!string.IsNullOrEmpty(arg))
