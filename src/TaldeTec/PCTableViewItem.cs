@@ -22,6 +22,8 @@ namespace TaldeTec
 
         private TableView tableView;
 
+        private IDisposable commentSubscription;
+
         private List<CommentData> _comments { get; set; }
 
         public PCTableViewItem()
@@ -44,11 +46,16 @@ namespace TaldeTec
             base.Bind(view);
             // A received comment goes to index 0 so the newest shows first; the list is then
             // redrawn without refetching.
-            MessageBrokerExtensions.Singer.ReceiveEvent<PlaceCommentEvent_Revice>().Subscribe(x =>
+            if (commentSubscription != null)
+            {
+                commentSubscription.Dispose();
+            }
+
+            commentSubscription = MessageBrokerExtensions.Singer.ReceiveEvent<PlaceCommentEvent_Revice>().Subscribe(x =>
             {
                 _comments.Insert(0, x.PlaceCommentData);
                 UpdateComment();
-            });
+            }).AddTo(this);
         }
 
 
