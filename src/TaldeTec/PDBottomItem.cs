@@ -71,7 +71,7 @@ namespace TaldeTec
                 {
                     InitData();
                 }
-            });
+            }).AddTo(this);
         }
 
         public void InitData(PlaceService PlaceService, int placeId)
@@ -131,9 +131,13 @@ namespace TaldeTec
                 return;
             }
 
-            // Sends only when the touch keyboard reports Done and the text is non-empty, so losing
-            // focus or cancelling does not post.
-            if (input.touchScreenKeyboard.status == TouchScreenKeyboard.Status.Done && !string.IsNullOrEmpty(arg))
+            // Sends only when the touch keyboard reports Done, or Enter is pressed where there is no
+            // touch keyboard, and the text is non-empty, so losing focus or cancelling does not post.
+            var keyboard = input.touchScreenKeyboard;
+            if ((keyboard == null
+                    ? (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
+                    : keyboard.status == TouchScreenKeyboard.Status.Done)
+                && !string.IsNullOrEmpty(arg))
             {
                 MessageBrokerExtensions.Singer.PublishEvent(new SendPlaceDetailInfoEvent_Send()
                 {
