@@ -32,6 +32,7 @@ namespace TaldeTec
         private List<CommentData> _comments;
         private PlaceService PlaceService;
         private int maxNums;
+        private CompositeDisposable _subscriptions = new CompositeDisposable();
         
         /// <summary>
         /// Unity calls OnEnable before the list is used, so _comments exists before any event or
@@ -58,10 +59,12 @@ namespace TaldeTec
         public override void Bind(ViewBase view)
         {
             base.Bind(view);
+            _subscriptions.Clear();
+            _subscriptions.AddTo(this);
 
             // The receive event is published only after the next page has loaded and the height
             // animation has started, so the sender can rely on the new rows being present.
-            MessageBrokerExtensions.Singer.ReceiveEvent<RefreshCommentEvent_Send>().Subscribe(async x => { await RefreshComment(); MessageBrokerExtensions.Singer.PublishEvent(new RefreshCommentEvent_Receive()); });
+            MessageBrokerExtensions.Singer.ReceiveEvent<RefreshCommentEvent_Send>().Subscribe(async x => { await RefreshComment(); MessageBrokerExtensions.Singer.PublishEvent(new RefreshCommentEvent_Receive()); }).AddTo(_subscriptions);
 
             MessageBrokerExtensions.Singer.ReceiveEvent<PlaceCommentEvent_Revice>().Subscribe(x =>
             {
@@ -77,9 +80,9 @@ namespace TaldeTec
                 var v = new Vector2(height.x, GetHeight());
                 transform.GetComponent<RectTransform>().DOSizeDelta(v, 0.5f);
                 _nullGo.transform.localScale = _comments.Count == 0 ? Vector3.one : Vector3.zero;
-            });
+            }).AddTo(_subscriptions);
 
-            MessageBrokerExtensions.Singer.ReceiveEvent<AsyncLike_Send>().Subscribe(RefreshLike);
+            MessageBrokerExtensions.Singer.ReceiveEvent<AsyncLike_Send>().Subscribe(RefreshLike).AddTo(_subscriptions);
 
             MessageBrokerExtensions.Singer.ReceiveEvent<UpdateNumsEvent_Send>().Subscribe(async x =>
             {
@@ -87,13 +90,14 @@ namespace TaldeTec
                 {
                     await UpdateCommentNums();
                 }
-            });
+            }).AddTo(_subscriptions);
         }
 
 
         public async void InitData(PlaceService PlaceService, int placeId)
         {
             page = 1;
+            _comments.Clear();
             this.PlaceService = PlaceService;
             this.placeId = placeId;
             await UpdateComment(this.page);
