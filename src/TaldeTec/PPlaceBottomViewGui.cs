@@ -200,16 +200,27 @@ namespace TaldeTec
             UpdateHeader();
         }
         private PlaceType _curPlaceType;
+        private int _loadVersion;
 
         async void SetPlace()
         {
-            // The list is replaced before the await, so rows may be drawn from an empty list until
-            // loading finishes.
+            // The list is replaced and the visible table emptied before the await, so no stale
+            // row count is drawn against the empty list while loading.
+            int version = ++_loadVersion;
             _placeDatas = new List<PlaceData>();
+            if (!_isRule)
+            {
+                _tableViewHadRule.ReLoad(0, true, true);
+            }
+            else
+            {
+                _tableView.ReLoad(0, true, true);
+            }
 
             var dtos = await PlaceService.Instance.GetAllPlaces(true);
+            if (version != _loadVersion) return;
 
-            // On null the list stays empty and no table is reloaded.
+            // On null the list and table stay empty.
             if (dtos == null) return;
 
             for (int i = 0; i < dtos.Count; i++)
@@ -249,10 +260,20 @@ namespace TaldeTec
 
         async void SetPublicPlace(PublicPlaceType publicPlaceType)
         {
+            int version = ++_loadVersion;
             _publicPlaceDatas = new List<PublicPlaceData>();
+            if (!_isRule)
+            {
+                _tableViewHadRule.ReLoad(0, true, true);
+            }
+            else
+            {
+                _tableView.ReLoad(0, true, true);
+            }
 
             // When dtos is null the empty list is still sorted and reloaded, clearing the table.
             var dtos = await PublicPlaceService.Instance.GetPublicPlacesByType((int)publicPlaceType, false);
+            if (version != _loadVersion) return;
 
             if (dtos != null)
             {
