@@ -171,9 +171,9 @@ namespace TaldeTec
         {
             yield return new WaitForSeconds(EffectMove);
             var findNothing = true;
-            // FigureSetMealView is created asynchronously in Init and is not null-checked here.
+            // FigureSetMealView is created asynchronously in Init, so it may still be null here.
             // The half-second wait gives the panel time to exist and lay out.
-            var item = FigureSetMealView.GetFigureItem(_figureId);
+            var item = FigureSetMealView != null ? FigureSetMealView.GetFigureItem(_figureId) : null;
             if (item != null)
             {
                 findNothing = false;
