@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using uFrame.IOC;
 using uFrame.MVVM;
 using uFrame.MVVM.ViewModels;
@@ -20,7 +21,7 @@ namespace TaldeTec
 
 		/// <summary>
 		/// On a cache hit the cached list is shown at once and refreshed after the service call; on
-		/// a miss an empty list is cached first, then filled.
+		/// a miss a new list is filled and cached once the service returns states.
 		/// </summary>
 		public override async void GetFigures(PathKnapsacksViewModel viewModel)
 		{
@@ -38,17 +39,23 @@ namespace TaldeTec
 				if (figureStates != null)
 					for (var i = 0; i < figureStates.Count; i++)
 					{
-						// Updates item i by index, which assumes the cached list has the same
-						// order and length as the fetched states.
+						// Updates the cached item with the same figure id, adding one when the
+						// set has gained a figure.
 						var figure = FigureService.GetLocalFigure(figureStates[i].FigureId);
 						if (figure != null)
 						{
-							_setMealMap[setMealId][i].Name = figure.Name;
-							_setMealMap[setMealId][i].FigureId = figure.Id;
-							_setMealMap[setMealId][i].ExploreId = figure.ExploreId;
-							_setMealMap[setMealId][i].BackIcon = figure.BackPicture;
-							_setMealMap[setMealId][i].IsCheck = figureStates[i].IsCheck;
-							_setMealMap[setMealId][i].IsObtain = figureStates[i].IsComplete;
+							var item = _setMealMap[setMealId].FirstOrDefault(x => x.FigureId == figure.Id);
+							if (item == null)
+							{
+								item = this.CreateViewModel<FigureItemViewModel>();
+								_setMealMap[setMealId].Add(item);
+							}
+							item.Name = figure.Name;
+							item.FigureId = figure.Id;
+							item.ExploreId = figure.ExploreId;
+							item.BackIcon = figure.BackPicture;
+							item.IsCheck = figureStates[i].IsCheck;
+							item.IsObtain = figureStates[i].IsComplete;
 						}
 					}
 				viewModel.FigureItems = _setMealMap[setMealId];
@@ -56,9 +63,9 @@ namespace TaldeTec
 			}
 			else
 			{
-				// The empty entry is added before the await, so a second call during the fetch
-				// takes the cached branch and reads a partly filled list.
-				_setMealMap.Add(setMealId, new ModelCollection<FigureItemViewModel>());
+				// The list is cached only after the fetch returns states, so a failed fetch
+				// leaves no empty entry behind.
+				var figureItems = new ModelCollection<FigureItemViewModel>();
 				var figureStates = await FigureService.GetSetMeal(setMealId);
 				if (figureStates != null)
 					for (var i = 0; i < figureStates.Count; i++)
@@ -75,10 +82,12 @@ namespace TaldeTec
 							pathKnapsacksItemViewModel.ExploreId = figure.ExploreId;
 							pathKnapsacksItemViewModel.BackIcon = figure.BackPicture;
 							pathKnapsacksItemViewModel.IsObtain = figureStates[i].IsComplete;
-							_setMealMap[setMealId].Add(pathKnapsacksItemViewModel);
+							figureItems.Add(pathKnapsacksItemViewModel);
 						}
 					}
-				viewModel.FigureItems = _setMealMap[setMealId];
+				if (figureStates != null)
+					_setMealMap[setMealId] = figureItems;
+				viewModel.FigureItems = figureItems;
 				viewModel.IsRefreshView = true;
 			}
 
