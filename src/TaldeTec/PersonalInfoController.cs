@@ -23,6 +23,8 @@ namespace TaldeTec
             // Load the full record first, so only the fields this model edits change and every
             // other field (and a birthday not picked) is sent back as loaded.
             var result = await PersonalInfoService.Instance.GetPersonalInfo();
+            if (result == null)
+                return;
             result.Nickname = viewModel.Nickname;
             result.Signature = viewModel.Signature;
             result.Sex = viewModel.Sex;
