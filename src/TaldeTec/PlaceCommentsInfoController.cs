@@ -57,8 +57,8 @@ namespace TaldeTec
         }
 
         /// <summary>
-        /// Caches the place so AddLike can use its Id; until this await finishes, or when the
-        /// lookup returns null, _placeDto stays null or keeps the previous place.
+        /// Caches the place; until this await finishes, or when the lookup returns null,
+        /// _placeDto stays null or keeps the previous place.
         /// </summary>
         private async void InitDataAsync(PlaceCommentsInfoViewModel viewModel)
         {
@@ -74,7 +74,7 @@ namespace TaldeTec
         {
             base.LikeBtn(viewModel);
 
-            AddLike();
+            AddLike(viewModel);
         }
 
         /// <summary>
@@ -93,12 +93,12 @@ namespace TaldeTec
         }
 
         /// <summary>
-        /// Likes by the cached place's Id, then refreshes like counts, the recommended list and the
-        /// single place's like icon from the returned state.
+        /// Likes by the view model's PlaceId, then refreshes like counts, the recommended list and
+        /// the single place's like icon from the returned state.
         /// </summary>
-        private async void AddLike()
+        private async void AddLike(PlaceCommentsInfoViewModel viewModel)
         {
-            var res = await PlaceService.SetLike(PointStateType.Place, _placeDto.Id);
+            var res = await PlaceService.SetLike(PointStateType.Place, viewModel.PlaceId);
             MessageBrokerExtensions.Singer.PublishEvent(new UpdateNumsEvent_Send() { CommentType = CommentType.Place });
             Publish(new RefreshRecommendPlaceEvent());
             Publish(new RefreshSinglePlaceEvent(){PlaceId = viewModel.PlaceId,IsLove = res.Result});

@@ -108,8 +108,7 @@ namespace TaldeTec
         }
 
         /// <summary>
-        /// Unlike the comments panel, this likes by the view model's PlaceId, so it does not depend
-        /// on a cached place lookup.
+        /// Likes by the view model's PlaceId, so it does not depend on a cached place lookup.
         /// </summary>
         private async void AddLike(PlaceDetailInfoViewModel viewModel)
         {
