@@ -81,15 +81,16 @@ namespace TaldeTec
             _quesVM.ExploreId = _exploreId; _quesVM.DialogProcess = 0; _quesVM.QuestionProcess = 0;
             var param = new Dictionary<string, string>() { { "exploreId", _quesVM.ExploreId.ToString() } };
             var dialogResult = await RestService.Get<List<ExploreDialogDto>>("/services/app/ExploreEvent/GetDialogs", param);
-            _dialogs = dialogResult.Result;
+            _dialogs = dialogResult?.Result;
             // With no dialogue lines it stops before loading questions, so _questions keeps its
             // earlier value.
             if (_dialogs == null) return;
             RefreshDialog();
             param = new Dictionary<string, string>() { { "exploreId", _quesVM.ExploreId.ToString() } };
             var QuestionResult = await RestService.Get<List<ExploreQuetionDto>>("/services/app/ExploreEvent/GetQuestions", param);
-            _questions = QuestionResult.Result;
+            _questions = QuestionResult?.Result;
             // Requires _questions to be non-null, since ResetMember reads its Count.
+            if (_questions == null) return;
             ResetMember();
         }
 
@@ -104,8 +105,8 @@ namespace TaldeTec
 
         private async void UpdateProcessHandle(RefreshProcess evt)
         {
-            // Ignores steps until the current answer has been checked.
-            if (!_goNext) return;
+            // Ignores steps until the current answer has been checked, and while no questions are loaded.
+            if (!_goNext || _questions == null) return;
             // DialogProcess equals _allProcess after the last step; for example 3 questions and 4
             // shown lines.
             if (_quesVM.DialogProcess == _allProcess)
