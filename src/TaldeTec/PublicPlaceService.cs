@@ -61,7 +61,7 @@ namespace TaldeTec
         {
             if (_publicPlaceDtos == null || isNew)
             {
-                await GetPublicPlaces();
+                await GetPublicPlaces(isNew);
             }
 
             for (int i = 0; i < _publicPlaceDtos.Count; i++)
@@ -100,9 +100,10 @@ namespace TaldeTec
                         {
                             _areaPublicPlacesMap[mainAreaId][type].Add(dtos[i]);
                         }
-                        // Every fetched place is appended to the flat list, not only the places of
-                        // the requested type.
-                        _publicPlaceDtos.Add(dtos[i]);
+                        // Every fetched place not already in the flat list is appended to it, not
+                        // only the places of the requested type.
+                        if (_publicPlaceDtos.Find(p => p.Id == dtos[i].Id) == null)
+                            _publicPlaceDtos.Add(dtos[i]);
                     }
 
                 }
