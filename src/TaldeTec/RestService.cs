@@ -81,7 +81,15 @@ namespace TaldeTec
                     return;
                 }
 
-                AbpRestResult<T> result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                AbpRestResult<T> result;
+                try
+                {
+                    result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                }
+                catch (JsonException)
+                {
+                    result = new AbpRestResult<T>();
+                }
                 tcs.SetResult(result);
             }));
             return await tcs.Task;
@@ -100,7 +108,15 @@ namespace TaldeTec
                     return;
                 }
 
-                AbpRestResult<T> result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                AbpRestResult<T> result;
+                try
+                {
+                    result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                }
+                catch (JsonException)
+                {
+                    result = new AbpRestResult<T>();
+                }
                 tcs.SetResult(result);
             }));
             return await tcs.Task;
@@ -117,7 +133,15 @@ namespace TaldeTec
                     return;
                 }
 
-                AbpRestResult<T> result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                AbpRestResult<T> result;
+                try
+                {
+                    result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                }
+                catch (JsonException)
+                {
+                    result = new AbpRestResult<T>();
+                }
                 tcs.SetResult(result);
             }));
             return await tcs.Task;
@@ -138,7 +162,15 @@ namespace TaldeTec
                     return;
                 }
 
-                AbpRestResult<T> result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                AbpRestResult<T> result;
+                try
+                {
+                    result = JsonConvert.DeserializeObject<AbpRestResult<T>>(r);
+                }
+                catch (JsonException)
+                {
+                    result = new AbpRestResult<T>();
+                }
                 tcs.SetResult(result);
             }));
             return await tcs.Task;
