@@ -79,7 +79,7 @@ namespace TaldeTec
 
             _mainCanvasSize = ScreenUtils.MainCanvasSize;
 
-            this.OnEvent<SetMainRouteEvent>().Subscribe(p => { View.ExecuteSetMainRoute(p.RouteId); });
+            this.OnEvent<SetMainRouteEvent>().Subscribe(p => { View.ExecuteSetMainRoute(p.RouteId); }).DisposeWith(this);
 
             this.OnEvent<RefreshRouteListEvent>().Subscribe(p =>
             {
@@ -142,7 +142,7 @@ namespace TaldeTec
                 for (var i = 0; i < _routes.Count; i++)
                 {
                     // The last route flagged IsChoose wins; with none flagged the previous index
-                    // stays.
+                    // stays while it is still in range.
                     if (_routes[i].IsChoose) _curIntervalIndex = i;
                     _routeItemList.RefreshData(i, _routes[i],
                         (index, data, obj) =>
@@ -173,7 +173,8 @@ namespace TaldeTec
                 _dragRight = _mainCanvasSize.x - totalLength;
 
                 //init position
-                if (_isInit)
+                if (_curIntervalIndex >= _itemPosList.Count) _curIntervalIndex = 0;
+                if (_isInit && _itemPosList.Count > 0)
                 {
                     _isInit = false;
                     _itemListRectTransform.DOAnchorPos(_itemPosList[_curIntervalIndex], 0);
