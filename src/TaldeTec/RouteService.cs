@@ -123,9 +123,9 @@ namespace TaldeTec
         public async Task<string> GetMainRouteName()
         {
             RouteDto route = await GetMainRoute();
-            // GetMainRoute returns null when no cached route has that id, and this line then
-            // throws NullReferenceException.
-            return route.Name;
+            // GetMainRoute returns null when no cached route has that id, and the name is then
+            // null.
+            return route?.Name;
         }
 
         public int GetMainRouteId()
@@ -329,9 +329,9 @@ namespace TaldeTec
                 // Only cache hits refresh completion. A freshly fetched list is returned with
                 // whatever isComplete the server sent.
                 List<ExploreStateDto> exploreStateDtos = await GetAreaExploreStates(areaId);
-                // States are matched to cached items by index, so the state list must be at least
-                // as long as the cached list and in the same order.
-                for (int i = 0; i < _areaExploreMap[areaId][routeId].Count; i++)
+                // States are matched to cached items by index, in the same order. Items without a
+                // matching state keep their current completion.
+                for (int i = 0; exploreStateDtos != null && i < _areaExploreMap[areaId][routeId].Count && i < exploreStateDtos.Count; i++)
                 {
                     _areaExploreMap[areaId][routeId][i].Explore.isComplete = exploreStateDtos[i].IsComplete;
                 }
