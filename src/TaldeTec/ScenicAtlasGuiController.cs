@@ -119,9 +119,9 @@ namespace TaldeTec
         private async void RefreshSum(RefreAtlasEvent evt)
         {
             Debug.Log("开始刷新");
-            // Throws if no gallery has loaded yet, because _atlasDtos stays null until GetAtlas
-            // gets a result.
-            if (_index >= _atlasDtos.Count)
+            // Only publishes the completion event if no gallery has loaded yet, because _atlasDtos
+            // stays null until GetAtlas gets a result.
+            if (_atlasDtos == null || _index >= _atlasDtos.Count)
             {
                 Publish(new RefreshAtlasOverEvent());
                 return;
