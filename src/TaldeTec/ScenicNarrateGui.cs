@@ -43,13 +43,17 @@ namespace TaldeTec
         {
             base.SetArgs();
             _contentText.text = args[0].ToString();
-            _guiHeader.SetTitle(args[1].ToString());
+            _head = args[1].ToString();
+            if (_guiHeader != null)
+            {
+                _guiHeader.SetTitle(_head);
+            }
         }
 
         private async void OpenHeader(GameObjectRef refs)
         {
             _guiHeader = await GuiManager.Instance.CreateUIGameObject<GuiHeader>(refs["Header"].transform);
-            _guiHeader.Init(this, string.Empty, GuiHeader.BackType.Normal);
+            _guiHeader.Init(this, _head ?? string.Empty, GuiHeader.BackType.Normal);
         }
     }
 }
