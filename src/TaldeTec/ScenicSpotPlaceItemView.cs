@@ -25,7 +25,7 @@ namespace TaldeTec
                 AudioManager.Instance.PlayAudio("click");
                 GuiManager.Instance.Open<PlaceDetailGui>(_placeViewModel.PlaceId);
             };
-            // This subscription is not disposed with the component, so it outlives the card; every
+            // This subscription is disposed with the component; every
             // card refreshes on any place-type count update, not only its own.
             MessageBrokerExtensions.Singer.ReceiveEvent<UpdateNumsEvent_Send>().Subscribe(x=>
             {
@@ -33,7 +33,7 @@ namespace TaldeTec
                 {
                     RefreshLikeAndCommentSum();
                 }
-            });
+            }).AddTo(this);
             // Tapping the like count toggles the like on the server, then triggers the shared
             // count refresh, the recommend-list refresh and a single-place update carrying the
             // server's like state.
