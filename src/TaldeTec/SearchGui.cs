@@ -87,9 +87,12 @@ namespace TaldeTec
 
         private void SearchEnd(string content)
         {
-            // Only a search confirmed on the touch keyboard runs; losing focus or cancelling just
-            // clears the field.
-            if (_searchField.touchScreenKeyboard.status == TouchScreenKeyboard.Status.Done)
+            // Only a search confirmed on the touch keyboard, or with Enter where there is no touch
+            // keyboard, runs; losing focus or cancelling just clears the field.
+            var keyboard = _searchField.touchScreenKeyboard;
+            if (keyboard == null
+                ? (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))
+                : keyboard.status == TouchScreenKeyboard.Status.Done)
             {
                 this.Publish(new SearchPlaceEvent(){SearchName = content,SearchCallback = b =>
                 {
