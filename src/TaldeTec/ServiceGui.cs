@@ -31,8 +31,8 @@ namespace TaldeTec
             EventTriggerListener.Get(refs["AidBtn"]).OnClick += AidBtn_OnClick;
             EventTriggerListener.Get(refs["InfoBtn"]).OnClick += InfoBtn_OnClick;
 
-            // The subscription is never disposed here, so each KernelLoaded adds another handler.
-            this.OnEvent<RefreshServeRecommendEvent>().Subscribe(RefreshViewHandle);
+            // The subscription is disposed when this object is destroyed.
+            this.OnEvent<RefreshServeRecommendEvent>().Subscribe(RefreshViewHandle).AddTo(gameObject);
         }
 
         void OnEnable()
