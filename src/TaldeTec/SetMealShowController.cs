@@ -34,25 +34,29 @@ namespace TaldeTec
             base.RefreshSetMealShow(viewModel, setMeaId);
             if (_setMealMap.ContainsKey(setMeaId))
             {
-                viewModel.SetMealShowFigureItems = _setMealMap[setMeaId];
+                var items = _setMealMap[setMeaId];
+                viewModel.SetMealShowFigureItems = items;
                 viewModel.IsRefreshView = true;
                 var figureStates = await FigureService.GetSetMeal(setMeaId);
                 //更改状态
                 if (figureStates != null)
                     for (var i = 0; i < figureStates.Count; i++)
                     {
-                        // Only the obtained flag is refreshed, and it is matched by index to the
-                        // states, so the order must not change.
-                        _setMealMap[setMeaId][i].IsObtain = figureStates[i].IsComplete;
+                        // Only the obtained flag is refreshed, and it is matched to the states by
+                        // figure id.
+                        foreach (var item in items)
+                            if (item.FigureId == figureStates[i].FigureId)
+                                item.IsObtain = figureStates[i].IsComplete;
                     }
-                viewModel.SetMealShowFigureItems = _setMealMap[setMeaId];
+                viewModel.SetMealShowFigureItems = items;
                 viewModel.IsRefreshView = true;
             }
             else
             {
                 // The entry is added before the await, so a call made during the fetch sees a list
                 // that is still being filled.
-                _setMealMap.Add(setMeaId, new ModelCollection<SetMealShowFigureItemViewModel>());
+                var items = new ModelCollection<SetMealShowFigureItemViewModel>();
+                _setMealMap.Add(setMeaId, items);
                 var figureStates = await FigureService.GetSetMeal(setMeaId);
                 if (figureStates != null)
                     for (var i = 0; i < figureStates.Count; i++)
@@ -73,10 +77,10 @@ namespace TaldeTec
                                 // When parsing fails the item keeps its default position.
                                 if (vec != null) pathKnapsacksItemViewModel.Pos = new UnityEngine.Vector2(vec.Value.x, -vec.Value.y);
                             }
-                            _setMealMap[setMeaId].Add(pathKnapsacksItemViewModel);
+                            items.Add(pathKnapsacksItemViewModel);
                         }
                     }
-                viewModel.SetMealShowFigureItems = _setMealMap[setMeaId];
+                viewModel.SetMealShowFigureItems = items;
                 viewModel.IsRefreshView = true;
             }
         }
