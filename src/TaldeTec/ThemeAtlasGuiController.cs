@@ -11,6 +11,7 @@ namespace TaldeTec {
 
         private ThemeAtlasGuiViewModel _themeAtlasGuiViewModel;
         private int _routeId;
+        private int _atlasLoadVersion;
         [Inject]
         public ImageCacheService ImageCacheService { get; set; }
         [Inject]
@@ -49,14 +50,21 @@ namespace TaldeTec {
                 return;
             }
             _themeAtlasGuiViewModel.ThemeAtlasItems.Clear();
+            int version = ++_atlasLoadVersion;
 
             ThemeAtlaDto themeAtlaDto = await RouteService.GetThemeAtlaByRouteId(_routeId);
+            if (version != _atlasLoadVersion) {
+                return;
+            }
             // Atlas is a comma-separated list of image keys. For example "a,b,c" gives three items
             // loaded in that order.
             var index = themeAtlaDto.Atlas.Split(',').ToList();
             for (int i = 0; i < index.Count; i++) {
                 ThemeAtlasItemViewModel themeAtlasItem = new ThemeAtlasItemViewModel(EventAggregator);
                 Texture2D texture2D = await ImageCacheService.LoadTexture2DFromServer(index[i]);
+                if (version != _atlasLoadVersion) {
+                    return;
+                }
                 themeAtlasItem.Picture = texture2D;
                 _themeAtlasGuiViewModel.ThemeAtlasItems.Add(themeAtlasItem);
             }
