@@ -17,14 +17,19 @@ namespace TaldeTec
         ThirdLoginType thirdLoginType;
         //同意协议状态，默认同意
         private bool isAgree = true;
+        private IDisposable loginAgreeSubscription;
 
         public override void InitializeThirdLogin(ThirdLoginViewModel viewModel)
         {
             base.InitializeThirdLogin(viewModel);
+            ShareService.Instance.LoginSuccess -= LoginSuccess;
+            ShareService.Instance.LoginFail -= LoginFail;
+            ShareService.Instance.LoginCancel -= LoginCancel;
             ShareService.Instance.LoginSuccess += LoginSuccess;
             ShareService.Instance.LoginFail += LoginFail;
             ShareService.Instance.LoginCancel += LoginCancel;
-            OnEvent<LoginAgreeEvent>().Subscribe(LoginAgreeEvents);
+            loginAgreeSubscription?.Dispose();
+            loginAgreeSubscription = OnEvent<LoginAgreeEvent>().Subscribe(LoginAgreeEvents);
         }
 
         private async void LoginAgreeEvents(LoginAgreeEvent evt)
