@@ -455,6 +455,8 @@ namespace TaldeTec
             // The number is appended to the path unescaped. The body is a JSON string that is
             // parsed as a bool.
             var res = await RestService.Get<string>("/services/app/account/CheckCellPhoneNumberExist/" + cellphoneNumber);
+            if (!res.Success)
+                return false;
             var result = JsonConvert.DeserializeObject<bool>(res.Result);
             return result;
 
