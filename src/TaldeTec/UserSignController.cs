@@ -49,9 +49,8 @@ namespace TaldeTec
             Debug.Log("次数: "+dto.SignCount);
             if (dto.SignTime != null)
             {
-                // Only an exact match with today's local midnight counts. A SignTime that carries
-                // a time of day compares as unequal.
-                viewModel.IsSign = dto.SignTime == System.DateTime.Today;
+                // Only the date part of SignTime is compared with today's local date.
+                viewModel.IsSign = ((System.DateTime)dto.SignTime).Date == System.DateTime.Today;
             }
             else
             {
