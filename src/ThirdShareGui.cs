@@ -218,6 +218,7 @@ public class ThirdShareGui : uFrame.Kernel.uFrameComponent
         }
         else
         {
+            _platformType = ShareService.Instance.PlatformType;
             SetAutoPlay(true);
         }
     }
