@@ -33,8 +33,13 @@ namespace TaldeTec
             _exploreId = vm.ExploreId;
             _figureId = vm.FigureId;
             // The icon is fetched after the state is set, so a tap before loading ends still acts
-            // on the current item.
-            UnityUtils.ChangeImageSprite(_icon, await ImageCacheService.Instance.LoadTexture2DFromServer(vm.IconName));
+            // on the current item; a cell given another figure meanwhile keeps that one's icon.
+            var texture = await ImageCacheService.Instance.LoadTexture2DFromServer(vm.IconName);
+            if (_figureId != vm.FigureId)
+            {
+                return;
+            }
+            UnityUtils.ChangeImageSprite(_icon, texture);
         }
 
         public void OnPointerClick(PointerEventData eventData)
