@@ -9,6 +9,7 @@ namespace TaldeTec
     {
         public ImageTextView NoteView;
         private GuiHeader _header;
+        private string _title;
 
         public override void Init()
         {
@@ -23,7 +24,7 @@ namespace TaldeTec
         private async void OpenHeader(GameObjectRef refs)
         {
             _header = await GuiManager.Instance.CreateUIGameObject<GuiHeader>(refs["Header"].transform);
-            _header.Init(this, string.Empty, GuiHeader.BackType.Normal);
+            _header.Init(this, _title ?? string.Empty, GuiHeader.BackType.Normal);
         }
 
         public override void SetArgs()
@@ -31,7 +32,8 @@ namespace TaldeTec
             base.SetArgs();
             // Requires both args: args[0] is the title and args[1] the article, and neither is
             // checked.
-            _header.SetTitle(args[0].ToString());
+            _title = args[0].ToString();
+            if (_header != null) _header.SetTitle(_title);
             NoteView.Load(args[1].ToString());
         }
     }
