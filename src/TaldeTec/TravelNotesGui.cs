@@ -20,6 +20,11 @@ namespace TaldeTec
         private GuiHeader _header;
 
         /// <summary>
+        /// 标题
+        /// </summary>
+        private string _title;
+
+        /// <summary>
         /// content
         /// </summary>
         private RectTransform _content;
@@ -51,14 +56,15 @@ namespace TaldeTec
             //当美食==null 控制游记标题
             NoteView.StartSpacing = 210 - (args[3] == null ? 176.7f : 0);
             _content.anchoredPosition = Vector2.zero;
-            _header.SetTitle(args[0].ToString());
+            _title = args[0].ToString();
+            if (_header != null) _header.SetTitle(_title);
             NoteView.Load(args[1].ToString());
         }
 
         private async void OpenHeader(GameObjectRef refs)
         {
             _header = await GuiManager.Instance.CreateUIGameObject<GuiHeader>(refs["Header"].transform);
-            _header.Init(this, "相关游记", GuiHeader.BackType.Normal);
+            _header.Init(this, _title ?? "相关游记", GuiHeader.BackType.Normal);
         }
     }
 }
