@@ -122,6 +122,8 @@ namespace TaldeTec
             }
             // 创建一个评论
             var personInfo = await PersonalInfoService.GetPersonalInfo();
+            if (personInfo == null)
+                return;
             vm.UserId = personInfo.UserId;
             vm.UserIcon = personInfo.IconName;
             vm.UserName = personInfo.Nickname;
