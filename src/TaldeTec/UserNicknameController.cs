@@ -24,7 +24,8 @@ namespace TaldeTec
             {
                 // Only the nickname is taken from the loaded personal info.
                 var personal = await PersonalInfoService.GetPersonalInfo();
-                viewModel.Nickname = personal.Nickname;
+                if (personal != null)
+                    viewModel.Nickname = personal.Nickname;
             }
             else
             {
