@@ -69,6 +69,12 @@ namespace TaldeTec.Tests
             RunUntilLogged("AudioSource MusicPlay: plays place_3");
             AppRun.Run("click ExploreBottomGui/Img1/MusicPlay");
             RunUntilLogged("AudioSource MusicPlay: pauses place_3");
+            // Played on to its end, the clip gives the player its play state back: the next tap plays it again.
+            AppRun.Run("click ExploreBottomGui/Img1/MusicPlay");
+            AppRun.Wait(3f);
+            var logged = _start.Log.ToString().Length;
+            AppRun.Run("click ExploreBottomGui/Img1/MusicPlay");
+            AppRun.RunUntil(() => _start.Log.ToString().Substring(logged).Contains("AudioSource MusicPlay: plays place_3"), "the clip played again");
         }
 
         [Fact]
