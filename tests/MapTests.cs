@@ -62,6 +62,8 @@ namespace TaldeTec.Tests
             var scale = MapService.Instance.curScale;
             AppRun.Run("pinch mapContent 300");
             AppRun.RunUntil(() => MapService.Instance.curScale > scale, "the zoom in");
+            // When the fingers lift, the zoom settles on the map level it reached (proportion 2 of the seed's 1, 2, 4).
+            AppRun.RunUntil(() => MapService.Instance.curScale == 2f, "the zoom on the next level");
             AppRun.Run("pinch mapContent -300");
             AppRun.RunUntil(() => MapService.Instance.curScale < scale + 0.01f, "the zoom out");
 
