@@ -28,18 +28,18 @@ namespace TaldeTec
         
         public virtual string Serialize()
         {
-            JSONClass _ = new JSONClass();
-            _.Add("topPlane", new JSONData(this.topPlane));
-            return _.ToString();
+            JSONClass jsonClass = new JSONClass();
+            jsonClass.Add("topPlane", new JSONData(this.topPlane));
+            return jsonClass.ToString();
         }
         
         public virtual void Deserialize(string json)
         {
-            JSONNode _ = JSON.Parse(json);
+            JSONNode jsonNode = JSON.Parse(json);
             // A missing key leaves topPlane as it was, 0 on a new event.
-            if ((_["topPlane"] != null))
+            if ((jsonNode["topPlane"] != null))
             {
-                this.topPlane = _["topPlane"].AsInt;
+                this.topPlane = jsonNode["topPlane"].AsInt;
             }
         }
     }
