@@ -67,7 +67,7 @@ namespace TaldeTec
             // CurPage itself again.
             if (viewModel.IsLoadMore) page = (page + 1);
             // 获取评论数据
-            var list = await PlaceService.GetCommentsPage((CommentType)commentType, (int)typeId, page, DataNumMax);
+            var list = await PlaceService.GetCommentsPage((CommentType)commentType, typeId, page, DataNumMax);
             // New items are appended, so a refresh without clearing CommentItems first leaves the
             // old items in place.
             for (var i = 0; i < list.Count; i++)

@@ -117,7 +117,7 @@ namespace FensaBex.Common
             {
                 // Entries are keyed by URL, so each frame overwrites the current bundle's own
                 // entry instead of adding to it.
-                _downloadBytes[_currentDownload.url] = (long)_currentDownload.bytesDownloaded;
+                _downloadBytes[_currentDownload.url] = _currentDownload.bytesDownloaded;
                 // Progress is the sum of the tracked bytes over the listed total. For example, 30
                 // MB of 120 MB gives 0.25.
                 _progressValue = 1f * _downloadBytes.Values.Sum() / _abInfo.TotalSize;

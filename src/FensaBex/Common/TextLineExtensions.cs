@@ -120,7 +120,7 @@ namespace FensaBex.Common
             {
                 // ASCIIEncoding replaces each non-ASCII character with '?' (63). Those characters
                 // count as two width units. Example: "ab中" gives 4.
-                if (((int)bytes[i]) == 63)
+                if (bytes[i] == 63)
                 {
                     chrLength += 2;
                 }
@@ -143,7 +143,7 @@ namespace FensaBex.Common
             由此得到字符串的输出长度*/
             for (int i = 0; i < bytes.Length; i++)
             {
-                if (((int)bytes[i]) == 63)
+                if (bytes[i] == 63)
                 {
                     chrLength += 2;
                 }

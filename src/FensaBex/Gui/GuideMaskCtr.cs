@@ -122,7 +122,7 @@ namespace FensaBex.Gui
                     // Each edge is divided by the screen size along its own axis before its one
                     // coordinate is sent.
                     BottomPosInUI /= Screen.height;
-                    TopPosInUI /= (float)Screen.height;
+                    TopPosInUI /= Screen.height;
                     LeftPosInUI /= Screen.width;
                     RightPosInUI /= Screen.width;
                     mMakMat.SetFloat("_Bottom", BottomPosInUI.y);

@@ -787,7 +787,7 @@ namespace FensaBex.TaldeTec.View
             {
                 // UserMapPos is in layer-0 units and is scaled by the current world scale every
                 // frame.
-                UserLocation.localPosition = (Vector2)(MapService.UserMapPos * _curScale);
+                UserLocation.localPosition = MapService.UserMapPos * _curScale;
             }
         }
 

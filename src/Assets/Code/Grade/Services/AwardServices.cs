@@ -34,11 +34,11 @@ namespace Assets.Code.Grade.Services
             var awardStoreList = new List<AwardStore>();
             foreach (var award in list)
             {
-                Texture2D hintResult = await ImageCacheService.LoadTexture2DFromServer(award.hintIconSrc) as Texture2D;
+                Texture2D hintResult = await ImageCacheService.LoadTexture2DFromServer(award.hintIconSrc);
                 var showIconsrc = award.showIconSrc;
 
 
-                Texture2D showResult = await ImageCacheService.LoadTexture2DFromServer(showIconsrc) as Texture2D;
+                Texture2D showResult = await ImageCacheService.LoadTexture2DFromServer(showIconsrc);
 
                 var awardStore = new AwardStore
                 {
