@@ -133,17 +133,17 @@ namespace TaldeTec
         /// </summary>
         public override void Load()
         {
-            this.Container.RegisterViewModelManager<LoginViewModel>(((IViewModelManager)(new ViewModelManager<LoginViewModel>())));
+            this.Container.RegisterViewModelManager<LoginViewModel>(new ViewModelManager<LoginViewModel>());
             this.Container.RegisterController<LoginController>(this.LoginController);
-            this.Container.RegisterViewModelManager<UpdatePasswordViewModel>(((IViewModelManager)(new ViewModelManager<UpdatePasswordViewModel>())));
+            this.Container.RegisterViewModelManager<UpdatePasswordViewModel>(new ViewModelManager<UpdatePasswordViewModel>());
             this.Container.RegisterController<UpdatePasswordController>(this.UpdatePasswordController);
-            this.Container.RegisterViewModelManager<ThirdLoginViewModel>(((IViewModelManager)(new ViewModelManager<ThirdLoginViewModel>())));
+            this.Container.RegisterViewModelManager<ThirdLoginViewModel>(new ViewModelManager<ThirdLoginViewModel>());
             this.Container.RegisterController<ThirdLoginController>(this.ThirdLoginController);
-            this.Container.RegisterViewModelManager<LogoutViewModel>(((IViewModelManager)(new ViewModelManager<LogoutViewModel>())));
+            this.Container.RegisterViewModelManager<LogoutViewModel>(new ViewModelManager<LogoutViewModel>());
             this.Container.RegisterController<LogoutController>(this.LogoutController);
-            this.Container.RegisterViewModelManager<SetPasswordViewModel>(((IViewModelManager)(new ViewModelManager<SetPasswordViewModel>())));
+            this.Container.RegisterViewModelManager<SetPasswordViewModel>(new ViewModelManager<SetPasswordViewModel>());
             this.Container.RegisterController<SetPasswordController>(this.SetPasswordController);
-            this.Container.RegisterViewModelManager<LoginByCodeViewModel>(((IViewModelManager)(new ViewModelManager<LoginByCodeViewModel>())));
+            this.Container.RegisterViewModelManager<LoginByCodeViewModel>(new ViewModelManager<LoginByCodeViewModel>());
             this.Container.RegisterController<LoginByCodeController>(this.LoginByCodeController);
         }
     }

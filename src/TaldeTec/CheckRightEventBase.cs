@@ -60,12 +60,12 @@ namespace TaldeTec
             // Fields are read separately, so either may be missing and keep its value.
             if (node["OptionId"] != null)
             {
-                OptionId = (System.Int32)node["OptionId"].AsInt;
+                OptionId = node["OptionId"].AsInt;
             }
             
             if (node["OptionIndex"] != null)
             {
-                OptionIndex = (System.Int32)node["OptionIndex"].AsInt;
+                OptionIndex = node["OptionIndex"].AsInt;
             }
             
         }

@@ -41,7 +41,7 @@ namespace TaldeTec
             // Leaves cantouch unchanged when the key is absent.
             if (node["cantouch"] != null)
             {
-                cantouch = (System.Boolean)node["cantouch"].AsBool;
+                cantouch = node["cantouch"].AsBool;
             }
             
         }

@@ -86,7 +86,7 @@ namespace TaldeTec
         /// <param name="viewModel">The view model.</param>
         public virtual void InitializeExploreEventMain(ExploreEventMainViewModel viewModel)
         {
-            ((ExploreEventMainViewModel)(viewModel)).RefreshEvent.Action = this.RefreshEventHandler;
+            viewModel.RefreshEvent.Action = this.RefreshEventHandler;
             // The command handler is attached before the view model is added, so every managed
             // view model can already refresh.
             ExploreEventMainViewModelManager.Add(viewModel);

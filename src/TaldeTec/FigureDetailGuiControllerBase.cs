@@ -81,7 +81,7 @@ namespace TaldeTec
         /// <param name="viewModel">The view model.</param>
         public virtual void InitializeFigureDetailGui(FigureDetailGuiViewModel viewModel)
         {
-            ((FigureDetailGuiViewModel)(viewModel)).RefreshFigureDetail.Action = this.RefreshFigureDetailHandler;
+            viewModel.RefreshFigureDetail.Action = this.RefreshFigureDetailHandler;
             // The handler is attached before the view model is added, so every managed view model
             // can refresh.
             FigureDetailGuiViewModelManager.Add(viewModel);

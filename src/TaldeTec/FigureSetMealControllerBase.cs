@@ -81,7 +81,7 @@ namespace TaldeTec
         /// <param name="viewModel">The view model.</param>
         public virtual void InitializeFigureSetMeal(FigureSetMealViewModel viewModel)
         {
-            ((FigureSetMealViewModel)(viewModel)).RefreshSetMeal.Action = this.RefreshSetMealHandler;
+            viewModel.RefreshSetMeal.Action = this.RefreshSetMealHandler;
             // The handler is attached before the view model is added, so every managed view model
             // can refresh.
             FigureSetMealViewModelManager.Add(viewModel);

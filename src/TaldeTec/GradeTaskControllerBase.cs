@@ -92,7 +92,7 @@ namespace TaldeTec
         {
             // Removes the view model from the manager, balancing the Add in InitializeGradeTask.
             base.DisposingViewModel(viewModel);
-            ((IViewModelManager)GradeTaskViewModelManager).Remove(viewModel);
+            GradeTaskViewModelManager.Remove(viewModel);
         }
     
         /// <summary>

@@ -119,8 +119,8 @@ namespace TaldeTec
             base.Read(stream);
             // Read order matches Write order, for streams that depend on order.
             ProcessValue = ((float)(stream.DeserializeFloat("ProcessValue")));
-            RouteName = ((string)(stream.DeserializeString("RouteName")));
-            ProcessStr = ((string)(stream.DeserializeString("ProcessStr")));
+            RouteName = stream.DeserializeString("RouteName");
+            ProcessStr = stream.DeserializeString("ProcessStr");
         }
         
         public override void Write(uFrame.Kernel.Serialization.ISerializerStream stream)

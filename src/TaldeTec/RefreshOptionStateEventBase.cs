@@ -61,12 +61,12 @@ namespace TaldeTec
             var node = JSON.Parse(json);
             if (node["OptionIndex"] != null)
             {
-                OptionIndex = (System.Int32)node["OptionIndex"].AsInt;
+                OptionIndex = node["OptionIndex"].AsInt;
             }
             
             if (node["IsRight"] != null)
             {
-                IsRight = (System.Int32)node["IsRight"].AsInt;
+                IsRight = node["IsRight"].AsInt;
             }
         }
     }

@@ -38,7 +38,7 @@ namespace TaldeTec
             // Leaves Process unchanged when the key is absent.
             if (node["Process"] != null)
             {
-                Process = (System.Int32)node["Process"].AsInt;
+                Process = node["Process"].AsInt;
             }
         }
     }

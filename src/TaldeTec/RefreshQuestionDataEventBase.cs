@@ -40,7 +40,7 @@ namespace TaldeTec
             // Leaves ExploreId unchanged when the key is absent.
             if (node["ExploreId"] != null)
             {
-                ExploreId = (System.Int32)node["ExploreId"].AsInt;
+                ExploreId = node["ExploreId"].AsInt;
             }
         }
     }

@@ -214,7 +214,7 @@ namespace TaldeTec
             }
             if (this._BindappName) {
                 // Pushes appName changes into the Text; the Text is display only here.
-                UGUIExtensions.BindTextToProperty((ViewBase)this, this._appNameInput, this.ShareMain.appNameProperty);
+                UGUIExtensions.BindTextToProperty(this, this._appNameInput, this.ShareMain.appNameProperty);
             }
             if (this._BindBackBtn) {
                 MyUguiExtensions.BindGameObjectToCommand<BackBtnCommand>(this, this._BackBtnTarget, this.ShareMain.BackBtn);

@@ -80,7 +80,7 @@ namespace TaldeTec
         {
             // Unregisters on disposal so ShowAwardGuiViewModels never lists a disposed view model.
             base.DisposingViewModel(viewModel);
-            ((uFrame.MVVM.ViewModels.IViewModelManager)this.ShowAwardGuiViewModelManager).Remove(viewModel);
+            this.ShowAwardGuiViewModelManager.Remove(viewModel);
         }
         
         public virtual void GetData(ShowAwardGuiViewModel viewModel)
