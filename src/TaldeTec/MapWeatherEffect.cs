@@ -246,7 +246,7 @@ namespace TaldeTec
 
         private GameObject InstantiateObj(GameObject go)
         {
-            GameObject obj = Instantiate(go) as GameObject;
+            GameObject obj = Instantiate(go);
             obj.transform.SetParent(this.transform, false);
             return obj;
         }

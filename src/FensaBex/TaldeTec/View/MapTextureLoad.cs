@@ -250,7 +250,7 @@ namespace FensaBex.TaldeTec.View
         protected GameObject NewGameObject(string icon)
         {
             if (_imageItem == null) return null;
-            var obj = UnityEngine.Object.Instantiate(_imageItem) as GameObject;
+            var obj = UnityEngine.Object.Instantiate(_imageItem);
             if (obj == null) return null;
             obj.transform.SetParent(_parentObj.transform, false);
             obj.GetComponent<RectTransform>().SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, width+1);
