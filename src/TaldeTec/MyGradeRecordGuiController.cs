@@ -115,10 +115,9 @@ namespace TaldeTec
             int t;
             if (evt.Type == NextRecordType.Left)
             {
-                // Post-decrement: n is the page before the step. From page 3, n = 3 and the loop
+                // Post-decrement: t is the page before the step. From page 3, t = 3 and the loop
                 // shows indexes 10 to 19, which is page 2.
-                int n = _myGradeRecordGuiViewModel.CurrentIndex--;
-                t = n;
+                t = _myGradeRecordGuiViewModel.CurrentIndex--;
                 for (int i = (t - 2) * _eachPageCount; i < (t - 1) * _eachPageCount; i++)
                 {
                     if (i < _gradeRecordDtos.Count)
@@ -135,8 +134,7 @@ namespace TaldeTec
             {
                 // Post-increment: t is the page before the step. From page 1, t = 1 and the loop
                 // shows indexes 10 to 19, which is page 2.
-                int t2 = _myGradeRecordGuiViewModel.CurrentIndex++;
-                t = t2;
+                t = _myGradeRecordGuiViewModel.CurrentIndex++;
                 for (int i = t * _eachPageCount; i < (t + 1) * _eachPageCount; i++)
                 {
                     // The last page may be short, so indexes past the end are skipped.

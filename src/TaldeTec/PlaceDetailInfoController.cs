@@ -183,8 +183,7 @@ namespace TaldeTec
         private async Task<bool> GetIsLike(int id)
         {
             bool res = await PlaceService.GetLike(PointStateType.Commnents, id);
-            bool res1 = res;
-            return res1;
+            return res;
         }
     }
 }
