@@ -1521,23 +1521,21 @@ namespace FensaBex.TaldeTec.View
         void OpenPublicPlaceItem(PublicPlaceDto data, bool noneClick = false)
         {
             Publish(new PublicPlaceHideEvent());
-            // data is already a PublicPlaceDto, so this cast never changes its type.
-            PublicPlaceDto publicPlaceDto = data as PublicPlaceDto;
             // Maps the numeric public type to its popup style. Types not listed, such as 4 to 6,
             // fall back to Tenancy.
-            if (publicPlaceDto.Type == 7 || publicPlaceDto.Type == 8)
+            if (data.Type == 7 || data.Type == 8)
             {
                 InstructionPop.SetType(PlaceType.Traffic, noneClick);
             }
-            else if (publicPlaceDto.Type == 1)
+            else if (data.Type == 1)
             {
                 InstructionPop.SetType(PlaceType.Toilet, noneClick);
             }
-            else if (publicPlaceDto.Type == 9)
+            else if (data.Type == 9)
             {
                 InstructionPop.SetType(PlaceType.Photo, noneClick);
             }
-            else if (publicPlaceDto.Type == 10)
+            else if (data.Type == 10)
             {
                 InstructionPop.SetType(PlaceType.Online, noneClick);
             }
