@@ -44,7 +44,7 @@ namespace TaldeTec
         public void Update()
         {
             // Seconds left out of a sixty-second cooldown; e.g. 12.3 s after sending shows 48.
-            float remainingTime = 60 - (Time.time - _startTime);
+            float remainingTime = Constants.RequestCodeInterval - (Time.time - _startTime);
             if (remainingTime > 0)
             {
                 QtButton.Text.text = string.Format("再次发送({0})", Mathf.CeilToInt(remainingTime));

@@ -128,7 +128,7 @@ namespace TaldeTec
 
             // Length is checked before the character rule so the user gets a length message first,
             // e.g. 5 or 19 characters.
-            if (pass1.Length < 6 || pass1.Length > 18)
+            if (pass1.Length < Constants.LeastPasswordLenth || pass1.Length > Constants.MostPasswordLenth)
             {
                 Toast.Instance.ShowMessage("密码长度不符合要求");
                 return;
@@ -190,7 +190,7 @@ namespace TaldeTec
         {
             // Accepts only 6 to 18 ASCII letters or digits; the doubled braces produce the pattern
             // ^[0-9a-zA-Z]{6,18}$.
-            return Regex.IsMatch(input, string.Format("^[0-9a-zA-Z]{{{0},{1}}}$", 6, 18));
+            return Regex.IsMatch(input, string.Format("^[0-9a-zA-Z]{{{0},{1}}}$", Constants.LeastPasswordLenth, Constants.MostPasswordLenth));
         }
     }
 }

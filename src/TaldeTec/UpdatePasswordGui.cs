@@ -126,7 +126,7 @@ namespace TaldeTec
             }
             // Checked before VerifyPassword so length gets its own message; the regex enforces the
             // same 6–18 range.
-            if (pass1.Length < 6 || pass1.Length > 18)
+            if (pass1.Length < Constants.LeastPasswordLenth || pass1.Length > Constants.MostPasswordLenth)
             {
                 Toast.Instance.ShowMessage("密码长度不符合要求");
                 return;
@@ -155,7 +155,7 @@ namespace TaldeTec
         {
             // Matches only whole strings of 6 to 18 ASCII letters or digits, pattern
             // ^[0-9a-zA-Z]{6,18}$.
-            return Regex.IsMatch(input, string.Format("^[0-9a-zA-Z]{{{0},{1}}}$", 6, 18));
+            return Regex.IsMatch(input, string.Format("^[0-9a-zA-Z]{{{0},{1}}}$", Constants.LeastPasswordLenth, Constants.MostPasswordLenth));
         }
     }
 }

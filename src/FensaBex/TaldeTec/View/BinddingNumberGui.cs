@@ -91,7 +91,7 @@ namespace FensaBex.TaldeTec.View
             }
             _codeImage.color = gray;
             // The button is greyed and locked for 60 seconds once a code is requested.
-            _countTime = 60;
+            _countTime = Constants.RequestCodeInterval;
             startCount = true;
             UserService.Instance.RequestVerificationCode(number);
         }
