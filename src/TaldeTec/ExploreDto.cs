@@ -40,7 +40,7 @@ namespace TaldeTec {
         /// </summary>
         public bool IsBox
         {
-            get { return Type == ExploreType.Normal && SubType == 2; }
+            get { return Type == ExploreType.Normal && SubType == (int)ExploreNormalType.ThankYouLetter; }
         }
     }
     public class ExploreItemDto

@@ -572,7 +572,7 @@ namespace FensaBex.TaldeTec.View
         {
             if (_exploreDto != null)
             {
-                return _exploreDto.Type == ExploreType.Normal && _exploreDto.SubType == 2;
+                return _exploreDto.Type == ExploreType.Normal && _exploreDto.SubType == (int)ExploreNormalType.ThankYouLetter;
             }
             return false;
         }

@@ -543,7 +543,7 @@ namespace FensaBex.TaldeTec.View
 
         private bool IconActice(ExploreDto data, Image img)
         {
-            if (data.Type == ExploreType.Normal && data.SubType == 2)
+            if (data.Type == ExploreType.Normal && data.SubType == (int)ExploreNormalType.ThankYouLetter)
             {
                 img.gameObject.SetActive(false);
                 return false;
@@ -562,7 +562,7 @@ namespace FensaBex.TaldeTec.View
         /// </summary>
         private static bool NoBoxEvent(ExploreDto exploreDto)
         {
-            return !(exploreDto.Type == ExploreType.Normal && exploreDto.SubType == 2);
+            return !(exploreDto.Type == ExploreType.Normal && exploreDto.SubType == (int)ExploreNormalType.ThankYouLetter);
         }
 
         private bool IsComplete(ExploreDto exploreDto)
