@@ -8,7 +8,7 @@ using Xunit;
 namespace TaldeTec.Tests
 {
     /// <summary>
-    /// Account jobs 3 to 7: the first-login onboarding, passwords and the password login, third-party login and
+    /// The account screens: the first-login onboarding, passwords and the password login, third-party login and
     /// binding, the one-tap login and logging out, with the checks and messages they rest on.
     /// </summary>
     [FrameLoop]

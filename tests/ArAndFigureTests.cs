@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TaldeTec.Tests
 {
-    /// <summary>Jobs 28 to 30: the AR role encounter, figures and collections, the AR scan and photos; one start and one login.</summary>
+    /// <summary>The AR role encounter, figures and collections, the AR scan and photos; one start and one login.</summary>
     [FrameLoop]
     public class ArAndFigureTests : IClassFixture<ArAndFigureTests.LoggedIn>
     {

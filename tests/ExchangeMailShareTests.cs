@@ -13,7 +13,7 @@ using Xunit;
 
 namespace TaldeTec.Tests
 {
-    /// <summary>One start and one login (the seed's collector, who has done explores 1, 2 and 4) for jobs 36 to 41.</summary>
+    /// <summary>One start and one login (the seed's collector, who has done explores 1, 2 and 4) for the tests in this file.</summary>
     public class LoggedInCollector
     {
         public const string Phone = "13900139020";
@@ -26,7 +26,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>Jobs 36 to 41: collect exchange, activity centre, daily sign-in, mailbox and hub push, message centre, share.</summary>
+    /// <summary>Collect exchange, activity centre, daily sign-in, mailbox and hub push, message centre, share.</summary>
     [FrameLoop]
     public class ExchangeMailShareTests : IClassFixture<LoggedInCollector>
     {

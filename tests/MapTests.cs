@@ -19,7 +19,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>Jobs 11 to 16: the main map, the pin popup, arrival at an explore point, search, the place detail, public places.</summary>
+    /// <summary>The main map, the pin popup, arrival at an explore point, search, the place detail, public places.</summary>
     [FrameLoop]
     public class MapTests : IClassFixture<MapStart>
     {
@@ -228,7 +228,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>Job 15 without login: a note asks the visitor to log in.</summary>
+    /// <summary>The place detail without login: a note asks the visitor to log in.</summary>
     [FrameLoop]
     public class MapGuestTests
     {

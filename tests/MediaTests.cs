@@ -30,7 +30,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>Job 42: the art, audio and video the app asks for, the players, and the caches they come from; job 43: the helpers' results.</summary>
+    /// <summary>The art, audio and video the app asks for, the players, and the caches they come from; the helpers' results.</summary>
     [FrameLoop]
     public class MediaTests : IClassFixture<MediaStart>
     {
@@ -97,7 +97,7 @@ namespace TaldeTec.Tests
             Assert.Same(first.Result, second.Result);
         }
 
-        /// <summary>Job 43: the bundle listing the server stand-in serves and InitAssetBundles reads.</summary>
+        /// <summary>The bundle listing the server stand-in serves and InitAssetBundles reads.</summary>
         [Fact]
         public void AbFileInfoGeneratorListsABundleFolderButNotItsOwnListing()
         {

@@ -19,7 +19,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>Jobs 8 to 10: user centre and profile, sound/shake/volume settings, static and help pages.</summary>
+    /// <summary>User centre and profile, sound/shake/volume settings, static and help pages.</summary>
     [FrameLoop]
     public class ProfileTests : IClassFixture<ProfileStart>
     {
@@ -202,7 +202,7 @@ namespace TaldeTec.Tests
 
 namespace TaldeTec.Tests
 {
-    /// <summary>Job 8: a user who has renamed once needs coins (GetIsCanChangeNickname) to rename again.</summary>
+    /// <summary>A user who has renamed once needs coins (GetIsCanChangeNickname) to rename again.</summary>
     [FrameLoop]
     public class NicknameCoinTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace TaldeTec.Tests
 {
-    /// <summary>Jobs 31-35: the mine panel, accomplishments, levels, coins and tasks, awards (seeded user 13900139000).</summary>
+    /// <summary>The mine panel, accomplishments, levels, coins and tasks, awards (seeded user 13900139000).</summary>
     [FrameLoop]
     public class RewardTests : IClassFixture<RewardTests.LoggedIn>
     {
@@ -199,7 +199,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>The empty states and refusals of jobs 31-35, for a new user with no points, records or awards.</summary>
+    /// <summary>The empty states and refusals of these screens, for a new user with no points, records or awards.</summary>
     [FrameLoop]
     public class RewardNewUserTests : IClassFixture<RewardNewUserTests.LoggedIn>
     {

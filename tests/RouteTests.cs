@@ -19,7 +19,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>Jobs 23-27: routes, the explore point, treasure box, quiz and tape, with the checks they rest on.</summary>
+    /// <summary>Routes, the explore point, treasure box, quiz and tape, with the checks they rest on.</summary>
     [FrameLoop]
     public class RouteTests : IClassFixture<RouteLogin>
     {

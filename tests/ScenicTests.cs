@@ -16,7 +16,7 @@ namespace TaldeTec.Tests
         }
     }
 
-    /// <summary>Jobs 17 to 22: the scenic tab, the photo atlas, information and notes, food and hotels, weather, services.</summary>
+    /// <summary>The scenic tab, the photo atlas, information and notes, food and hotels, weather, services.</summary>
     [FrameLoop]
     public class ScenicTests : IClassFixture<LoggedInApp>
     {

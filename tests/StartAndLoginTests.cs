@@ -3,7 +3,7 @@ using Xunit;
 
 namespace TaldeTec.Tests
 {
-    /// <summary>Jobs 1 and 2: start-up to the login screen, and the SMS-code login with the checks it rests on.</summary>
+    /// <summary>Start-up to the login screen, and the SMS-code login with the checks it rests on.</summary>
     [FrameLoop]
     public class StartAndLoginTests
     {
