@@ -117,7 +117,7 @@ namespace FensaBex.TaldeTec.View
             LoginEventResult result = await UserService.Instance.LoginByCode(number, code);
             if (result.IsSuccess)
             {
-                string userId = "1";
+                string userId = UserService.Instance.UserId.ToString();
                 bool bindding = await UserService.Instance.BinddingNumber(userId, number);
                 if (!bindding)
                 {
