@@ -113,8 +113,8 @@ namespace TaldeTec
         }
         private void Left()
         {
-            // With zero images, Left and Right index an empty list, so they must only run after
-            // pictures exist.
+            // With zero images, Left and Right would index an empty list; Next calls them only
+            // after pictures exist.
             if (_currentIndex - 1 >= 0)
             {
                 Debug.Log("左");
@@ -154,10 +154,14 @@ namespace TaldeTec
         private void Next(NextPictureEvent evt)
         {
             if(_atlasDetailGuiViewModel==null) return;
-            if (evt.Direction == Direction.Left)
-                Left();
-            else
-                Right();
+            // With no pictures yet there is nothing to step to, but the swipe still ends.
+            if (_mImages.Count > 0)
+            {
+                if (evt.Direction == Direction.Left)
+                    Left();
+                else
+                    Right();
+            }
             // Published after the model is updated, so listeners see the new picture.
             this.Publish(new NextPictureOverEvent());
         }
