@@ -256,11 +256,11 @@ namespace TaldeTec
                 helper = AddMusicHelper(audioClipName);
             }
             // With continute set, the track resumes from its paused point if the helper is paused.
-            // A fresh play happens only when the name is not registered at all.
+            // A fresh play happens when nothing is playing after that.
             if (continute)
             {
                 AudioHelper ah = ContinuteAudio(audioClipName);
-                if (ah == null)
+                if (!ah.IsPlaying)
                 {
                     helper.PlayMusic(audioClipName);
                 }
@@ -288,7 +288,7 @@ namespace TaldeTec
             if (continute)
             {
                 AudioHelper ah = ContinuteAudio(audioClipName);
-                if (ah == null)
+                if (!ah.IsPlaying)
                 {
                     helper.PlayMusicServer(audioClipName);
                 }
