@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using uFrame.MVVM;
 using uFrame.Kernel;
 using TaldeTec;
@@ -31,7 +32,7 @@ namespace TaldeTec
         private bool _isShowAll;
         /// <summary>
         /// Per-route cache keyed by main route id; once a key exists, later refreshes reuse its
-        /// view models by index.
+        /// view models by collection id.
         /// </summary>
         private readonly Dictionary<int, ModelCollection<CollectItemViewModel>> _collectExchangeVmMap = new Dictionary<int, ModelCollection<CollectItemViewModel>>();
         private ModelCollection<CollectItemViewModel> _allCollectExchangeVms;
@@ -90,9 +91,10 @@ namespace TaldeTec
                         {
                             dto.ExchangeMaterials[j].IsObtain = allExchangeStates[i].IsMaterialObtains[j];
                         }
-                        // Updates by position, so the i-th state must match the i-th cached view
-                        // model.
-                        CreateCollectItem(_allCollectExchangeVms[i], dto);
+                        // Updates the cached view model of the same collection; a state with none
+                        // is left out, as when the cache was built.
+                        var vm = _allCollectExchangeVms.FirstOrDefault(p => p.CollectExchangeId == dto.Id);
+                        if (vm != null) CreateCollectItem(vm, dto);
                     }
                 }
                 viewModel.CollectItems = _allCollectExchangeVms;
@@ -111,6 +113,7 @@ namespace TaldeTec
                     for (int i = 0; i < allExchangeStates.Count; i++)
                     {
                         var dto = CollectExchangeService.GetCollectExchange(allExchangeStates[i].CollectExchangeId);
+                        if (dto == null) continue;
                         dto.State = allExchangeStates[i].State;
                         // Copies obtained flags by index; the state's flag array must not be
                         // longer than the dto's material array.
@@ -139,7 +142,7 @@ namespace TaldeTec
             if (!_collectExchangeVmMap.ContainsKey(routeId))
             { //未缓存过-创建缓存
                 // The key is added before the await, so a concurrent refresh goes to the cached
-                // branch and may index an empty list.
+                // branch and may find nothing yet to update.
                 _collectExchangeVmMap.Add(routeId, new ModelCollection<CollectItemViewModel>());
                 //获取当前数据->添加到缓存
                 var exchangeStates = await CollectExchangeService.GetHotCollectExchangeStates();
@@ -150,7 +153,13 @@ namespace TaldeTec
                         if (exchangeStates[i] != null)
                         {
                             var dto = CollectExchangeService.GetCollectExchange(exchangeStates[i].CollectExchangeId);
-                            if (dto != null) _collectExchangeVmMap[routeId].Add(CreateCollectItem(null, dto));
+                            if (dto == null) continue;
+                            dto.State = exchangeStates[i].State;
+                            for (int j = 0; j < exchangeStates[i].IsMaterialObtains.Length; j++)
+                            {
+                                dto.ExchangeMaterials[j].IsObtain = exchangeStates[i].IsMaterialObtains[j];
+                            }
+                            _collectExchangeVmMap[routeId].Add(CreateCollectItem(null, dto));
                         }
                     }
                 }
@@ -166,15 +175,18 @@ namespace TaldeTec
                 {
                     for (int i = 0; i < exchangeStates.Count; i++)
                     {
+                        if (exchangeStates[i] == null) continue;
                         var dto = CollectExchangeService.GetCollectExchange(exchangeStates[i].CollectExchangeId);
+                        if (dto == null) continue;
                         dto.State = exchangeStates[i].State;
                         for (int j = 0; j < exchangeStates[i].IsMaterialObtains.Length; j++)
                         {
                             dto.ExchangeMaterials[j].IsObtain = exchangeStates[i].IsMaterialObtains[j];
                         }
-                        // Reuses the i-th cached view model, so the order of states must match the
-                        // order used when the cache was built.
-                        CreateCollectItem(_collectExchangeVmMap[routeId][i], dto);
+                        // Updates the cached view model of the same collection; a state with none
+                        // is left out, as when the cache was built.
+                        var vm = _collectExchangeVmMap[routeId].FirstOrDefault(p => p.CollectExchangeId == dto.Id);
+                        if (vm != null) CreateCollectItem(vm, dto);
                     }
                 }
             }
