@@ -70,14 +70,14 @@ namespace TaldeTec
             }
             else
             {
-                // On failure the callback is never called.
+                // On failure the callback gets null.
                 StartCoroutine(DownloadPicture(shortUrl,callback));
             }
         }
 
         public async Task<Texture2D> LoadTexture2DFromServer(string shortUrl)
         {
-            // Because the callback may never run on a failed download, this task can stay pending.
+            // A failed download completes this task with null.
             var tcs = new TaskCompletionSource<Texture2D>();
             
             LoadTexture2DFromServer(shortUrl, r =>
@@ -186,13 +186,13 @@ namespace TaldeTec
                 Debug.LogError(string.Format("URL = {0}\nError = {1}",www.url,www.error));
             }
 
-            // An error is logged, but the texture is still cached and passed on whenever one is
-            // present.
+            // An error is logged, but the texture is still cached whenever one is present; the
+            // callback always runs, with null when nothing came.
             if (www.texture != null)
             {
                 _caches[shortUrl] = www.texture;
-                callback?.Invoke(www.texture);
             }
+            callback?.Invoke(www.texture);
         }
     }
 }
