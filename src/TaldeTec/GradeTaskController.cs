@@ -63,8 +63,8 @@ namespace TaldeTec
 
             Debug.Log("GetGradeTask");
 
-            // The four lists stay null until this call returns, so RefreshData must not pick a
-            // group before then.
+            // The four lists stay null until this call returns; RefreshData shows nothing before
+            // then.
             var response = await GradeService.GetGradeTask();
             _everydayData = response.Where(p => p.GradeTaskType == GradeTaskType.Everyday).ToList();
             _inviteData = response.Where(p => p.GradeTaskType == GradeTaskType.Invite).ToList();
@@ -126,6 +126,8 @@ namespace TaldeTec
         private async void RefreshData(GradeTaskViewModel viewModel)
         {
             List<GradeTaskDto> _tasks = new List<GradeTaskDto>();
+            // Nothing to show before the tasks are fetched; the fetch redraws when it ends.
+            if (_everydayData == null) return;
 
             // The list is cleared before the -1 check, so an unselected group always leaves it
             // empty.
