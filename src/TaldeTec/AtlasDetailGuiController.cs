@@ -113,8 +113,8 @@ namespace TaldeTec
         }
         private void Left()
         {
-            // With zero images, Left and Right would index an empty list; Next calls them only
-            // after pictures exist.
+            // With zero images, Left and Right index an empty list, so they must only run after
+            // pictures exist.
             if (_currentIndex - 1 >= 0)
             {
                 Debug.Log("左");
